@@ -27,7 +27,8 @@ namespace DRARETRO
             return "";
         }
 
-        private void LoadRecentLinks(string Path)
+        // userFile: a file the user chose, whose error is only reported (no rename, no close).
+        private void LoadRecentLinks(string Path, bool userFile = false)
         {
             if (File.Exists(Path))
             {
@@ -120,10 +121,11 @@ namespace DRARETRO
                         // The broken file is renamed with a "bad_" prefix so the next start does
                         // not fail on it again. Replace acts on every place the file name appears
                         // in the path. A failed rename is ignored.
-                        File.Move(Path, Path.Replace(fi.Name, badName));
+                        if (!userFile) File.Move(Path, Path.Replace(fi.Name, badName));
                     }
                     catch { }
                     MessageBox.Show(error.Message, "Loading recent files error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (userFile) return;
                     // The forced flag tells the closing logic to shut down without its usual
                     // handling.
                     this.closeProgramForced = true;
@@ -157,9 +159,8 @@ namespace DRARETRO
             {
                 try
                 {
-                    Plugin currentPlugin;
-                    PluginControl.LoadPlugin(ref Plugin.Instance, file);
-                    currentPlugin = Plugin.Instance;
+                    Plugin currentPlugin = null;
+                    PluginControl.LoadPlugin(ref currentPlugin, file);
 
                     if (currentPlugin.RedirectRulesList.Count > 0)
                     {
@@ -179,8 +180,7 @@ namespace DRARETRO
                             // The padded rules are saved and the plugin is reloaded, so the object
                             // in memory matches the file on disk.
                             PluginControl.SavePlugin(currentPlugin, file);
-                            PluginControl.LoadPlugin(ref Plugin.Instance, file);
-                            currentPlugin = Plugin.Instance;
+                            PluginControl.LoadPlugin(ref currentPlugin, file);
                         }
                     }
 

@@ -199,6 +199,12 @@ namespace DRARETRO
                         {
                             CategoriesTable.Add(item.Text, item.SubItems[1].Text);
                         }
+
+                        using (Microsoft.Win32.RegistryKey run = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
+                        {
+                            if (Options.Instance.StartWithWindows) run.SetValue(appName, "\"" + Application.ExecutablePath + "\"");
+                            else run.DeleteValue(appName, false);
+                        }
                     }
                     catch (Exception exc)
                     {

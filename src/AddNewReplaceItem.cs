@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace DRARETRO
+{
+    public partial class AddNewReplaceItem : Form
+    {
+        public AddNewReplaceItem()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// OK is enabled only while both the name and the link hold text.
+        /// </summary>
+        private void Box_TextChanged(object sender, EventArgs e)
+        {
+            OkButton.Enabled = NameBox.Text.Trim() != "" && LinkBox.Text.Trim() != "";
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Windows.Forms;
+
+namespace DRARETRO
+{
+    public partial class SettingsWindow : Form
+    {
+        public SettingsWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void UseProxyCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            ProxyHostBox.Enabled = UseProxyCheckBox.Checked;
+            ProxyPortBox.Enabled = UseProxyCheckBox.Checked;
+            ProxyLoginBox.Enabled = UseProxyCheckBox.Checked;
+            ProxyPasswordBox.Enabled = UseProxyCheckBox.Checked;
+        }
+
+        private void RemoveAnonymizersCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            AnonymizersBox.Enabled = RemoveAnonymizersCheckBox.Checked;
+        }
+
+        private void UseClipboardFilterCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            ClipboardFilterBox.Enabled = UseClipboardFilterCheckBox.Checked;
+        }
+
+        /// <summary>
+        /// The row order is Domain, Name, Value, Path, as the caller reads it. A cookie without a
+        /// name would make the caller's Cookie constructor throw, so the name is required.
+        /// </summary>
+        private void AddCookieButton_Click(object sender, EventArgs e)
+        {
+            if (CookieNameBox.Text.Trim() == "")
+                return;
+            CookieList.Items.Add(new ListViewItem(new string[] { CookieDomainBox.Text.Trim(), CookieNameBox.Text.Trim(),
+                CookieValueBox.Text.Trim(), CookiePathBox.Text.Trim() }));
+        }
+
+        private void RemoveCookieButton_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in CookieList.SelectedItems)
+                CookieList.Items.Remove(item);
+        }
+
+        /// <summary>
+        /// The caller adds the rows to a Hashtable keyed by name, so a name already listed is skipped.
+        /// </summary>
+        private void AddCategoryButton_Click(object sender, EventArgs e)
+        {
+            string name = CategoryNameBox.Text.Trim();
+            if (name == "")
+                return;
+            foreach (ListViewItem item in CategoryList.Items)
+                if (item.Text == name)
+                    return;
+            CategoryList.Items.Add(new ListViewItem(new string[] { name, CategorySubfolderBox.Text.Trim() }));
+        }
+
+        private void RemoveCategoryButton_Click(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in CategoryList.SelectedItems)
+                CategoryList.Items.Remove(item);
+        }
+
+        /// <summary>
+        /// Writes the pressed combination into the selected row as GetModAndKeyFromString reads it,
+        /// e.g. "Control + Shift + D". A key A-Z or 0-9 with at least one modifier is taken;
+        /// Delete or Backspace clears the value.
+        /// </summary>
+        private void HotKeysList_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (HotKeysList.SelectedItems.Count == 0)
+                return;
+            ListViewItem.ListViewSubItem value = HotKeysList.SelectedItems[0].SubItems[1];
+            if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)
+            {
+                value.Text = "";
+                e.SuppressKeyPress = true;
+            }
+            else if (((e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9))
+                && (e.Control || e.Shift || e.Alt))
+            {
+                string s = "";
+                if (e.Control) s += "Control + ";
+                if (e.Shift) s += "Shift + ";
+                if (e.Alt) s += "Alt + ";
+                // Keys.A..Z and Keys.D0..D9 equal the codes of the characters 'A'..'Z' and '0'..'9'.
+                value.Text = s + ((char)e.KeyCode).ToString();
+                e.SuppressKeyPress = true;
+            }
+        }
+    }
+}
