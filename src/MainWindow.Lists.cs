@@ -288,9 +288,11 @@ namespace DRARETRO
                 WriteMessageToLog("No page URLs found in " + OpenFileDialog.FileName, ErrorMsgColor);
                 return;
             }
-            // The parsing plugin and the base URL come from the address box.
+            // The parsing plugin and the base URL come from the address box; a cancel restores it.
+            string address = AddressBox.Text;
             AddressBox.Text = sets[0][0];
-            ChooseSetsAndGetLinks(sets);
+            if (!ChooseSetsAndGetLinks(sets))
+                AddressBox.Text = address;
         }
 
         /// <summary>

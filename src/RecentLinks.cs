@@ -19,18 +19,7 @@ namespace DRARETRO {
     private RecentLinksControl () { }
 
     public static void SaveRecentLinks (object o, string path) {
-      StreamWriter sw = null;
-      try {
-        XmlSerializer ser = new XmlSerializer (o.GetType ());
-        sw = new StreamWriter (path, false, System.Text.Encoding.Default);
-        ser.Serialize (sw, o);
-      }
-      finally {
-        if (sw != null) {
-          sw.Close ();
-          sw.Dispose ();
-        }
-      }
+      OptionsControl.SaveSettings (o, path);
     }
 
     public static void LoadRecentLinks (ref RecentLinks rl, string path) {
