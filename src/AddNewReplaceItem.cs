@@ -17,5 +17,18 @@ namespace DRARETRO
         {
             OkButton.Enabled = NameBox.Text.Trim() != "" && LinkBox.Text.Trim() != "";
         }
+
+        /// <summary>
+        /// GetLinks trims the address before it looks the name up, so both are trimmed on OK.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (DialogResult == DialogResult.OK)
+            {
+                NameBox.Text = NameBox.Text.Trim();
+                LinkBox.Text = LinkBox.Text.Trim();
+            }
+            base.OnFormClosing(e);
+        }
     }
 }

@@ -241,7 +241,9 @@ namespace DRARETRO
                 {
                     item.SubItems[4].Text = "New";
                     item.BackColor = Color.White;
-                    item.Checked = true;
+                    // Cancel all keeps the item marked for a later run; a single cancel unmarks it,
+                    // or StartNextDownloads below would start it again at once.
+                    item.Checked = CancelAll;
                     WaitLinksList.Items.Add(item);
                     WaitItemsCount++;
                 }

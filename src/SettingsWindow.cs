@@ -29,13 +29,15 @@ namespace DRARETRO
         }
 
         /// <summary>
-        /// The row order is Domain, Name, Value, Path, as the caller reads it. A cookie without a
-        /// name would make the caller's Cookie constructor throw, so the name is required.
+        /// The row order is Domain, Name, Value, Path, as the caller reads it. Every request adds
+        /// the cookies to a CookieContainer, so a cookie that the Cookie constructor or
+        /// CookieContainer.Add rejects (no name or domain, a ';' in the value) is not added.
         /// </summary>
         private void AddCookieButton_Click(object sender, EventArgs e)
         {
-            if (CookieNameBox.Text.Trim() == "")
-                return;
+            try { new System.Net.CookieContainer().Add(new System.Net.Cookie(CookieNameBox.Text.Trim(),
+                CookieValueBox.Text.Trim(), CookiePathBox.Text.Trim(), CookieDomainBox.Text.Trim())); }
+            catch { return; }
             CookieList.Items.Add(new ListViewItem(new string[] { CookieDomainBox.Text.Trim(), CookieNameBox.Text.Trim(),
                 CookieValueBox.Text.Trim(), CookiePathBox.Text.Trim() }));
         }

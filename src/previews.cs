@@ -71,8 +71,8 @@ namespace DRARETRO {
 				try {
 					FileName = Options.Instance.PreviewDirectory + "\\" + item.SubItems[6].Text;
 					if(File.Exists(FileName)) {
-						// Image.FromFile keeps the file open for as long as the image lives.
-						pb.BackgroundImage = Image.FromFile(FileName);
+						// Read through File, which maps the path under Mono (Image.FromFile does not).
+						pb.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(FileName)));
 					} else {
 						pb.BackgroundImage = MainWindow.myMainWindow.NoPreview.Images[0];
 					}

@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DRARETRO.Tests
+{
+    public class DownloadTests
+    {
+        static readonly string Folder = App.DownloadDir.Replace('/', '\\') + "\\Set";
+
+        /// <summary>A Wait item as the analysis builds it (MainWindow.3.cs:682-691), default plugin.</summary>
+        static ListViewItem Item(App app, string link, int n, string preview = "")
+        {
+            var sub = new[] { link, Folder + (string)app.Call("NewFileName", "Image", n, Folder), preview, "", "New", "",
+                preview == "" ? "" : PluginControl.Instance.ValidateFileName(preview) };
+            return new ListViewItem(sub) { Checked = true };
+        }
+
+        static void Fill(App app, params ListViewItem[] items) => app.Ui(() =>
+        {
+            app.List("WaitLinksList").Items.AddRange(items);
+            app.Window.WaitItemsCount += items.Length;
+        });
+
+        static string[] Col(App app, string list, int i) => app.Rows(list).Select(r => r[i]).ToArray();
+        static string Log(App app) => app.Ui(() => app.Window.LogBox.Text);
+        static string Caption(App app, int tab) => app.Ui(() => app.Field<TabControl>("MainTabControl").TabPages[tab].Text);
+        static bool Idle(App app) => app.Ui(() => !app.Window.fileDownloading && app.Field<Button>("DownloadButton").Visible);
+
+        /// <summary>Answers the open ReTryDialog with its Yes or No button.</summary>
+        static void Answer(App app, string button)
+        {
+            var dlg = app.Form<ReTryDialog>();
+            app.Ui(() => dlg.Controls[0].Controls.OfType<Button>().Single(b => b.Text.StartsWith(button)).PerformClick());
+            app.Until(() => dlg.IsDisposed || !dlg.Visible);
+        }
+
+        [Fact]
+        public void DownloadsCheckedItemsInParallelIntoNumberedFilesAndSendsFailuresToErrors()
+        {
+            var o = App.NewOptions();
+            o.MaximumRetries = 0;
+            o.MaximumGlobalRetries = 0; // no 10 s auto-Yes: the test answers
+            using (var srv = new Slow(50).Add("/a", "image/png").Add("/b", "image/gif").Add("/c", "image/jpeg"))
+            using (var app = App.Start(o))
+            {
+                Fill(app, Item(app, srv.Url + "a", 1), Item(app, srv.Url + "b", 2), Item(app, srv.Url + "c", 3), Item(app, srv.Url + "gone", 4));
+                app.Ui(() => app.Field<NumericUpDown>("ConcurentDownloadsBox").Value = 2);
+                app.Click("DownloadButton");
+                Assert.Equal(2, app.Rows("ActiveLinksList").Length);
+                Assert.Equal(2, app.Rows("WaitLinksList").Length);
+                Assert.Equal("Active - 2", Caption(app, 1));
+                app.Until(() => Col(app, "ActiveLinksList", 4).Any(s => s.EndsWith("%")));
+                app.Until(() => app.Field<Label>("SpeedLabel").Text != "0 Kb/s");
+                Assert.Matches(@"^[1-9]\d* Kb/s$", app.Ui(() => app.Field<Label>("SpeedLabel").Text));
+
+                Answer(app, "No");
+                app.Until(() => Idle(app));
+                Assert.Equal(new[] { Folder + "\\Image0001.png", Folder + "\\Image0002.gif", Folder + "\\Image0003.jpg" }, Col(app, "CompletedLinksList", 1).OrderBy(s => s));
+                Assert.All(app.Rows("CompletedLinksList"), r => Assert.Equal(new[] { "80 Kb", "Completed" }, new[] { r[3], r[4] }));
+                Assert.Equal(Slow.Size, new FileInfo(Path.Combine(App.DownloadDir, "Set", "Image0002.gif")).Length);
+                var error = app.Rows("ErrorLinksList").Single();
+                Assert.Equal(srv.Url + "gone", error[0]);
+                Assert.Contains("404", error[4]);
+                Assert.Equal(new[] { "Wait - 0", "Active - 0", "Completed - 3", "Errors - 1" }, Enumerable.Range(0, 4).Select(i => Caption(app, i)));
+                Assert.Contains("Files: 3, errors: 1", Log(app));
+            }
+        }
+
+        [Fact]
+        public void CancelSelectedAndCancelAllReturnActiveItemsToWait()
+        {
+            var o = App.NewOptions();
+            o.ConcurrentDownloads = 1;
+            using (var srv = new Slow(200).Add("/a", "image/jpeg").Add("/b", "image/jpeg"))
+            using (var app = App.Start(o))
+            {
+                ListViewItem a = Item(app, srv.Url + "a", 1), b = Item(app, srv.Url + "b", 2);
+                Fill(app, a, b);
+                app.Click("DownloadButton");
+                Assert.Equal(new[] { srv.Url + "b" }, Col(app, "WaitLinksList", 0));
+                // Raising the box during a run starts the next item at once.
+                app.Ui(() => app.Field<NumericUpDown>("ConcurentDownloadsBox").Value = 2);
+                Assert.Equal(2, app.Rows("ActiveLinksList").Length);
+
+                app.Ui(() => { var h = app.List("ActiveLinksList").Handle; a.Selected = true; });
+                app.Click("ActiveCancelSelectedMenuItem");
+                app.Until(() => a.ListView == app.List("WaitLinksList"));
+                Assert.Equal(new[] { srv.Url + "b" }, Col(app, "ActiveLinksList", 0)); // a is not started again
+                Assert.False(app.Ui(() => a.Checked));
+                Assert.True(app.Ui(() => app.Window.fileDownloading));
+
+                app.Click("CancelAllButton");
+                app.Until(() => Idle(app));
+                Assert.Equal(new[] { "New", "New" }, Col(app, "WaitLinksList", 4));
+                Assert.True(app.Ui(() => b.Checked && b.BackColor == System.Drawing.Color.White));
+                Assert.Equal("Wait - 2", Caption(app, 0));
+                Assert.Equal("Active - 0", Caption(app, 1));
+                Assert.Empty(Directory.GetFiles(App.DownloadDir, "*", SearchOption.AllDirectories));
+                Assert.False(app.Ui(() => Application.OpenForms.OfType<ReTryDialog>().Any()));
+            }
+        }
+
+        [Fact]
+        public void DownloadsPreviewsIntoThePreviewsFolderAndShowsThem()
+        {
+            using (var srv = new Server().Add("/p1.jpg", "image/jpeg", new byte[3000]).Add("/p2.jpg", "image/jpeg", new byte[4000]))
+            using (var app = App.Start(App.NewOptions()))
+            {
+                Fill(app, Item(app, srv.Url + "f1", 1, srv.Url + "p1.jpg"), Item(app, srv.Url + "f2", 2, srv.Url + "p2.jpg"),
+                    Item(app, srv.Url + "f3", 3, srv.Url + "none.jpg"));
+                app.Click("DownloadPreviewsAllMenuItem");
+                app.Until(() => !app.Field<bool>("previewDownloading") && Idle(app));
+                string dir = Path.Combine(App.Dir, "Previews");
+                foreach (var (row, size) in new[] { (0, 3000), (1, 4000) })
+                    Assert.Equal(size, new FileInfo(Path.Combine(dir, app.Rows("WaitLinksList")[row][6])).Length);
+                Assert.Equal(2, Directory.GetFiles(dir).Length);
+                Assert.Contains("Preview downloading error: " + srv.Url + "none.jpg", Log(app));
+
+                app.Post(() => app.Click("ShowPreviewsAllMenuItem"));
+                var form = app.Form<Previews>();
+                var panel = form.MainPanel;
+                app.Until(() => panel.Controls.Count == 3);
+                Assert.Equal(Col(app, "WaitLinksList", 0), app.Ui(() => panel.Controls.Cast<CheckBox>().Select(c => ((ListViewItem)c.Tag).Text).ToArray()));
+                app.Ui(() => form.Close());
+                app.Until(() => form.IsDisposed);
+                Assert.Equal(3, app.Rows("WaitLinksList").Length);
+            }
+        }
+
+        [Fact]
+        public void GetsFileSizesAndReportsTheTotal()
+        {
+            using (var srv = new Server().Add("/a", "image/jpeg", new byte[10 * 1024]).Add("/b", "image/jpeg", new byte[30 * 1024 + 500]))
+            using (var app = App.Start(App.NewOptions()))
+            {
+                Fill(app, Item(app, srv.Url + "a", 1), Item(app, srv.Url + "b", 2), Item(app, srv.Url + "gone", 3));
+                app.Click("GetFileSizeAllMenuItem");
+                app.Until(() => !app.Field<bool>("gettingSize"));
+                Assert.Equal(new[] { "10 Kb", "30 Kb", "" }, Col(app, "WaitLinksList", 3));
+                Assert.Contains("Getting file size error: " + srv.Url + "gone", Log(app));
+                Assert.True(app.Ui(() => app.Field<Button>("DownloadButton").Visible));
+
+                app.Post(() => app.Click("CalculateAllMenuItem"));
+                Form box = null;
+                app.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Report" && f.Visible)) != null);
+                app.Ui(() => box.Close());
+                Assert.Contains("Total size: 40 Kb (0.04 Mb)\nFiles: 3\nSize unknown: 1", Log(app));
+            }
+        }
+
+        [Fact]
+        public void StartsOnlyCheckedItemsWithAPathAndDoesNothingWithoutThem()
+        {
+            using (var srv = new Server().Add("/a", "image/jpeg", new byte[2000]))
+            using (var app = App.Start(App.NewOptions()))
+            {
+                var unchecked_ = Item(app, srv.Url + "a", 1);
+                unchecked_.Checked = false;
+                var forum = new ListViewItem(new[] { "[URL=" + srv.Url + "a][IMG]p[/IMG][/URL]", "Set", "p", "", "New", "", "" }) { Checked = true };
+                Fill(app, unchecked_, forum);
+                app.Call("DownloadButton_Click", null, null);
+                Assert.True(Idle(app));
+                Assert.Equal(2, app.Rows("WaitLinksList").Length);
+                Assert.DoesNotContain("Downloading files", Log(app));
+
+                var good = Item(app, srv.Url + "a", 2);
+                Fill(app, good);
+                app.Click("DownloadButton");
+                app.Until(() => Idle(app));
+                Assert.Equal(new[] { Folder + "\\Image0002.jpg" }, Col(app, "CompletedLinksList", 1));
+                Assert.Equal(new[] { unchecked_.Text, forum.Text }, Col(app, "WaitLinksList", 0));
+                Assert.Equal("Wait - 2", Caption(app, 0));
+            }
+        }
+
+        [Fact]
+        public void RetryDialogYesRequeuesErrorsAndCountsAttempts()
+        {
+            var o = App.NewOptions();
+            o.MaximumRetries = 0;
+            o.MaximumGlobalRetries = 0;
+            using (var srv = new Server())
+            using (var app = App.Start(o))
+            {
+                Fill(app, Item(app, srv.Url + "late", 1));
+                app.Click("DownloadButton");
+                var first = app.Form<ReTryDialog>();
+                Assert.Equal(1, app.Ui(() => first.RetryAttempt));
+                Answer(app, "Yes");
+                // The failed item went back to Wait and was downloaded again: it failed a second time.
+                var second = app.Form<ReTryDialog>();
+                Assert.Equal(2, app.Ui(() => second.RetryAttempt));
+                Assert.Equal("Errors - 1", Caption(app, 3));
+                srv.Add("/late", "image/png", new byte[5000]);
+                Answer(app, "Yes");
+                app.Until(() => Idle(app));
+                Assert.Equal(new[] { Folder + "\\Image0001.png" }, Col(app, "CompletedLinksList", 1));
+                Assert.Empty(app.Rows("ErrorLinksList"));
+                Assert.Equal(1, app.Field<int>("RetryAttempt"));
+            }
+        }
+
+        [Fact]
+        public void WithRenameFilesOffKeepsTheServersName()
+        {
+            var o = App.NewOptions();
+            o.RenameFiles = false;
+            using (var srv = new Server().Add("/pics/photo.jpg", "image/gif", new byte[2000]))
+            using (var app = App.Start(o))
+            {
+                var item = Item(app, srv.Url + "pics/photo.jpg", 7);
+                Assert.Equal(Folder + "\\OFN", item.SubItems[1].Text);
+                Fill(app, item);
+                app.Click("DownloadButton");
+                app.Until(() => Idle(app));
+                Assert.Equal(new[] { Folder + "\\photo.gif" }, Col(app, "CompletedLinksList", 1));
+                Assert.True(File.Exists(Path.Combine(App.DownloadDir, "Set", "photo.gif")));
+            }
+        }
+    }
+
+    /// <summary>Serves Size bytes per path in 2 KB chunks, one chunk every delay ms, each request on its own thread.</summary>
+    sealed class Slow : IDisposable
+    {
+        public const int Size = 80 * 1024;
+        readonly HttpListener listener = new HttpListener();
+        readonly Dictionary<string, string> types = new Dictionary<string, string>();
+        readonly int delay;
+        public readonly string Url;
+
+        public Slow(int delay)
+        {
+            this.delay = delay;
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            listener.Prefixes.Add(Url);
+            listener.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext c;
+                    try { c = listener.GetContext(); } catch { return; }
+                    new Thread(() => Answer(c)) { IsBackground = true }.Start();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public Slow Add(string path, string type) { lock (types) types[path] = type; return this; }
+
+        void Answer(HttpListenerContext c)
+        {
+            try
+            {
+                string type;
+                bool found;
+                lock (types) found = types.TryGetValue(c.Request.Url.AbsolutePath, out type);
+                if (!found) c.Response.StatusCode = 404;
+                else
+                {
+                    c.Response.ContentType = type;
+                    c.Response.ContentLength64 = Size;
+                    for (int sent = 0; sent < Size && listener.IsListening; sent += 2048)
+                    {
+                        c.Response.OutputStream.Write(new byte[2048], 0, 2048);
+                        c.Response.OutputStream.Flush();
+                        Thread.Sleep(delay);
+                    }
+                }
+                c.Response.Close();
+            }
+            catch { }
+        }
+
+        public void Dispose() => listener.Close();
+    }
+}
