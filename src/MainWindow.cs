@@ -497,6 +497,7 @@ namespace DRARETRO
                 //restoring window location and size		
                 if (Options.Instance.RememberSizeAndPosition)
                 {
+                    this.StartPosition = FormStartPosition.Manual;
                     this.Location = new Point(Options.Instance.LocX, Options.Instance.LocY);
                     this.Size = new Size(Options.Instance.Width, Options.Instance.Height);
                     this.WindowState = Properties.Settings.Default.WinState;

@@ -101,7 +101,7 @@ namespace DRARETRO.Tests
                     Assert.True(app.Ui(() => app.Field<CheckBox>("DownloadPreviewsCheckBox").Checked));
                     Assert.False(app.Ui(() => app.Field<CheckBox>("ShowPreviewsCheckBox").Checked));
                     Assert.True(app.Ui(() => app.Field<CheckBox>("GetFileSizeCheckBox").Checked));
-                    Assert.Equal(bounds.Size, app.Ui(() => app.Window.Size));
+                    Assert.Equal(bounds, app.Ui(() => app.Window.Bounds));
                     var c = app.Ui(() => app.Window.Cookies["sid"]);
                     Assert.Equal("42", c.Value);
                 }
