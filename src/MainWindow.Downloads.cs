@@ -143,15 +143,6 @@ namespace DRARETRO
             }
         }
 
-        private void RefreshEngineCaptions()
-        {
-            MainTabControl.TabPages[0].Text = "Wait - " + WaitItemsCount;
-            MainTabControl.TabPages[1].Text = "Active - " + ActiveLinksList.Items.Count;
-            MainTabControl.TabPages[2].Text = "Completed - " + CompletedItemsCount;
-            MainTabControl.TabPages[3].Text = "Errors - " + ErrorItemsCount;
-            if (AgentActive) Agent.myAgent.AgentTotal.Text = "T: " + WaitItemsCount;
-        }
-
         #endregion
 
         #region Downloads
@@ -202,7 +193,7 @@ namespace DRARETRO
                     new Thread(f.StartDownload) { IsBackground = true }.Start();
                 }
             }
-            RefreshEngineCaptions();
+            UpdateListCounters();
         }
 
         private void FileDownloader_ProgressChanged(FileDownloader f, long downloaded, long correctsize, long delta)
@@ -300,7 +291,7 @@ namespace DRARETRO
                             WaitItemsCount += errors.Length;
                             ErrorItemsCount = 0;
                         }
-                        RefreshEngineCaptions();
+                        UpdateListCounters();
                         DownloadButton_Click(null, null);
                         return;
                     }
@@ -432,7 +423,7 @@ namespace DRARETRO
                     item.Tag = null;
                 }
             }
-            RefreshEngineCaptions();
+            UpdateListCounters();
             SaveRecentLinks(Options.Instance.ProgramDirectory + "\\RecentLinks.xml");
         }
 

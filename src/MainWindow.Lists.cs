@@ -43,6 +43,7 @@ namespace DRARETRO
                 ErrorItemsCount = ErrorLinksList.Items.Count;
             }
             MainTabControl.TabPages[0].Text = "Wait - " + WaitItemsCount;
+            MainTabControl.TabPages[1].Text = "Active - " + ActiveLinksList.Items.Count;
             MainTabControl.TabPages[2].Text = "Completed - " + CompletedItemsCount;
             MainTabControl.TabPages[3].Text = "Errors - " + ErrorItemsCount;
             if (AgentActive) Agent.myAgent.AgentTotal.Text = "T: " + WaitItemsCount;
@@ -224,16 +225,9 @@ namespace DRARETRO
 
         private void SaveToFileLinksMenuItem_Click(object sender, EventArgs e)
         {
-            if (!ShowFileDialog(SaveFileDialog, XmlFilter, "xml"))
-                return;
-            try
-            {
+            // SaveRecentLinks logs its own errors.
+            if (ShowFileDialog(SaveFileDialog, XmlFilter, "xml"))
                 SaveRecentLinks(SaveFileDialog.FileName);
-            }
-            catch (Exception exc)
-            {
-                MessageBox.Show(exc.Message, "Saving links error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
         }
 
         #endregion

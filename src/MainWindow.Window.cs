@@ -50,18 +50,7 @@ namespace DRARETRO
 
             // Active items are saved as Wait by SaveRecentLinks below.
             if (fileDownloading || previewDownloading || gettingSize)
-            {
-                lock (lockObject)
-                {
-                    CancelAll = true;
-                    foreach (object t in Threads)
-                    {
-                        if (t is FileDownloader f) f.Cancel();
-                        else if (t is PreviewDownloader p) p.Cancel();
-                        else if (t is SizeFinder s) s.Cancel();
-                    }
-                }
-            }
+                CancelAllButton_Click(this, EventArgs.Empty);
 
             try
             {
