@@ -39,7 +39,6 @@ namespace DRARETRO
             NameBox.Location = new Point(60, 12);
             NameBox.Name = "NameBox";
             NameBox.Size = new Size(402, 20);
-            NameBox.TextChanged += Box_TextChanged;
             // 
             // label2
             // 
@@ -54,12 +53,10 @@ namespace DRARETRO
             LinkBox.Location = new Point(60, 38);
             LinkBox.Name = "LinkBox";
             LinkBox.Size = new Size(402, 20);
-            LinkBox.TextChanged += Box_TextChanged;
             // 
             // OkButton
             // 
             OkButton.DialogResult = DialogResult.OK;
-            OkButton.Enabled = false;
             OkButton.FlatStyle = FlatStyle.Flat;
             OkButton.Image = Properties.Resources.ok;
             OkButton.ImageAlign = ContentAlignment.MiddleLeft;

@@ -553,9 +553,10 @@ namespace DRARETRO
                     State = "Error";
                     // The drive comes from the path's first character. An IOException ends the
                     // download without retry. It is reported as "IOError" only when that fixed
-                    // drive has under 1 MB (1,048,576 bytes) free.
-                    DriveInfo di = new DriveInfo(fullFileName.Substring(0, 1));
-                    if (di.DriveType == DriveType.Fixed && di.AvailableFreeSpace < 1024 * 1024L)
+                    // drive has under 1 MB (1,048,576 bytes) free; a path with no drive letter
+                    // (\\server\share, or a Mono path) skips that test.
+                    DriveInfo di = Array.Find(DriveInfo.GetDrives(), d => d.Name.StartsWith(fullFileName.Substring(0, 1) + ":", StringComparison.OrdinalIgnoreCase));
+                    if (di != null && di.DriveType == DriveType.Fixed && di.AvailableFreeSpace < 1024 * 1024L)
                     {
                         State = "IOError";
                     }//if

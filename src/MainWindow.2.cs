@@ -28,7 +28,8 @@ namespace DRARETRO
         }
 
         // userFile: a file the user chose, whose error is only reported (no rename, no close).
-        private void LoadRecentLinks(string Path, bool userFile = false)
+        // replace: the lists are emptied once the file has been read.
+        private void LoadRecentLinks(string Path, bool userFile = false, bool replace = false)
         {
             if (File.Exists(Path))
             {
@@ -82,6 +83,15 @@ namespace DRARETRO
                     // The stored list is emptied once its rows are turned into items, so the data
                     // is not kept twice.
                     RecentLinks.Instance.RecentLinksList.Clear();
+                    if (replace)
+                    {
+                        WaitLinksList.Items.Clear();
+                        CompletedLinksList.Items.Clear();
+                        ErrorLinksList.Items.Clear();
+                        WaitItemsCount = wItems.Count;
+                        CompletedItemsCount = cItems.Count;
+                        ErrorItemsCount = eItems.Count;
+                    }
 
                     ListViewItem[] lvItems;
 

@@ -159,7 +159,10 @@ namespace DRARETRO
             CancelAll = false;
             ErrorsCount = 0;
             DownloadedFilesCount = 0;
-            lock (lockObject) TotalDownloadedBytes = 0;
+            lock (lockObject)
+            {
+                TotalDownloadedBytes = 0;
+            }
             ButtonsEnable(false);
             ProgressBarsSetMax(count);
             SpeedMeasureTimer.Start();
@@ -198,7 +201,10 @@ namespace DRARETRO
 
         private void FileDownloader_ProgressChanged(FileDownloader f, long downloaded, long correctsize, long delta)
         {
-            lock (lockObject) TotalDownloadedBytes += delta;
+            lock (lockObject)
+            {
+                TotalDownloadedBytes += delta;
+            }
             SetProgress(f, downloaded, correctsize);
         }
 
@@ -330,6 +336,9 @@ namespace DRARETRO
 
         private void CancelAllButton_Click(object sender, EventArgs e)
         {
+            // With nothing running it would only stop the next preview or size run.
+            if (!fileDownloading && !previewDownloading && !gettingSize)
+                return;
             CancelAll = true;
             Text = appName + " - Cancelling downloading...";
             lock (lockObject)
@@ -370,8 +379,6 @@ namespace DRARETRO
         private void ConcurentDownloadsBox_ValueChanged(object sender, EventArgs e)
         {
             Options.Instance.ConcurrentDownloads = (int)ConcurentDownloadsBox.Value;
-            if (fileDownloading && !CancelAll)
-                StartNextDownloads();
         }
 
         private void SpeedMeasureTimer_Tick(object sender, EventArgs e)
@@ -566,8 +573,16 @@ namespace DRARETRO
             int count = 0;
             if (Directory.Exists(Options.Instance.PreviewDirectory))
                 foreach (string file in Directory.GetFiles(Options.Instance.PreviewDirectory))
-                    if (!keep.Contains(Path.GetFileName(file)))
-                        try { File.Delete(file); count++; } catch (Exception) { }
+                {
+                    if (keep.Contains(Path.GetFileName(file)))
+                        continue;
+                    try
+                    {
+                        File.Delete(file);
+                        count++;
+                    }
+                    catch { }
+                }
             WriteMessageToLog(count + " preview" + getEnding(count) + " deleted.", SuccessMsgColor);
         }
 

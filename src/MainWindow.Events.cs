@@ -218,6 +218,17 @@ namespace DRARETRO
         {
             try
             {
+                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_Settings"), ref hk_Settings[0], ref hk_Settings[1]);
+                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_OpenLinks"), ref hk_OpenLinks[0], ref hk_OpenLinks[1]);
+                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_SaveLinks"), ref hk_SaveLinks[0], ref hk_SaveLinks[1]);
+                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_EditSubfolder"), ref hk_EditSubfolder[0], ref hk_EditSubfolder[1]);
+                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_CopyLinks"), ref hk_CopyLinks[0], ref hk_CopyLinks[1]);
+                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_OpenInBrowser"), ref hk_OpenInBrowser[0], ref hk_OpenInBrowser[1]);
+                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_DownloadPreviews"), ref hk_DownloadPreviews[0], ref hk_DownloadPreviews[1]);
+                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_ShowPreviews"), ref hk_ShowPreviews[0], ref hk_ShowPreviews[1]);
+                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_GetSize"), ref hk_GetSize[0], ref hk_GetSize[1]);
+                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_Find"), ref hk_Find[0], ref hk_Find[1]);
+
                 HotKeyHelper.Instance.UnRegister();
 
                 if (Options.Instance.RegisterGlobalHotKeys)
@@ -239,17 +250,6 @@ namespace DRARETRO
                         HotKeyHelper.Instance.Register(hk_CancelDownload[0], hk_CancelDownload[1]);
                     }
                 }
-
-                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_Settings"), ref hk_Settings[0], ref hk_Settings[1]);
-                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_OpenLinks"), ref hk_OpenLinks[0], ref hk_OpenLinks[1]);
-                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_SaveLinks"), ref hk_SaveLinks[0], ref hk_SaveLinks[1]);
-                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_EditSubfolder"), ref hk_EditSubfolder[0], ref hk_EditSubfolder[1]);
-                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_CopyLinks"), ref hk_CopyLinks[0], ref hk_CopyLinks[1]);
-                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_OpenInBrowser"), ref hk_OpenInBrowser[0], ref hk_OpenInBrowser[1]);
-                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_DownloadPreviews"), ref hk_DownloadPreviews[0], ref hk_DownloadPreviews[1]);
-                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_ShowPreviews"), ref hk_ShowPreviews[0], ref hk_ShowPreviews[1]);
-                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_GetSize"), ref hk_GetSize[0], ref hk_GetSize[1]);
-                GetModAndKeyFromString(GetHotKeyValueFromOptions("hk_Find"), ref hk_Find[0], ref hk_Find[1]);
             }
             catch (Exception exc)
             {

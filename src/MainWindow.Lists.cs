@@ -46,7 +46,9 @@ namespace DRARETRO
             MainTabControl.TabPages[1].Text = "Active - " + ActiveLinksList.Items.Count;
             MainTabControl.TabPages[2].Text = "Completed - " + CompletedItemsCount;
             MainTabControl.TabPages[3].Text = "Errors - " + ErrorItemsCount;
-            if (AgentActive) Agent.myAgent.AgentTotal.Text = "T: " + WaitItemsCount;
+            // During a run "T:" holds the run's total (ProgressBarsSetMax).
+            if (AgentActive && !fileDownloading && !previewDownloading && !gettingSize)
+                Agent.myAgent.AgentTotal.Text = "T: " + WaitItemsCount;
         }
 
         private static ListViewItem[] ItemsOf(IEnumerable items)
@@ -203,7 +205,8 @@ namespace DRARETRO
         }
 
         /// <summary>
-        /// Loads a RecentLinks file; replace clears the Wait, Completed and Errors lists first.
+        /// Loads a RecentLinks file; replace clears the Wait, Completed and Errors lists once the
+        /// file has been read.
         /// </summary>
         private void LoadLinksFile(bool replace)
         {
@@ -211,14 +214,7 @@ namespace DRARETRO
                 return;
             lock (lockObject)
             {
-                if (replace)
-                {
-                    WaitLinksList.Items.Clear();
-                    CompletedLinksList.Items.Clear();
-                    ErrorLinksList.Items.Clear();
-                    WaitItemsCount = WaitCheckedItemsCount = CompletedItemsCount = ErrorItemsCount = 0;
-                }
-                LoadRecentLinks(OpenFileDialog.FileName, true);
+                LoadRecentLinks(OpenFileDialog.FileName, true, replace);
             }
             UpdateListCounters();
         }
@@ -266,8 +262,9 @@ namespace DRARETRO
                 {
                     string s = line.Trim();
                     bool isUrl = plainUrls ? s != "" : s.StartsWith("http://") || s.StartsWith("https://");
+                    // A plain URL names its set by its last segment, as a QuickNote line does.
                     if (isUrl)
-                        sets.Add(new string[] { s, setName });
+                        sets.Add(new string[] { s, plainUrls ? PluginControl.Instance.ValidateFileName(s.TrimEnd('/').Split('/').Last()) : setName });
                     setName = plainUrls || isUrl ? "" : PluginControl.Instance.ValidateFileName(s);
                 }
             }
@@ -282,11 +279,9 @@ namespace DRARETRO
                 WriteMessageToLog("No page URLs found in " + OpenFileDialog.FileName, ErrorMsgColor);
                 return;
             }
-            // The parsing plugin and the base URL come from the address box; a cancel restores it.
-            string address = AddressBox.Text;
+            // The parsing plugin and the base URL come from the address box.
             AddressBox.Text = sets[0][0];
-            if (!ChooseSetsAndGetLinks(sets))
-                AddressBox.Text = address;
+            ChooseSetsAndGetLinks(sets);
         }
 
         /// <summary>
@@ -417,11 +412,13 @@ namespace DRARETRO
                     subPath = subPath + "\\" + dialog.SubDirNameBox.Text;
 
                 lock (lockObject)
+                {
                     foreach (ListViewItem item in items)
                     {
                         string path = item.SubItems[1].Text;
                         item.SubItems[1].Text = path.Contains("\\") ? DefaultFolderBox.Text + subPath + path.Substring(path.LastIndexOf('\\')) : dialog.SubDirNameBox.Text;
                     }
+                }
             }
         }
 
@@ -441,12 +438,14 @@ namespace DRARETRO
         private void SetOriginalNames(IEnumerable items)
         {
             lock (lockObject)
+            {
                 foreach (ListViewItem item in items)
                 {
                     string path = item.SubItems[1].Text;
                     if (path.Contains("\\"))
                         item.SubItems[1].Text = path.Remove(path.LastIndexOf('\\') + 1) + "OFN";
                 }
+            }
         }
 
         private void RenameSelectedMenuItem_Click(object sender, EventArgs e)
@@ -460,24 +459,24 @@ namespace DRARETRO
         }
 
         /// <summary>
-        /// Numbers the files from the starting number with the default file name, as NewFileName
-        /// does when renaming is on; {SUBDIRNAME} becomes the item's folder name. Forum items are
-        /// skipped.
+        /// Numbers the files from the starting number with the default file name through
+        /// NewFileName; {SUBDIRNAME} becomes the item's folder name. Forum items are skipped.
         /// </summary>
         private void RenameFiles(IEnumerable items)
         {
             int start = (int)StartingNumberBox.Value;
             int count = 0;
             lock (lockObject)
+            {
                 foreach (ListViewItem item in items)
                 {
                     string path = item.SubItems[1].Text;
                     if (!path.Contains("\\"))
                         continue;
                     string folder = path.Remove(path.LastIndexOf('\\'));
-                    string name = DefaultFileNameBox.Text.Replace("{SUBDIRNAME}", folder.Substring(folder.LastIndexOf('\\') + 1));
-                    item.SubItems[1].Text = folder + "\\" + name + (start + count++).ToString().PadLeft(Options.Instance.FNumberZeroPadding, '0') + ".jpg";
+                    item.SubItems[1].Text = folder + NewFileName(DefaultFileNameBox.Text, start + count++, folder);
                 }
+            }
             if (StartingNumberBox.Enabled)
                 StartingNumberBox.Value = StartingNumberBox.Value + count;
         }
@@ -509,8 +508,10 @@ namespace DRARETRO
         private void SetChecked(IEnumerable items, bool value)
         {
             lock (lockObject)
+            {
                 foreach (ListViewItem item in items)
                     item.Checked = value;
+            }
         }
 
         private void LinksListBox_ItemChecked(object sender, ItemCheckedEventArgs e)
@@ -835,7 +836,9 @@ namespace DRARETRO
             if (e.KeyCode == Keys.Delete)
             {
                 lock (lockObject)
+                {
                     RemoveItems(list, ItemsOf(list.SelectedItems));
+                }
                 UpdateListCounters();
             }
             else if (e.Control && e.KeyCode == Keys.A)
@@ -852,8 +855,12 @@ namespace DRARETRO
             else if (sender == ErrorsClearMenuItem)
                 ErrorLinksList.Items.Clear();
             else
+            {
                 lock (lockObject)
+                {
                     WaitLinksList.Items.Clear();
+                }
+            }
             UpdateListCounters();
         }
 

@@ -43,7 +43,6 @@ namespace DRARETRO.Plugins
             this.PluginsList.TabIndex = 0;
             this.PluginsList.UseCompatibleStateImageBehavior = false;
             this.PluginsList.View = System.Windows.Forms.View.Details;
-            this.PluginsList.DoubleClick += new System.EventHandler(this.EditButton_Click);
             // 
             // NameColumn
             // 

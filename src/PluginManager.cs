@@ -107,10 +107,8 @@ namespace DRARETRO.Plugins
         {
             try
             {
-                foreach (string line in DownloadText(Options.Instance.UpdatePluginsLink).Split(new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string url in DownloadText(Options.Instance.UpdatePluginsLink).Split(new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    string url = line.Trim();
-                    if (url == "") continue;
                     File.WriteAllText(Options.Instance.PluginsDirectory + "\\" + url.Substring(url.LastIndexOf("/") + 1), DownloadText(url), Encoding.Default);
                 }
                 Options.Instance.PluginLastUpdateCheck = DateTime.Now;

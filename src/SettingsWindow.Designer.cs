@@ -814,7 +814,6 @@ namespace DRARETRO
             HotKeysList.Size = new Size(476, 262);
             HotKeysList.UseCompatibleStateImageBehavior = false;
             HotKeysList.View = View.Details;
-            HotKeysList.KeyDown += HotKeysList_KeyDown;
             // 
             // columnHeader5
             // 
@@ -958,6 +957,7 @@ namespace DRARETRO
             Controls.Add(OkButton);
             Controls.Add(CancButton);
             FormBorderStyle = FormBorderStyle.FixedSingle;
+            KeyPreview = true;
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "SettingsWindow";
@@ -966,6 +966,7 @@ namespace DRARETRO
             SizeGripStyle = SizeGripStyle.Hide;
             StartPosition = FormStartPosition.CenterParent;
             Text = "Settings";
+            KeyDown += HotKeysList_KeyDown;
             SettingsTabControl.ResumeLayout(false);
             ConnectionPage.ResumeLayout(false);
             ConnectionPage.PerformLayout();

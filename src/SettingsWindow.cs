@@ -29,15 +29,10 @@ namespace DRARETRO
         }
 
         /// <summary>
-        /// The row order is Domain, Name, Value, Path, as the caller reads it. Every request adds
-        /// the cookies to a CookieContainer, so a cookie that the Cookie constructor or
-        /// CookieContainer.Add rejects (no name or domain, a ';' in the value) is not added.
+        /// The row order is Domain, Name, Value, Path, as the caller reads it.
         /// </summary>
         private void AddCookieButton_Click(object sender, EventArgs e)
         {
-            try { new System.Net.CookieContainer().Add(new System.Net.Cookie(CookieNameBox.Text.Trim(),
-                CookieValueBox.Text.Trim(), CookiePathBox.Text.Trim(), CookieDomainBox.Text.Trim())); }
-            catch { return; }
             CookieList.Items.Add(new ListViewItem(new string[] { CookieDomainBox.Text.Trim(), CookieNameBox.Text.Trim(),
                 CookieValueBox.Text.Trim(), CookiePathBox.Text.Trim() }));
         }
@@ -48,18 +43,9 @@ namespace DRARETRO
                 CookieList.Items.Remove(item);
         }
 
-        /// <summary>
-        /// The caller adds the rows to a Hashtable keyed by name, so a name already listed is skipped.
-        /// </summary>
         private void AddCategoryButton_Click(object sender, EventArgs e)
         {
-            string name = CategoryNameBox.Text.Trim();
-            if (name == "")
-                return;
-            foreach (ListViewItem item in CategoryList.Items)
-                if (item.Text == name)
-                    return;
-            CategoryList.Items.Add(new ListViewItem(new string[] { name, CategorySubfolderBox.Text.Trim() }));
+            CategoryList.Items.Add(new ListViewItem(new string[] { CategoryNameBox.Text.Trim(), CategorySubfolderBox.Text.Trim() }));
         }
 
         private void RemoveCategoryButton_Click(object sender, EventArgs e)
@@ -71,11 +57,12 @@ namespace DRARETRO
         /// <summary>
         /// Writes the pressed combination into the selected row as GetModAndKeyFromString reads it,
         /// e.g. "Control + Shift + D". A key A-Z or 0-9 with at least one modifier is taken;
-        /// Delete or Backspace clears the value.
+        /// Delete or Backspace clears the value. The form sees the keys first (KeyPreview), so no
+        /// letter or digit reaches the list, whose search by first letter would move the selection.
         /// </summary>
         private void HotKeysList_KeyDown(object sender, KeyEventArgs e)
         {
-            if (HotKeysList.SelectedItems.Count == 0)
+            if (ActiveControl != HotKeysList || HotKeysList.SelectedItems.Count == 0)
                 return;
             ListViewItem.ListViewSubItem value = HotKeysList.SelectedItems[0].SubItems[1];
             if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)
@@ -83,16 +70,17 @@ namespace DRARETRO
                 value.Text = "";
                 e.SuppressKeyPress = true;
             }
-            else if (((e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9))
-                && (e.Control || e.Shift || e.Alt))
+            else if ((e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9))
             {
+                e.SuppressKeyPress = true;
+                if (!e.Control && !e.Shift && !e.Alt)
+                    return;
                 string s = "";
                 if (e.Control) s += "Control + ";
                 if (e.Shift) s += "Shift + ";
                 if (e.Alt) s += "Alt + ";
                 // Keys.A..Z and Keys.D0..D9 equal the codes of the characters 'A'..'Z' and '0'..'9'.
                 value.Text = s + ((char)e.KeyCode).ToString();
-                e.SuppressKeyPress = true;
             }
         }
     }

@@ -97,6 +97,34 @@ namespace DRARETRO.Tests
             });
         }
 
+        /// <summary>Clicks a button of a form by its field name.</summary>
+        public static void Press(Form f, string button) =>
+            ((Button)f.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(f)).PerformClick();
+
+        /// <summary>Writes a "jpg" downloading plugin (image links ending in .jpg) into Plugins.</summary>
+        public static void WritePlugin()
+        {
+            var plugin = (Plugin)Activator.CreateInstance(typeof(Plugin), true);
+            plugin.PluginName = "jpg";
+            plugin.ConditionsList.Add(new List<string[]> { new[] { "imageLink", "Ends with", ".jpg" } });
+            Directory.CreateDirectory(Path.Combine(Dir, "Plugins"));
+            using (var w = new StreamWriter(Path.Combine(Dir, "Plugins", "jpg.xml")))
+                new XmlSerializer(typeof(Plugin)).Serialize(w, plugin);
+        }
+
+        /// <summary>Waits for a message box with this caption, answers it and returns its text.</summary>
+        public string CloseBox(string caption, DialogResult answer = DialogResult.OK)
+        {
+            Form box = null;
+            Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == caption && f.GetType().Name == "MessageBoxForm")) != null);
+            return Ui(() =>
+            {
+                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                box.DialogResult = answer;
+                return text;
+            });
+        }
+
         public ListView List(string name) => Field<ListView>(name);
         public string[][] Rows(string list) => Ui(() => List(list).Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray());
 
@@ -130,15 +158,20 @@ namespace DRARETRO.Tests
         }
     }
 
-    /// <summary>An HttpListener on 127.0.0.1 serving fixed answers by path; a missing path is a 404.</summary>
+    /// <summary>
+    /// An HttpListener on 127.0.0.1 serving fixed answers by path, each request on its own thread;
+    /// a missing path is a 404. With a delay, a body goes out in 2 KB chunks, one every delay ms.
+    /// </summary>
     public sealed class Server : IDisposable
     {
         readonly HttpListener listener = new HttpListener();
         public readonly Dictionary<string, (string type, byte[] body)> Files = new Dictionary<string, (string, byte[])>();
         public readonly string Url;
+        readonly int delay;
 
-        public Server()
+        public Server(int delay = 0)
         {
+            this.delay = delay;
             var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -146,34 +179,42 @@ namespace DRARETRO.Tests
             Url = "http://127.0.0.1:" + port + "/";
             listener.Prefixes.Add(Url);
             listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext c;
+                    try { c = listener.GetContext(); } catch { return; }
+                    new Thread(() => Answer(c)) { IsBackground = true }.Start();
+                }
+            }) { IsBackground = true }.Start();
         }
 
         public Server Add(string path, string type, byte[] body) { lock (Files) Files[path] = (type, body); return this; }
         public Server Add(string path, string type, string body) => Add(path, type, System.Text.Encoding.UTF8.GetBytes(body));
 
-        void Serve()
+        void Answer(HttpListenerContext c)
         {
-            while (listener.IsListening)
+            (string type, byte[] body) file;
+            bool found;
+            lock (Files) found = Files.TryGetValue(c.Request.Url.AbsolutePath, out file);
+            try
             {
-                HttpListenerContext c;
-                try { c = listener.GetContext(); } catch { return; }
-                (string type, byte[] body) file;
-                bool found;
-                lock (Files) found = Files.TryGetValue(c.Request.Url.AbsolutePath, out file);
-                try
+                if (!found) c.Response.StatusCode = 404;
+                else
                 {
-                    if (!found) c.Response.StatusCode = 404;
-                    else
+                    c.Response.ContentType = file.type;
+                    c.Response.ContentLength64 = file.body.Length;
+                    for (int sent = 0; c.Request.HttpMethod != "HEAD" && sent < file.body.Length && listener.IsListening; sent += 2048)
                     {
-                        c.Response.ContentType = file.type;
-                        c.Response.ContentLength64 = file.body.Length;
-                        if (c.Request.HttpMethod != "HEAD") c.Response.OutputStream.Write(file.body, 0, file.body.Length);
+                        c.Response.OutputStream.Write(file.body, sent, Math.Min(2048, file.body.Length - sent));
+                        c.Response.OutputStream.Flush();
+                        Thread.Sleep(delay);
                     }
-                    c.Response.Close();
                 }
-                catch { }
+                c.Response.Close();
             }
+            catch { }
         }
 
         public void Dispose() => listener.Close();

@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -12,6 +10,7 @@ namespace DRARETRO.Tests
     public class DownloadTests
     {
         static readonly string Folder = App.DownloadDir.Replace('/', '\\') + "\\Set";
+        const int Size = 80 * 1024;
 
         /// <summary>A Wait item as the analysis builds it (MainWindow.3.cs:682-691), default plugin.</summary>
         static ListViewItem Item(App app, string link, int n, string preview = "")
@@ -46,14 +45,18 @@ namespace DRARETRO.Tests
             var o = App.NewOptions();
             o.MaximumRetries = 0;
             o.MaximumGlobalRetries = 0; // no 10 s auto-Yes: the test answers
-            using (var srv = new Slow(50).Add("/a", "image/png").Add("/b", "image/gif").Add("/c", "image/jpeg"))
+            using (var srv = new Server(50).Add("/a", "image/png", new byte[Size]).Add("/b", "image/gif", new byte[Size])
+                .Add("/c", "image/jpeg", new byte[Size]).Add("/d", "image/jpeg", new byte[Size]))
             using (var app = App.Start(o))
             {
-                Fill(app, Item(app, srv.Url + "a", 1), Item(app, srv.Url + "b", 2), Item(app, srv.Url + "c", 3), Item(app, srv.Url + "gone", 4));
+                // A folder that cannot be made (a file stands in its path) fails with the IOException's text.
+                File.WriteAllText(Path.Combine(App.DownloadDir, "file"), "");
+                var blocked = new ListViewItem(new[] { srv.Url + "d", Folder.Remove(Folder.Length - 3) + "file\\Set\\Image0005.jpg", "", "", "New", "", "" }) { Checked = true };
+                Fill(app, Item(app, srv.Url + "a", 1), Item(app, srv.Url + "b", 2), Item(app, srv.Url + "c", 3), Item(app, srv.Url + "gone", 4), blocked);
                 app.Ui(() => app.Field<NumericUpDown>("ConcurentDownloadsBox").Value = 2);
                 app.Click("DownloadButton");
                 Assert.Equal(2, app.Rows("ActiveLinksList").Length);
-                Assert.Equal(2, app.Rows("WaitLinksList").Length);
+                Assert.Equal(3, app.Rows("WaitLinksList").Length);
                 Assert.Equal("Active - 2", Caption(app, 1));
                 app.Until(() => Col(app, "ActiveLinksList", 4).Any(s => s.EndsWith("%")));
                 app.Until(() => app.Field<Label>("SpeedLabel").Text != "0 Kb/s");
@@ -63,12 +66,14 @@ namespace DRARETRO.Tests
                 app.Until(() => Idle(app));
                 Assert.Equal(new[] { Folder + "\\Image0001.png", Folder + "\\Image0002.gif", Folder + "\\Image0003.jpg" }, Col(app, "CompletedLinksList", 1).OrderBy(s => s));
                 Assert.All(app.Rows("CompletedLinksList"), r => Assert.Equal(new[] { "80 Kb", "Completed" }, new[] { r[3], r[4] }));
-                Assert.Equal(Slow.Size, new FileInfo(Path.Combine(App.DownloadDir, "Set", "Image0002.gif")).Length);
-                var error = app.Rows("ErrorLinksList").Single();
-                Assert.Equal(srv.Url + "gone", error[0]);
-                Assert.Contains("404", error[4]);
-                Assert.Equal(new[] { "Wait - 0", "Active - 0", "Completed - 3", "Errors - 1" }, Enumerable.Range(0, 4).Select(i => Caption(app, i)));
-                Assert.Contains("Files: 3, errors: 1", Log(app));
+                Assert.Equal(Size, new FileInfo(Path.Combine(App.DownloadDir, "Set", "Image0002.gif")).Length);
+                var errors = app.Rows("ErrorLinksList").OrderBy(r => r[0]).ToArray();
+                Assert.Equal(new[] { srv.Url + "d", srv.Url + "gone" }, errors.Select(r => r[0]));
+                Assert.Contains("404", errors[1][4]);
+                Assert.NotEqual("", errors[0][4]);
+                Assert.DoesNotContain("Direct link", errors[0][4]);
+                Assert.Equal(new[] { "Wait - 0", "Active - 0", "Completed - 3", "Errors - 2" }, Enumerable.Range(0, 4).Select(i => Caption(app, i)));
+                Assert.Contains("Files: 3, errors: 2", Log(app));
             }
         }
 
@@ -77,21 +82,18 @@ namespace DRARETRO.Tests
         {
             var o = App.NewOptions();
             o.ConcurrentDownloads = 1;
-            using (var srv = new Slow(200).Add("/a", "image/jpeg").Add("/b", "image/jpeg"))
+            using (var srv = new Server(200).Add("/a", "image/jpeg", new byte[Size]).Add("/b", "image/jpeg", new byte[Size]))
             using (var app = App.Start(o))
             {
                 ListViewItem a = Item(app, srv.Url + "a", 1), b = Item(app, srv.Url + "b", 2);
                 Fill(app, a, b);
                 app.Click("DownloadButton");
                 Assert.Equal(new[] { srv.Url + "b" }, Col(app, "WaitLinksList", 0));
-                // Raising the box during a run starts the next item at once.
-                app.Ui(() => app.Field<NumericUpDown>("ConcurentDownloadsBox").Value = 2);
-                Assert.Equal(2, app.Rows("ActiveLinksList").Length);
 
                 app.Ui(() => { var h = app.List("ActiveLinksList").Handle; a.Selected = true; });
                 app.Click("ActiveCancelSelectedMenuItem");
                 app.Until(() => a.ListView == app.List("WaitLinksList"));
-                Assert.Equal(new[] { srv.Url + "b" }, Col(app, "ActiveLinksList", 0)); // a is not started again
+                Assert.Equal(new[] { srv.Url + "b" }, Col(app, "ActiveLinksList", 0)); // b starts, a is not started again
                 Assert.False(app.Ui(() => a.Checked));
                 Assert.True(app.Ui(() => app.Window.fileDownloading));
 
@@ -109,11 +111,14 @@ namespace DRARETRO.Tests
         [Fact]
         public void DownloadsPreviewsIntoThePreviewsFolderAndShowsThem()
         {
+            var o = App.NewOptions();
+            o.ConcurrentPreviewDownloads = 1;
             using (var srv = new Server().Add("/p1.jpg", "image/jpeg", new byte[3000]).Add("/p2.jpg", "image/jpeg", new byte[4000]))
-            using (var app = App.Start(App.NewOptions()))
+            using (var app = App.Start(o))
             {
                 Fill(app, Item(app, srv.Url + "f1", 1, srv.Url + "p1.jpg"), Item(app, srv.Url + "f2", 2, srv.Url + "p2.jpg"),
                     Item(app, srv.Url + "f3", 3, srv.Url + "none.jpg"));
+                app.Click("ActiveCancelAllMenuItem"); // with nothing running: the queued previews still run
                 app.Click("DownloadPreviewsAllMenuItem");
                 app.Until(() => !app.Field<bool>("previewDownloading") && Idle(app));
                 string dir = Path.Combine(App.Dir, "Previews");
@@ -136,10 +141,13 @@ namespace DRARETRO.Tests
         [Fact]
         public void GetsFileSizesAndReportsTheTotal()
         {
+            var o = App.NewOptions();
+            o.ConcurrentGettingSize = 1;
             using (var srv = new Server().Add("/a", "image/jpeg", new byte[10 * 1024]).Add("/b", "image/jpeg", new byte[30 * 1024 + 500]))
-            using (var app = App.Start(App.NewOptions()))
+            using (var app = App.Start(o))
             {
                 Fill(app, Item(app, srv.Url + "a", 1), Item(app, srv.Url + "b", 2), Item(app, srv.Url + "gone", 3));
+                app.Click("ActiveCancelAllMenuItem"); // with nothing running: the queued sizes still run
                 app.Click("GetFileSizeAllMenuItem");
                 app.Until(() => !app.Field<bool>("gettingSize"));
                 Assert.Equal(new[] { "10 Kb", "30 Kb", "" }, Col(app, "WaitLinksList", 3));
@@ -147,9 +155,7 @@ namespace DRARETRO.Tests
                 Assert.True(app.Ui(() => app.Field<Button>("DownloadButton").Visible));
 
                 app.Post(() => app.Click("CalculateAllMenuItem"));
-                Form box = null;
-                app.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Report" && f.Visible)) != null);
-                app.Ui(() => box.Close());
+                app.CloseBox("Report");
                 Assert.Contains("Total size: 40 Kb (0.04 Mb)\nFiles: 3\nSize unknown: 1", Log(app));
             }
         }
@@ -223,63 +229,5 @@ namespace DRARETRO.Tests
                 Assert.True(File.Exists(Path.Combine(App.DownloadDir, "Set", "photo.gif")));
             }
         }
-    }
-
-    /// <summary>Serves Size bytes per path in 2 KB chunks, one chunk every delay ms, each request on its own thread.</summary>
-    sealed class Slow : IDisposable
-    {
-        public const int Size = 80 * 1024;
-        readonly HttpListener listener = new HttpListener();
-        readonly Dictionary<string, string> types = new Dictionary<string, string>();
-        readonly int delay;
-        public readonly string Url;
-
-        public Slow(int delay)
-        {
-            this.delay = delay;
-            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            listener.Prefixes.Add(Url);
-            listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    HttpListenerContext c;
-                    try { c = listener.GetContext(); } catch { return; }
-                    new Thread(() => Answer(c)) { IsBackground = true }.Start();
-                }
-            }) { IsBackground = true }.Start();
-        }
-
-        public Slow Add(string path, string type) { lock (types) types[path] = type; return this; }
-
-        void Answer(HttpListenerContext c)
-        {
-            try
-            {
-                string type;
-                bool found;
-                lock (types) found = types.TryGetValue(c.Request.Url.AbsolutePath, out type);
-                if (!found) c.Response.StatusCode = 404;
-                else
-                {
-                    c.Response.ContentType = type;
-                    c.Response.ContentLength64 = Size;
-                    for (int sent = 0; sent < Size && listener.IsListening; sent += 2048)
-                    {
-                        c.Response.OutputStream.Write(new byte[2048], 0, 2048);
-                        c.Response.OutputStream.Flush();
-                        Thread.Sleep(delay);
-                    }
-                }
-                c.Response.Close();
-            }
-            catch { }
-        }
-
-        public void Dispose() => listener.Close();
     }
 }

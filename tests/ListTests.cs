@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -35,7 +34,7 @@ namespace DRARETRO.Tests
             links.RecentLinksList.AddRange(rows);
             string path = TempFile("load.xml");
             using (var w = new StreamWriter(path)) new XmlSerializer(typeof(RecentLinks)).Serialize(w, links);
-            app.Call("LoadRecentLinks", path, true);
+            app.Call("LoadRecentLinks", path, true, false);
         }
 
         /// <summary>Answers the window's open or save dialog (Mono's own form) with a file name and OK.</summary>
@@ -51,19 +50,6 @@ namespace DRARETRO.Tests
                 ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(dialog)).PerformClick();
             });
             app.Until(() => !form.Visible);
-        }
-
-        /// <summary>Waits for a message box with this caption, closes it and returns its text.</summary>
-        static string CloseBox(App app, string caption)
-        {
-            Form box = null;
-            app.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == caption && f.GetType().Name == "MessageBoxForm")) != null);
-            return app.Ui(() =>
-            {
-                string text = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box);
-                box.Close();
-                return text;
-            });
         }
 
         static void Select(App app, string list, params int[] indexes) => app.Ui(() =>
@@ -112,13 +98,15 @@ namespace DRARETRO.Tests
         {
             using (var app = App.Start(App.NewOptions()))
             {
+                Load(app, Row("http://h/1.jpg", "D\\S\\1.jpg"));
                 string file = TempFile("broken.xml");
                 File.WriteAllText(file, "<not links");
                 PickFile(app, "OpenLinksMenuItem", "OpenFileDialog", file);
-                CloseBox(app, "Loading recent files error!");
+                app.CloseBox("Loading recent files error!");
                 Assert.True(File.Exists(file));
                 Assert.False(app.Ui(() => app.Window.IsDisposed || !app.Window.Visible));
-                Assert.Equal("Wait - 0", Tabs(app)[0]);
+                Assert.Equal(new[] { "http://h/1.jpg" }, Column(app, "WaitLinksList", 0));
+                Assert.Equal("Wait - 1", Tabs(app)[0]);
             }
         }
 
@@ -229,12 +217,12 @@ namespace DRARETRO.Tests
                 Color W = Color.White, R = Color.LightCoral;
 
                 app.Click("FindDuplicateLinksMenuItem");
-                Assert.Equal("1 duplicate link found!", CloseBox(app, "Report"));
+                Assert.Equal("1 duplicate link found!", app.CloseBox("Report"));
                 Assert.Equal(new[] { W, W, R, W, W, W }, Colors(app));
 
                 // The first of each path stays; \OFN paths and forum set names are no duplicates.
                 app.Click("FindDuplicateFilePathsMenuItem");
-                Assert.Equal("1 duplicate file path found!", CloseBox(app, "Report"));
+                Assert.Equal("1 duplicate file path found!", app.CloseBox("Report"));
                 Assert.Equal(new[] { W, W, R, W, W, W }, Colors(app));
                 Assert.Contains("1 duplicate file path found!", app.Ui(() => app.Window.LogBox.Text));
                 Assert.Equal("III Downloader", app.Ui(() => app.Window.Text));
@@ -274,7 +262,6 @@ namespace DRARETRO.Tests
                 string file = TempFile("log.txt");
                 PickFile(app, "savetofileLogContextMenuItem", "SaveFileDialog", file);
                 var lines = app.Ui(() => app.Window.LogBox.Lines);
-                Assert.Contains(lines, l => l.Contains("Loading plugins"));
                 Assert.Equal(lines, File.ReadAllLines(file, Encoding.Default));
             }
         }
@@ -288,23 +275,24 @@ namespace DRARETRO.Tests
             using (var server = new Server())
             using (var app = App.Start(options))
             {
+                // Relative links: each page's own URL is their base.
                 string Page(string title, params string[] images) => "<html><head><title>" + title + "</title></head><body>" +
-                    string.Concat(images.Select(i => "<a href=\"" + server.Url + "img/" + i + "\"><img src=\"" + server.Url + "prev/" + i + "\"></a>")) + "</body></html>";
+                    string.Concat(images.Select(i => "<a href=\"img/" + i + "\"><img src=\"prev/" + i + "\"></a>")) + "</body></html>";
                 server.Add("/p1.html", "text/html; charset=utf-8", Page("First set", "a1.jpg", "a2.jpg"));
-                server.Add("/p2.html", "text/html; charset=utf-8", Page("Second set", "b1.jpg"));
-                WritePlugin();
+                server.Add("/sub/p2.html", "text/html; charset=utf-8", Page("Second set", "b1.jpg"));
+                App.WritePlugin();
                 app.Call("uploadPluginsToMemory");
                 string file = TempFile("urls.txt");
-                File.WriteAllLines(file, new[] { " " + server.Url + "p1.html ", "", server.Url + "p2.html" });
+                File.WriteAllLines(file, new[] { " " + server.Url + "p1.html ", "", server.Url + "sub/p2.html" });
 
                 PickFile(app, "GetLinksFromPlainTXTMainMenuItem", "OpenFileDialog", file);
                 var sets = app.Form<FoundSets>();
-                Assert.Equal(new[] { server.Url + "p1.html|", server.Url + "p2.html|" }, Sets(app, sets));
+                Assert.Equal(new[] { server.Url + "p1.html|p1.html", server.Url + "sub/p2.html|p2.html" }, Sets(app, sets));
                 app.Ui(() => sets.DialogResult = DialogResult.OK);
 
                 app.Until(() => app.Window.Text == "III Downloader - 3 links found");
-                Assert.Equal(new[] { "a1.jpg", "a2.jpg", "b1.jpg" }.Select(i => server.Url + "img/" + i), Column(app, "WaitLinksList", 0));
-                Assert.All(Column(app, "WaitLinksList", 1), p => Assert.StartsWith(Folder + "\\First set\\", p));
+                Assert.Equal(new[] { "img/a1.jpg", "img/a2.jpg", "sub/img/b1.jpg" }.Select(i => server.Url + i), Column(app, "WaitLinksList", 0));
+                Assert.Equal(new[] { "p1.html", "p1.html", "p2.html" }, Column(app, "WaitLinksList", 1).Select(p => p.Split('\\').Reverse().ElementAt(1)));
                 Assert.Equal("Wait - 3", Tabs(app)[0]);
                 Assert.Equal(server.Url + "p1.html", app.Ui(() => app.Field<ComboBox>("AddressBox").Text));
                 Assert.True(app.Field<Button>("GetLinksButton").Visible);
@@ -316,7 +304,6 @@ namespace DRARETRO.Tests
         {
             using (var app = App.Start(App.NewOptions()))
             {
-                app.Ui(() => app.Field<ComboBox>("AddressBox").Text = "http://h/typed");
                 string file = TempFile("notes.txt");
                 File.WriteAllLines(file, new[] { "My: set?", "http://h/a", "https://h/b", "", "note", "", "Other", "http://h/c", "trailing" });
                 PickFile(app, "GetLinksFromTXTMainMenuItem", "OpenFileDialog", file);
@@ -326,18 +313,7 @@ namespace DRARETRO.Tests
                 app.Until(() => !sets.Visible);
                 Assert.True(app.Field<Button>("GetLinksButton").Visible);
                 Assert.Equal("III Downloader", app.Ui(() => app.Window.Text));
-                Assert.Equal("http://h/typed", app.Ui(() => app.Field<ComboBox>("AddressBox").Text));
             }
-        }
-
-        static void WritePlugin()
-        {
-            var plugin = (Plugin)Activator.CreateInstance(typeof(Plugin), true);
-            plugin.PluginName = "jpg";
-            plugin.ConditionsList.Add(new List<string[]> { new[] { "imageLink", "Ends with", ".jpg" } });
-            Directory.CreateDirectory(Path.Combine(App.Dir, "Plugins"));
-            using (var w = new StreamWriter(Path.Combine(App.Dir, "Plugins", "jpg.xml")))
-                new XmlSerializer(typeof(Plugin)).Serialize(w, plugin);
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DRARETRO.Plugins;
@@ -53,9 +52,6 @@ namespace DRARETRO.Tests
             return App.Start(keepFiles: true);
         }
 
-        static void Press(Form f, string button) =>
-            ((Button)f.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(f)).PerformClick();
-
         static PluginManager OpenManager(App app)
         {
             app.Post(() => app.Click("PluginManagerMenuItem"));
@@ -64,9 +60,9 @@ namespace DRARETRO.Tests
 
         static void CloseManager(App app, PluginManager pm, bool reload = true)
         {
-            if (!reload) { app.Ui(() => Press(pm, "CloseButton")); app.Until(() => !pm.Visible); return; }
+            if (!reload) { app.Ui(() => App.Press(pm, "CloseButton")); app.Until(() => !pm.Visible); return; }
             int loads = Regex.Matches(app.Ui(() => app.Window.LogBox.Text), "Loading plugins").Count;
-            app.Ui(() => Press(pm, "CloseButton"));
+            app.Ui(() => App.Press(pm, "CloseButton"));
             app.Until(() => !pm.Visible && Regex.Matches(app.Window.LogBox.Text, "Loading plugins").Count > loads);
         }
 
@@ -88,7 +84,7 @@ namespace DRARETRO.Tests
                 using (var app = App.Start(o))
                 {
                     var pm = OpenManager(app);
-                    app.Ui(() => Press(pm, "UpdateButton"));
+                    app.Ui(() => App.Press(pm, "UpdateButton"));
                     Assert.Equal(new[] { new[] { "jpg", "Downloading" } }, ManagerRows(app, pm));
                     Assert.True(File.Exists(Path.Combine(Plugins, "jpg.xml")));
                     CloseManager(app, pm);
@@ -131,29 +127,29 @@ namespace DRARETRO.Tests
             using (var app = App.Start(App.NewOptions()))
             {
                 var pm = OpenManager(app);
-                app.Post(() => Press(pm, "NewDownloadingButton"));
+                app.Post(() => App.Press(pm, "NewDownloadingButton"));
                 var ep = app.Form<EditPlugin>();
                 app.Ui(() => ep.PluginNameBox.Text = "mine");
 
-                app.Post(() => Press(ep, "AddConButton"));
+                app.Post(() => App.Press(ep, "AddConButton"));
                 var and = app.Form<AndConditions>();
-                app.Post(() => Press(and, "AddConButton"));
+                app.Post(() => App.Press(and, "AddConButton"));
                 var cond = app.Form<AddCondition>();
-                app.Ui(() => { cond.conParBox.Text = "previewLink"; cond.conTypeBox.Text = "Ends with"; cond.conValBox.Text = ".png"; Press(cond, "OkButton"); });
+                app.Ui(() => { cond.conParBox.Text = "previewLink"; cond.conTypeBox.Text = "Ends with"; cond.conValBox.Text = ".png"; App.Press(cond, "OkButton"); });
                 app.Until(() => and.AndConditionsList.Items.Count == 1 && !cond.Visible);
-                app.Ui(() => Press(and, "OkButton"));
+                app.Ui(() => App.Press(and, "OkButton"));
                 app.Until(() => ep.ConditionsList.Items.Count == 1 && !and.Visible);
 
-                app.Post(() => Press(ep, "AddOperButton"));
+                app.Post(() => App.Press(ep, "AddOperButton"));
                 var op = app.Form<AddOperation>();
                 app.Ui(() =>
                 {
                     op.OperationsTabControl.SelectedIndex = 4;
                     op.rplResBox.Text = "imageLink"; op.rplPar1Box.Text = "imageLink"; op.rplPar2Box.Text = "_t"; op.rplPar3Box.Text = "";
-                    Press(op, "OkButton");
+                    App.Press(op, "OkButton");
                 });
                 app.Until(() => ep.OperationsList.Items.Count == 1 && !op.Visible);
-                app.Ui(() => Press(ep, "OkButton"));
+                app.Ui(() => App.Press(ep, "OkButton"));
                 app.Until(() => !ep.Visible);
 
                 Assert.Equal(new[] { new[] { "mine", "Downloading" } }, ManagerRows(app, pm));
@@ -166,10 +162,10 @@ namespace DRARETRO.Tests
 
                 pm = OpenManager(app);
                 Select(app, pm, "mine");
-                app.Post(() => Press(pm, "EditButton"));
+                app.Post(() => App.Press(pm, "EditButton"));
                 ep = app.Form<EditPlugin>();
                 Assert.Equal(1, app.Ui(() => ep.ConditionsList.Items.Count));
-                app.Ui(() => { ep.PluginNameBox.Text = "renamed"; Press(ep, "OkButton"); });
+                app.Ui(() => { ep.PluginNameBox.Text = "renamed"; App.Press(ep, "OkButton"); });
                 app.Until(() => !ep.Visible);
                 Assert.Equal(new[] { new[] { "renamed", "Downloading" } }, ManagerRows(app, pm));
                 CloseManager(app, pm);
@@ -179,7 +175,7 @@ namespace DRARETRO.Tests
 
                 pm = OpenManager(app);
                 Select(app, pm, "renamed");
-                app.Ui(() => Press(pm, "DeleteButton"));
+                app.Ui(() => App.Press(pm, "DeleteButton"));
                 Assert.Empty(ManagerRows(app, pm));
                 CloseManager(app, pm);
                 Assert.Empty(LoadedPlugins);
@@ -248,10 +244,10 @@ namespace DRARETRO.Tests
                 Assert.Equal(new[] { new[] { "bad", "Error" }, new[] { "jpg", "Downloading" }, new[] { "parse", "Parsing" } }, ManagerRows(app, pm));
 
                 Select(app, pm, "parse");
-                app.Post(() => Press(pm, "EditButton"));
+                app.Post(() => App.Press(pm, "EditButton"));
                 var ep = app.Form<EditPlugin>();
                 Assert.Equal(new[] { "parse", "example.test" }, app.Ui(() => new[] { ep.PluginNameBox.Text, ep.ParsePageCodeConditionBox.Text }));
-                app.Ui(() => Press(ep, "CancButton"));
+                app.Ui(() => App.Press(ep, "CancButton"));
                 app.Until(() => !ep.Visible);
                 CloseManager(app, pm, reload: false);
                 Assert.False(PluginControl.Instance.NeedReloadPlugins);
@@ -259,20 +255,18 @@ namespace DRARETRO.Tests
         }
 
         [Fact]
-        public void UpdateSkipsBlankLinesAndKeepsWhatItSavedBeforeAFailedPlugin()
+        public void UpdateKeepsWhatItSavedBeforeAFailedPlugin()
         {
             using (var server = StubServer())
             {
-                server.Add("/list.txt", "text/plain", "  " + server.Url + "jpg.xml  \r\n\r\n" + server.Url + "missing.xml\r\n");
+                server.Add("/list.txt", "text/plain", server.Url + "jpg.xml\r\n" + server.Url + "missing.xml\r\n");
                 var o = App.NewOptions();
                 o.UpdatePluginsLink = server.Url + "list.txt";
                 using (var app = App.Start(o))
                 {
                     var pm = OpenManager(app);
-                    app.Post(() => Press(pm, "UpdateButton"));
-                    Form box = null;
-                    app.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == "Error")) != null);
-                    app.Ui(() => box.Close());
+                    app.Post(() => App.Press(pm, "UpdateButton"));
+                    app.CloseBox("Error");
                     app.Until(() => ManagerRows(app, pm).Length == 1);
                     Assert.Equal(new[] { "jpg", "Downloading" }, ManagerRows(app, pm)[0]);
                     CloseManager(app, pm);

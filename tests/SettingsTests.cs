@@ -13,10 +13,17 @@ namespace DRARETRO.Tests
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         static T Get<T>(Form f, string name) => (T)f.GetType().GetField(name, Any).GetValue(f);
-        static void Press(Form f, string button) => Get<Button>(f, button).PerformClick();
 
-        /// <summary>Sends a key to a control as the keyboard would, through its KeyDown event.</summary>
+        /// <summary>Sends a key to a control through its KeyDown event.</summary>
         static void Key(Control c, Keys keys) => typeof(Control).GetMethod("OnKeyDown", Any).Invoke(c, new object[] { new KeyEventArgs(keys) });
+
+        /// <summary>Sends a key with no modifier as the message loop does: PreProcessMessage, then WM_KEYDOWN.</summary>
+        static void Type(Control c, Keys key)
+        {
+            var m = Message.Create(c.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
+            if (!c.PreProcessMessage(ref m))
+                typeof(Control).GetMethod("WndProc", Any).Invoke(c, new object[] { m });
+        }
 
         /// <summary>Opens Settings from its menu item and returns the shown dialog.</summary>
         static SettingsWindow Open(App app)
@@ -32,7 +39,7 @@ namespace DRARETRO.Tests
             Get<TextBox>(f, "CookieNameBox").Text = name;
             Get<TextBox>(f, "CookieValueBox").Text = value;
             Get<TextBox>(f, "CookiePathBox").Text = path;
-            Press(f, "AddCookieButton");
+            App.Press(f, "AddCookieButton");
         }
 
         [Fact]
@@ -51,9 +58,18 @@ namespace DRARETRO.Tests
                     f.UseClipboardFilterCheckBox.Checked = true;
                     f.ClipboardFilterBox.Lines = new[] { "forum" };
                     AddCookie(f, "127.0.0.1", "sid", "abc", "/");
-                    Press(f, "OkButton");
+                    AddCookie(f, "127.0.0.1", "old", "x", "/");
+                    var h = f.CookieList.Handle;
+                    f.CookieList.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "old").Selected = true;
+                    App.Press(f, "RemoveCookieButton");
+                    Get<TabControl>(f, "SettingsTabControl").SelectedTab = Get<TabPage>(f, "CategoriesPage");
+                    Get<TextBox>(f, "CategoryNameBox").Text = "Cats";
+                    Get<TextBox>(f, "CategorySubfolderBox").Text = "cats";
+                    App.Press(f, "AddCategoryButton");
+                    App.Press(f, "OkButton");
                 });
                 app.Until(() => !f.Visible);
+                Assert.Equal("cats", app.Field<System.Collections.Hashtable>("CategoriesTable")["Cats"]);
                 Assert.Equal("TestAgent/1.0", Options.Instance.httpUserAgent);
                 Assert.Equal(20000, Options.Instance.PageAnalyseTO);
                 Assert.Equal(7m, app.Ui(() => app.Field<NumericUpDown>("ConcurentDownloadsBox").Value));
@@ -81,7 +97,7 @@ namespace DRARETRO.Tests
                     f.UserAgentBox.Text = "Changed";
                     f.ConcurentDownloadsBox.Value = 3;
                     AddCookie(f, "127.0.0.1", "sid", "abc", "/");
-                    Press(f, "CancButton");
+                    App.Press(f, "CancButton");
                 });
                 app.Until(() => !f.Visible);
                 Assert.Equal(agent, Options.Instance.httpUserAgent);
@@ -121,8 +137,7 @@ namespace DRARETRO.Tests
 
                 app.Ui(() => box.Text = "th");
                 app.Post(() => app.Call("DeleteReplaceItemButton_Click", null, EventArgs.Empty));
-                app.Until(() => Application.OpenForms.Cast<Form>().Any(q => q.Visible && q.Text == "Question"));
-                app.Ui(() => Application.OpenForms.Cast<Form>().First(q => q.Visible && q.Text == "Question").DialogResult = DialogResult.Yes);
+                app.CloseBox("Question", DialogResult.Yes);
                 app.Until(() => !app.Window.AutoReplaceTable.ContainsKey("th"));
                 Assert.DoesNotContain("th", app.Ui(() => box.Items.Cast<object>().Select(o => o.ToString()).ToArray()));
             }
@@ -133,27 +148,34 @@ namespace DRARETRO.Tests
         {
             var o = App.NewOptions();
             o.HotKeysTable.Add(new[] { "hk_OpenLinks", "Alt + O" });
+            o.HotKeysTable.Add(new[] { "hk_HideShowMW", "Control + Alt + H" });
             using (var app = App.Start(o))
             {
                 Assert.Equal(new[] { 1, 'O' }, app.Field<int[]>("hk_OpenLinks"));
                 var f = Open(app);
                 app.Ui(() =>
                 {
+                    Get<TabControl>(f, "SettingsTabControl").SelectedTab = Get<TabPage>(f, "HotKeysPage");
                     var list = f.HotKeysList;
-                    var h = list.Handle;
+                    list.Focus();
+                    list.FocusedItem = list.Items[4];
                     list.Items[4].Selected = true;               // Show settings
-                    Key(list, Keys.D);                            // no modifier: ignored
-                    Key(list, Keys.Control | Keys.F1);           // not a letter or digit: ignored
+                    Type(list, Keys.S);                           // no modifier: refused, the selection stays
+                    Key(f, Keys.Control | Keys.F1);              // not a letter or digit: ignored
+                    Assert.Equal(new[] { 4 }, list.SelectedIndices.Cast<int>());
                     Assert.Equal("", list.Items[4].SubItems[1].Text);
-                    Key(list, Keys.Control | Keys.Shift | Keys.D);
+                    Key(f, Keys.Control | Keys.Shift | Keys.D);
                     Assert.Equal("Control + Shift + D", list.Items[4].SubItems[1].Text);
-                    list.Items[5].Selected = true;               // Open links
-                    Assert.Equal("Alt + O", list.Items[5].SubItems[1].Text);
-                    Key(list, Keys.Delete);
+                    Type(list, Keys.Down);                        // Open links
+                    Assert.Equal("Alt + O", list.SelectedItems[0].SubItems[1].Text);
+                    Key(f, Keys.Delete);
                     Assert.Equal("", list.Items[5].SubItems[1].Text);
                     Assert.Equal(new[] { "hk_Settings", "hk_OpenLinks" }, new[] { list.Items[4].SubItems[2].Text, list.Items[5].SubItems[2].Text });
-                    Press(f, "OkButton");
+                    f.RegisterHotKeysCheckBox.Checked = true;
                 });
+                // The global key cannot be registered here (no user32): the window keys are read all the same.
+                app.Post(() => App.Press(f, "OkButton"));
+                app.CloseBox("Register global HotKey error!");
                 app.Until(() => !f.Visible);
                 Assert.Equal(new[] { 6, 'D' }, app.Field<int[]>("hk_Settings"));
                 Assert.Equal(new[] { 0, 0 }, app.Field<int[]>("hk_OpenLinks"));
@@ -161,96 +183,8 @@ namespace DRARETRO.Tests
                 // the new key opens Settings from the main window
                 app.Post(() => app.Call("MainWindow_KeyDown", app.Window, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.D)));
                 var again = app.Form<SettingsWindow>();
-                app.Ui(() => { Assert.Equal("Control + Shift + D", again.HotKeysList.Items[4].SubItems[1].Text); Press(again, "CancButton"); });
+                app.Ui(() => { Assert.Equal("Control + Shift + D", again.HotKeysList.Items[4].SubItems[1].Text); App.Press(again, "CancButton"); });
                 app.Until(() => !again.Visible);
-            }
-        }
-
-        [Fact]
-        public void CookieAndCategoryListsTakeOnlyRowsTheProgramCanApply()
-        {
-            using (var app = App.Start(App.NewOptions()))
-            {
-                var f = Open(app);
-                app.Ui(() =>
-                {
-                    AddCookie(f, "127.0.0.1", "", "abc", "/");      // no name: the caller's Cookie() throws
-                    AddCookie(f, "", "sid", "abc", "/");            // no domain: every page download fails
-                    AddCookie(f, "127.0.0.1", "sid", "a;b", "/");   // CookieContainer rejects the value
-                    Assert.Empty(f.CookieList.Items);
-                    AddCookie(f, "127.0.0.1", "sid", "abc", "/");
-                    AddCookie(f, "127.0.0.1", "old", "x", "/");
-                    var h = f.CookieList.Handle;
-                    f.CookieList.Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == "old").Selected = true;
-                    Press(f, "RemoveCookieButton");
-                    Assert.Equal(new[] { "sid" }, f.CookieList.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
-
-                    Get<TabControl>(f, "SettingsTabControl").SelectedTab = Get<TabPage>(f, "CategoriesPage");
-                    for (int n = 0; n < 2; n++)                      // a repeated name would throw in CategoriesTable.Add
-                    {
-                        Get<TextBox>(f, "CategoryNameBox").Text = "Cats";
-                        Get<TextBox>(f, "CategorySubfolderBox").Text = "cats";
-                        Press(f, "AddCategoryButton");
-                    }
-                    Assert.Single(f.CategoryList.Items);
-                    Press(f, "OkButton");
-                });
-                app.Until(() => !f.Visible);
-                Assert.DoesNotContain(app.Ui(() => Application.OpenForms.Cast<Form>().Select(q => q.Text).ToArray()), t => t.Contains("error"));
-                Assert.Equal("cats", app.Field<System.Collections.Hashtable>("CategoriesTable")["Cats"]);
-                Assert.Equal("abc", app.Field<CookieCollection>("Cookies")["sid"].Value);
-            }
-        }
-
-        [Fact]
-        public void ReplaceItemNeedsNameAndLinkAndIsStoredTrimmed()
-        {
-            using (var app = App.Start(App.NewOptions()))
-            {
-                app.Ui(() => app.Field<ComboBox>("AddressBox").Text = " http://127.0.0.1/t.html ");
-                app.Post(() => app.Call("AddReplaceItemButton_Click", null, EventArgs.Empty));
-                var add = app.Form<AddNewReplaceItem>();
-                app.Ui(() =>
-                {
-                    var ok = (Button)add.AcceptButton;
-                    Assert.False(ok.Enabled);
-                    add.NameBox.Text = "  ";
-                    Assert.False(ok.Enabled);
-                    add.NameBox.Text = "th ";                        // GetLinks trims the address before the look-up
-                    Assert.True(ok.Enabled);
-                    ok.PerformClick();
-                });
-                app.Until(() => !add.Visible);
-                Assert.Equal("http://127.0.0.1/t.html", app.Window.AutoReplaceTable["th"]);
-            }
-        }
-
-        [Fact]
-        public void CheckBoxesEnableTheirBoxes()
-        {
-            using (var app = App.Start(App.NewOptions()))
-            {
-                var f = Open(app);
-                app.Ui(() =>
-                {
-                    var proxy = new Control[] { f.ProxyHostBox, f.ProxyPortBox, f.ProxyLoginBox, f.ProxyPasswordBox };
-                    Assert.All(proxy, b => Assert.False(b.Enabled));
-                    f.UseProxyCheckBox.Checked = true;
-                    Assert.All(proxy, b => Assert.True(b.Enabled));
-                    f.UseProxyCheckBox.Checked = false;
-                    Assert.All(proxy, b => Assert.False(b.Enabled));
-
-                    Assert.False(f.AnonymizersBox.Enabled);
-                    f.RemoveAnonymizersCheckBox.Checked = true;
-                    Assert.True(f.AnonymizersBox.Enabled);
-                    Assert.False(f.ClipboardFilterBox.Enabled);
-                    f.UseClipboardFilterCheckBox.Checked = true;
-                    Assert.True(f.ClipboardFilterBox.Enabled);
-                    f.UseClipboardFilterCheckBox.Checked = false;
-                    Assert.False(f.ClipboardFilterBox.Enabled);
-                    Press(f, "CancButton");
-                });
-                app.Until(() => !f.Visible);
             }
         }
     }

@@ -10,7 +10,6 @@ namespace DRARETRO.Tests
         {
             using (var app = App.Start(App.NewOptions()))
             {
-                Assert.Contains("Loading plugins", app.Ui(() => app.Window.LogBox.Text));
                 Assert.Equal("III Downloader", app.Ui(() => app.Window.Text));
             }
             Assert.True(File.Exists(Path.Combine(App.Dir, "Settings.xml")));

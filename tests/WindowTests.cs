@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using Xunit;
 
 namespace DRARETRO.Tests
@@ -25,14 +23,10 @@ namespace DRARETRO.Tests
         }
 
         /// <summary>Starts with the jpg downloading plugin in Plugins, loaded as the plugin manager reloads it.</summary>
-        static App StartWithPlugin()
+        static App StartWithPlugin(Options o = null)
         {
-            var app = App.Start(Opts());
-            var p = (Plugin)Activator.CreateInstance(typeof(Plugin), true);
-            p.PluginName = "jpg";
-            p.ConditionsList.Add(new List<string[]> { new[] { "imageLink", "Ends with", ".jpg" } });
-            using (var w = new StreamWriter(Path.Combine(App.Dir, "Plugins", "jpg.xml")))
-                new XmlSerializer(typeof(Plugin)).Serialize(w, p);
+            var app = App.Start(o ?? Opts());
+            App.WritePlugin();
             app.Call("uploadPluginsToMemory");
             return app;
         }
@@ -109,7 +103,7 @@ namespace DRARETRO.Tests
         }
 
         [Fact]
-        public void UseAgentOpensTheAgentWithTheWaitCount()
+        public void UseAgentOpensTheAgentWithTheWaitCountAndKeepsTheRunsTotal()
         {
             using (var server = Site())
             using (var app = StartWithPlugin())
@@ -119,6 +113,9 @@ namespace DRARETRO.Tests
                 var agent = app.Form<Agent>();
                 Assert.Equal("T: 2", app.Ui(() => agent.AgentTotal.Text));
                 Assert.False(app.Ui(() => app.Window.AgentMenuItem.Enabled));
+                app.Click("DownloadButton");
+                app.Until(() => app.Window.CompletedLinksList.Items.Count == 2 && app.Field<Button>("DownloadButton").Visible);
+                Assert.Equal(new[] { "T: 2", "D: 2" }, app.Ui(() => new[] { agent.AgentTotal.Text, agent.AgentCurrent.Text }));
                 app.Ui(() => agent.Close());
                 Assert.True(app.Ui(() => app.Window.AgentMenuItem.Enabled && !app.Window.AgentActive));
             }
@@ -203,9 +200,7 @@ namespace DRARETRO.Tests
             using (var app = new App())
             {
                 app.Post(() => { app.Window = new MainWindow(); app.Window.Show(); });
-                Form box = null;
-                app.Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Loading recent files error!")) != null);
-                app.Ui(() => box.Close());
+                app.CloseBox("Loading recent files error!");
                 app.Until(() => app.Window.IsDisposed);
             }
             Assert.True(File.Exists(AppFile("bad_RecentLinks.xml")));
@@ -215,22 +210,15 @@ namespace DRARETRO.Tests
         }
 
         [Fact]
-        public void LockBoxDecidesWhetherTheStartingNumberMovesOnAndTheFileNameIsCleaned()
+        public void UnlockedStartingNumberMovesOnByTheLinksFoundAndTheFileNameIsCleaned()
         {
+            var o = Opts();
+            o.LockStartingNumber = false;
             using (var server = Site())
-            using (var app = StartWithPlugin())
+            using (var app = StartWithPlugin(o))
             {
-                var number = app.Field<NumericUpDown>("StartingNumberBox");
-                Assert.False(app.Ui(() => number.Enabled));
                 GetLinks(app, server.Url + "set1.html", 2);
-                Assert.Equal(1m, app.Ui(() => number.Value));
-
-                app.Call("LockBox_Click", null, EventArgs.Empty);
-                Assert.True(app.Ui(() => number.Enabled && !Options.Instance.LockStartingNumber));
-                GetLinks(app, server.Url + "set2.html", 4);
-                Assert.Equal(3m, app.Ui(() => number.Value));
-                app.Call("LockBox_Click", null, EventArgs.Empty);
-                Assert.False(app.Ui(() => number.Enabled || !Options.Instance.LockStartingNumber));
+                Assert.Equal(3m, app.Ui(() => app.Field<NumericUpDown>("StartingNumberBox").Value));
 
                 var name = app.Field<ComboBox>("DefaultFileNameBox");
                 foreach (var (typed, kept) in new[] { (" {SUBDIRNAME}\\a?b*c ", "{SUBDIRNAME}\\abc"), ("  ", "Image") })
