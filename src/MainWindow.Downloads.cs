@@ -14,6 +14,9 @@ namespace DRARETRO
         // Files completed in the current download run, for the summary.
         private int DownloadedFilesCount;
 
+        // A file, preview or size run is going.
+        private bool Working => fileDownloading || previewDownloading || gettingSize;
+
         #region Helpers
 
         private void WriteMessageToLog(string message)
@@ -54,7 +57,7 @@ namespace DRARETRO
         private void ProgressBarsMarquee(bool State)
         {
             // A download may still be counting on the bar, so only an idle bar is reset.
-            bool reset = !State && !fileDownloading && !previewDownloading && !gettingSize;
+            bool reset = !State && !Working;
             ProgressBar.Style = State ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks;
             if (reset) ProgressBar.Value = 0;
             if (AgentActive)
@@ -69,7 +72,7 @@ namespace DRARETRO
             GetLinksButton.Visible = true;
             pageIsMultiSet = false;
             ProgressBarsMarquee(false);
-            if (!fileDownloading && !previewDownloading && !gettingSize)
+            if (!Working)
             {
                 Text = appName;
                 ButtonsEnable(true);
@@ -149,7 +152,7 @@ namespace DRARETRO
 
         private void DownloadButton_Click(object sender, EventArgs e)
         {
-            if (fileDownloading || previewDownloading || gettingSize)
+            if (Working)
                 return;
             // Forum items hold a set name with no "\" and cannot be downloaded.
             int count = WaitLinksList.CheckedItems.Cast<ListViewItem>().Count(i => i.SubItems[1].Text.Contains("\\"));
@@ -337,7 +340,7 @@ namespace DRARETRO
         private void CancelAllButton_Click(object sender, EventArgs e)
         {
             // With nothing running it would only stop the next preview or size run.
-            if (!fileDownloading && !previewDownloading && !gettingSize)
+            if (!Working)
                 return;
             CancelAll = true;
             Text = appName + " - Cancelling downloading...";

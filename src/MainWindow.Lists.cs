@@ -47,7 +47,7 @@ namespace DRARETRO
             MainTabControl.TabPages[2].Text = "Completed - " + CompletedItemsCount;
             MainTabControl.TabPages[3].Text = "Errors - " + ErrorItemsCount;
             // During a run "T:" holds the run's total (ProgressBarsSetMax).
-            if (AgentActive && !fileDownloading && !previewDownloading && !gettingSize)
+            if (AgentActive && !Working)
                 Agent.myAgent.AgentTotal.Text = "T: " + WaitItemsCount;
         }
 

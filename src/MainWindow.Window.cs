@@ -49,7 +49,7 @@ namespace DRARETRO
             }
 
             // Active items are saved as Wait by SaveRecentLinks below.
-            if (fileDownloading || previewDownloading || gettingSize)
+            if (Working)
                 CancelAllButton_Click(this, EventArgs.Empty);
 
             try
