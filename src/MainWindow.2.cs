@@ -363,7 +363,7 @@ namespace DRARETRO
                 // first http href in the fragment is used instead.
                 if (matchURL.Captures.Count > 0)
                 {
-                    url = matchURL.Groups[1].ToString();
+                    url = matchURL.Groups[1].ToString().Trim();
                 }
                 else
                 {
@@ -400,18 +400,25 @@ namespace DRARETRO
                     this.WriteMessageToLog("Downloading page...", HeaderMsgColor);
                     this.WriteMessageToLog("URL: " + url, CommentMsgColor);
 
-                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-                    request.CookieContainer = tSource;
-                    // With a 5000 ms timeout, a slow server raises an exception here on the UI
-                    // thread.
-                    request.Timeout = 5000;
-
-                    using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                    try
                     {
-                        // The page encoding comes from the response's character set, lower-cased,
-                        // and is used for the conversion below.
-                        targetEncoding = Encoding.GetEncoding(response.CharacterSet.ToLower());
-                        this.WriteMessageToLog("Encoding: " + targetEncoding.WebName, CommentMsgColor);
+                        HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+                        request.CookieContainer = tSource;
+                        // With a 5000 ms timeout, a slow server raises an exception here; it is
+                        // logged and the buffer keeps the default encoding.
+                        request.Timeout = 5000;
+
+                        using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                        {
+                            // The page encoding comes from the response's character set, lower-cased,
+                            // and is used for the conversion below.
+                            targetEncoding = Encoding.GetEncoding(response.CharacterSet.ToLower());
+                            this.WriteMessageToLog("Encoding: " + targetEncoding.WebName, CommentMsgColor);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.WriteMessageToLog("Page downloading error!\nError: " + ex.Message, ErrorMsgColor);
                     }
                 }
                 else
@@ -470,7 +477,10 @@ namespace DRARETRO
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                WriteMessageToLog(ex.Message, ErrorMsgColor);
+            }
         }
 
         private void DeleteReplaceItemButton_Click(object sender, EventArgs e)
@@ -638,16 +648,18 @@ namespace DRARETRO
                                     {
                                         try
                                         {
-                                            // A page file that cannot be read is skipped by the
-                                            // empty catch, so the buffer holds only the pages that
-                                            // were read.
+                                            // A page file that cannot be read is skipped, so the
+                                            // buffer holds only the pages that were read.
                                             sr = new StreamReader(i[0], Encoding.Default);
                                             string buf = sr.ReadToEnd();
                                             sr.Close();
                                             sr.Dispose();
                                             u += "href=\"http://NEWNAME=" + i[0] + "--" + i[1] + "\"src=\"http://nedkartinki\" " + buf;
                                         }
-                                        catch (Exception) { }
+                                        catch (Exception)
+                                        {
+                                            sr?.Close();
+                                        }
                                     }
                                     if (sr != null)
                                     {

@@ -62,10 +62,10 @@ namespace DRARETRO
             httpWebRequest.CookieContainer = cookieContainer;
             httpWebRequest.Credentials = (ICredentials) networkCredential;
             httpWebRequest.ProtocolVersion = HttpVersion.Version10;
-            HttpWebResponse response = (HttpWebResponse) httpWebRequest.GetResponse();
+            using HttpWebResponse response = (HttpWebResponse) httpWebRequest.GetResponse();
             // Only a "utf-8" charset is read as UTF-8. Any other charset is read with the system
             // default code page. A null CharacterSet throws here, and the outer catch skips the
-            // page.
+            // page; the response is closed on the way out.
             encoding = response.CharacterSet.ToLower() == "utf-8" ? Encoding.UTF8 : Encoding.Default;
             StreamReader streamReader = new StreamReader(response.GetResponseStream(), encoding);
             pageCode = streamReader.ReadToEnd();
@@ -133,7 +133,7 @@ namespace DRARETRO
                   nextPageUrl = HttpUtility.UrlDecode(nextPageUrl);
                   // Unescapes "\/" sequences, as found in links embedded in scripts.
                   nextPageUrl = nextPageUrl.Replace("\\/", "/");
-                  nextPageUrl = PluginControl.Instance.AddUrlPrefix(nextPageUrl, pageUrl, parsingPluginByUrl.ImgLnkHostingBaseURL);
+                  nextPageUrl = PluginControl.Instance.AddUrlPrefix(nextPageUrl, pageUrl, parsingPluginByUrl.ParsePageCodeBaseURL);
                   this.WriteMessageToLog(nextPageUrl, this.CommentMsgColor);
                   try
                   {
@@ -143,7 +143,7 @@ namespace DRARETRO
                     nextPageRequest.CookieContainer = cookieContainer;
                     nextPageRequest.Credentials = (ICredentials) networkCredential;
                     nextPageRequest.ProtocolVersion = HttpVersion.Version10;
-                    HttpWebResponse nextPageResponse = (HttpWebResponse) nextPageRequest.GetResponse();
+                    using HttpWebResponse nextPageResponse = (HttpWebResponse) nextPageRequest.GetResponse();
                     encoding = nextPageResponse.CharacterSet.ToLower() == "utf-8" ? Encoding.UTF8 : Encoding.Default;
                     StreamReader nextPageReader = new StreamReader(nextPageResponse.GetResponseStream(), encoding);
                     pageCode = nextPageReader.ReadToEnd();
@@ -564,17 +564,15 @@ namespace DRARETRO
           if (imageLink.StartsWith("http://NEWNAME="))
           {
             imageLink = imageLink.Replace("http://NEWNAME=", "");
-            string[] nameParts = imageLink.Split(new string[1]
+            // The name follows the last "--", so a URL holding "--" stays whole.
+            int nameStart = imageLink.LastIndexOf("--");
+            if (nameStart > 0 && nameStart + 2 < imageLink.Length)
             {
-              "--"
-            }, StringSplitOptions.RemoveEmptyEntries);
-            if (nameParts.Length > 1)
-            {
-              setName = nameParts[1];
+              setName = imageLink.Substring(nameStart + 2);
               // The folder is only replaced when a name follows "--". Otherwise the previous
               // folder and source URL stay in effect.
               currentFolderName = rootFolderName + "\\" + setName;
-              from = nameParts[0];
+              from = imageLink.Remove(nameStart);
             }
             postNumber = 1;
             upp = 0;

@@ -402,7 +402,7 @@ namespace DRARETRO
         {
             BackgroundWorker worker = sender as BackgroundWorker;
 
-            HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(Options.Instance.UpdateURL)).GetResponse();
+            using HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(Options.Instance.UpdateURL)).GetResponse();
             StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.Default);
             string[] infoFiles = reader.ReadToEnd().Split(new string[] { "\n", "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries);
             reader.Close();
@@ -416,11 +416,11 @@ namespace DRARETRO
             updateFiles = new System.Collections.Generic.List<string>();
             for (int i = 3; i < infoFiles.Length; i++) updateFiles.Add(infoFiles[i].Trim());
 
-            response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(updateInfoURL)).GetResponse();
-            reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.Default);
+            using HttpWebResponse infoResponse = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(updateInfoURL)).GetResponse();
+            reader = new StreamReader(infoResponse.GetResponseStream(), System.Text.Encoding.Default);
             updateInfo = reader.ReadToEnd();
             reader.Close();
-            response.Close();
+            infoResponse.Close();
             updateInfo = updateInfo.Substring(0, Math.Min(updateInfo.Length , 7000));
             
             if (worker.CancellationPending) e.Cancel = true;
@@ -450,10 +450,12 @@ namespace DRARETRO
             verInProgram = verInProgram.Remove(verInProgram.LastIndexOf(".")); //remove last ".0"
 
             int ver1 = 0, ver2 = 0;
-            if (int.TryParse(newVersion.Replace(".", ""), out ver1) && int.TryParse(verInProgram.Replace(".", ""), out ver2))
+            string[] newParts = newVersion.Split('.'), ourParts = verInProgram.Split('.');
+            // part by part, up to the first that differs; a missing part counts as 0
+            for (int i = 0; ver1 == ver2 && i < Math.Max(newParts.Length, ourParts.Length); i++)
             {
-                while (ver1 < 100) ver1 *= 10; //добавляем чтоб совпадало кол-во разрядов
-                while (ver2 < 100) ver2 *= 10; //добавляем чтоб совпадало кол-во разрядов
+                int.TryParse(i < newParts.Length ? newParts[i] : "0", out ver1);
+                int.TryParse(i < ourParts.Length ? ourParts[i] : "0", out ver2);
             }
             
 
@@ -495,7 +497,7 @@ namespace DRARETRO
                 return;
             }
 
-            HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(updaterURL)).GetResponse();
+            using HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(updaterURL)).GetResponse();
             StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.Default);
             string str = reader.ReadToEnd();
             reader.Close();
@@ -516,11 +518,11 @@ namespace DRARETRO
                     WriteMessageToLog("File [" + (i + 1).ToString() + "/" + updateFiles.Count + "]");
                     WriteMessageToLog(updateFiles[i]);
 
-                    response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(updateFiles[i])).GetResponse();
-                    reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.Default);
+                    using HttpWebResponse fileResponse = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(updateFiles[i])).GetResponse();
+                    reader = new StreamReader(fileResponse.GetResponseStream(), System.Text.Encoding.Default);
                     str = reader.ReadToEnd();
                     reader.Close();
-                    response.Close();
+                    fileResponse.Close();
 
                     fileName = updateFiles[i].Substring(updateFiles[i].LastIndexOf("/") + 1);
                     File.WriteAllText(Options.Instance.UpdateDirectory + "\\" + fileName, str, System.Text.Encoding.Default);

@@ -770,7 +770,7 @@ namespace DRARETRO {
             Match mRx = Regex.Match (sVal, "(.+?)=(.+?);");
             if (mRx.Captures.Count != 0)
               try {
-                response.Cookies.Add (new Cookie (mRx.Groups[1].ToString (), mRx.Groups[2].ToString (), "/", request.RequestUri.ToString ().Split (new char[] { ':' })[0]));
+                response.Cookies.Add (new Cookie (mRx.Groups[1].ToString (), mRx.Groups[2].ToString (), "/", request.RequestUri.Host));
               }
               catch { }
           }

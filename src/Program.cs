@@ -7,7 +7,7 @@ using System.Threading;
 namespace DRARETRO {
     internal static class Program {
         /// <summary>
-        /// A static field keeps the named mutex open for the whole run.
+        /// A static field keeps the named mutex open for the whole run; a restart closes it first.
         /// </summary>
         private static Mutex mutex;
 
@@ -27,6 +27,7 @@ namespace DRARETRO {
 
         static void MyHandler(object sender, UnhandledExceptionEventArgs args) {
             MessageBox.Show(((Exception)args.ExceptionObject).Message + "\n\nIIIDownloader will restart now...", "Unhandled exception!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            mutex?.Close();
             Application.Restart();
         }
 

@@ -166,6 +166,8 @@ namespace DRARETRO.Tests
     {
         readonly HttpListener listener = new HttpListener();
         public readonly Dictionary<string, (string type, byte[] body)> Files = new Dictionary<string, (string, byte[])>();
+        /// <summary>Headers sent with every answer.</summary>
+        public readonly WebHeaderCollection Headers = new WebHeaderCollection();
         public readonly string Url;
         readonly int delay;
 
@@ -204,6 +206,7 @@ namespace DRARETRO.Tests
                 else
                 {
                     c.Response.ContentType = file.type;
+                    foreach (string h in Headers) c.Response.AddHeader(h, Headers[h]);
                     c.Response.ContentLength64 = file.body.Length;
                     for (int sent = 0; c.Request.HttpMethod != "HEAD" && sent < file.body.Length && listener.IsListening; sent += 2048)
                     {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DRARETRO.Plugins;
@@ -117,6 +118,38 @@ namespace DRARETRO.Tests
                     Assert.Equal(new[] { server.Url + "big/a.jpg", server.Url + "big/b.jpg" }, rows.Select(r => r[0]));
                     Assert.Equal(new[] { server.Url + "small/a.jpg", server.Url + "small/b.jpg" }, rows.Select(r => r[2]));
                     Assert.All(rows, r => Assert.Equal("jpg", r[5]));
+                }
+            }
+        }
+
+        [Fact]
+        public void DroppedClipboardHtmlGivesItsLinksWhenItsPageCannotBeFetched()
+        {
+            using (var server = new Server())
+            using (var app = StartWithPlugins(App.NewOptions(), ("jpg", File.ReadAllText(Path.Combine(StubDir, "jpg.xml")))))
+            {
+                var data = new DataObject();
+                data.SetData(DataFormats.Html, "Version:0.9\r\nSourceURL:" + server.Url + "gone.html\r\n" +
+                    "<html><head><title>Dropped</title></head><body><a href=\"/big/a.jpg\"><img src=\"/small/a.jpg\"></a></body></html>");
+                app.Call("WaitLinksList_DragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                app.Until(() => app.Window.Text.Contains("found"));
+                Assert.Equal(new[] { server.Url + "big/a.jpg" }, app.Rows("WaitLinksList").Select(r => r[0]));
+                Assert.Contains("404", app.Ui(() => app.Window.LogBox.Text));
+            }
+        }
+
+        [Fact]
+        public void CookieFixGivesTheResponsesCookiesTheRequestsHost()
+        {
+            using (var server = new Server().Add("/c", "text/plain", "c"))
+            {
+                server.Headers["Set-Cookie"] = "sid=42; path=/";
+                var request = (HttpWebRequest)WebRequest.Create(server.Url + "c");
+                request.CookieContainer = new CookieContainer();
+                using (var response = (HttpWebResponse)request.GetResponse())
+                {
+                    PluginControl.Instance.fixCookies(request, response);
+                    Assert.All(response.Cookies.Cast<Cookie>(), c => Assert.Equal("127.0.0.1", c.Domain));
                 }
             }
         }
