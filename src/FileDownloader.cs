@@ -361,7 +361,7 @@ namespace DRARETRO
                                     }// for
 
                                 }
-                                else if (mc[m].Groups["lnk"] != null) // Выбираем полученное из регулярного выражения
+                                else if (mc[m].Groups["lnk"].Success) // Выбираем полученное из регулярного выражения
                                 {
                                     targetURL = mc[m].Groups["lnk"].Value;
                                 }

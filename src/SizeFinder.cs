@@ -228,9 +228,8 @@ namespace DRARETRO
 
                                 originalLink = FileLink;
                                 // A template link takes {RXGn} from the chosen match's groups.
-                                // Without a template the named group "lnk" is used. Groups["lnk"]
-                                // is never null, so a pattern with no such group yields an empty
-                                // link rather than the whole match.
+                                // Without a template the named group "lnk" is used when it took
+                                // part in the match, else the whole match.
                                 if (newLink != "")
                                 {
                                     FileLink = newLink;
@@ -240,7 +239,7 @@ namespace DRARETRO
                                     }
                                 }
                                 else
-                                    if (rxMatches[xMatchNumber].Groups["lnk"] != null)
+                                    if (rxMatches[xMatchNumber].Groups["lnk"].Success)
                                     FileLink = rxMatches[xMatchNumber].Groups["lnk"].Value;
                                 else FileLink = rxMatches[xMatchNumber].Value;
                                 FileLink = HttpUtility.UrlDecode(FileLink);

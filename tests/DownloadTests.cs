@@ -213,6 +213,32 @@ namespace DRARETRO.Tests
         }
 
         [Fact]
+        public void RedirectRuleWithoutALnkGroupTakesTheWholeMatchForSizeAndDownload()
+        {
+            var o = App.NewOptions();
+            o.MaximumRetries = 0;
+            o.GettingSizeMaximumRetries = 0;
+            o.MaximumGlobalRetries = 0;
+            using (var srv = new Server().Add("/page", "text/html", "<a href=\"/files/x.png\">x</a>").Add("/files/x.png", "image/png", new byte[5000]))
+            using (var app = App.Start(o))
+            {
+                var rx = (Plugin)Activator.CreateInstance(typeof(Plugin), true);
+                rx.PluginName = "rx";
+                rx.RedirectRulesList.Add(new[] { @"/files/\w+\.png", "1", "", "GET", "", "", "", "" });
+                app.Ui(() => PluginControl.Instance.pluginsCollection.Add(rx));
+                var item = Item(app, srv.Url + "page", 1);
+                item.SubItems[5].Text = "rx";
+                Fill(app, item);
+                app.Click("GetFileSizeAllMenuItem");
+                app.Until(() => !app.Field<bool>("gettingSize"));
+                Assert.Equal(new[] { "4 Kb" }, Col(app, "WaitLinksList", 3));
+                app.Click("DownloadButton");
+                app.Until(() => Idle(app) || Application.OpenForms.OfType<ReTryDialog>().Any());
+                Assert.Equal(new[] { Folder + "\\Image0001.png" }, Col(app, "CompletedLinksList", 1));
+            }
+        }
+
+        [Fact]
         public void WithRenameFilesOffKeepsTheServersName()
         {
             var o = App.NewOptions();
