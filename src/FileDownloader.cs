@@ -26,6 +26,7 @@ namespace DRARETRO
         
         public bool IsStarted;
         private bool CancellationPending;
+        private bool fileCreated; // fullFileName was made by this download and is not yet deleted
 
         private int RetryAttempt;
 
@@ -501,6 +502,7 @@ namespace DRARETRO
                     // Открыть файл для записи
                     file5 = new FileStream(fullFileName, FileMode.Append,
                                            FileAccess.Write, FileShare.ReadWrite);
+                    fileCreated = true;
                     // FileMode.Append starts from an empty file because MakeLocalFilePath has just
                     // picked a path that does not exist. FileShare.ReadWrite lets other handles
                     // open the file while it grows.
@@ -576,8 +578,9 @@ namespace DRARETRO
                 {
                     
                     // Runs after every attempt, including continue and break. Close errors are
-                    // ignored, and unless State is "Completed" the file is deleted, so a failed or
-                    // cancelled attempt leaves nothing on disk.
+                    // ignored, and unless State is "Completed" the file this download created is
+                    // deleted, so a failed or cancelled attempt leaves nothing on disk and a file
+                    // that was already there stays.
                     try
                     {
                         if (resp != null)
@@ -715,15 +718,17 @@ namespace DRARETRO
         }// replaceParametersValues
 
         /// <summary>
-        /// Errors are ignored so the cleanup in StartDownload can go on.
+        /// Deletes only a file this download created. Errors are ignored so the cleanup in
+        /// StartDownload can go on.
         /// </summary>
         private void DeleteFile()
         {
-            if (File.Exists(fullFileName))
+            if (fileCreated && File.Exists(fullFileName))
             {                
                 try
                 {
                     File.Delete(fullFileName);
+                    fileCreated = false;
                 }
                 catch { }
             }

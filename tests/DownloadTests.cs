@@ -53,6 +53,9 @@ namespace DRARETRO.Tests
                 File.WriteAllText(Path.Combine(App.DownloadDir, "file"), "");
                 var blocked = new ListViewItem(new[] { srv.Url + "d", Folder.Remove(Folder.Length - 3) + "file\\Set\\Image0005.jpg", "", "", "New", "", "" }) { Checked = true };
                 Fill(app, Item(app, srv.Url + "a", 1), Item(app, srv.Url + "b", 2), Item(app, srv.Url + "c", 3), Item(app, srv.Url + "gone", 4), blocked);
+                // A file already at the failing item's path is the user's: it stays.
+                Directory.CreateDirectory(Path.Combine(App.DownloadDir, "Set"));
+                File.WriteAllText(Path.Combine(App.DownloadDir, "Set", "Image0004.jpg"), "mine");
                 app.Ui(() => app.Field<NumericUpDown>("ConcurentDownloadsBox").Value = 2);
                 app.Click("DownloadButton");
                 Assert.Equal(2, app.Rows("ActiveLinksList").Length);
@@ -74,6 +77,7 @@ namespace DRARETRO.Tests
                 Assert.DoesNotContain("Direct link", errors[0][4]);
                 Assert.Equal(new[] { "Wait - 0", "Active - 0", "Completed - 3", "Errors - 2" }, Enumerable.Range(0, 4).Select(i => Caption(app, i)));
                 Assert.Contains("Files: 3, errors: 2", Log(app));
+                Assert.Equal("mine", File.ReadAllText(Path.Combine(App.DownloadDir, "Set", "Image0004.jpg")));
             }
         }
 
