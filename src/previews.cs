@@ -124,8 +124,9 @@ namespace DRARETRO {
 				MessageBox.Show(e.Error.Message, "Building worker do work error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			} else {
 				try {
-					// Tiles reach the panel only here, after the whole page has been built.
-					this.MainPanel.Controls.AddRange(PreviewsColl);
+					// Tiles reach the panel only here, after the whole page has been built, laid
+					// out for the panel's width now.
+					Relocate();
 					BuildingWorker.Dispose();
 					RedrawControlLabels();
 					EnableButtons(true);
@@ -159,8 +160,9 @@ namespace DRARETRO {
 		}
 
 		private void Relocate() {
-			// Null until the first page finishes, while resize events can already arrive.
-			if(PreviewsColl == null) { return; }
+			// Null until the first page finishes, and partly filled while a page builds; resize
+			// events can arrive then, and the completed handler lays the page out.
+			if(PreviewsColl == null || BuildingWorker.IsBusy) { return; }
 			this.MainPanel.Controls.Clear();
 			x = 20; y = 20;
 			Int32 TempX = 20 - PreviewSize.Width - 10; Int32 TempY = 20;
@@ -359,6 +361,7 @@ namespace DRARETRO {
 		}
 
 		private void GoToPageLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
+			if(BuildingWorker.IsBusy == true) { return; }
 			Double Number = 0;
 			// Only 1..MaxPagesCount is accepted. Out-of-range input is replaced by the nearest
 			// bound, and unparsable text leaves Number at 0, so the box becomes "1".

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -139,6 +140,37 @@ namespace DRARETRO.Tests
                 app.Ui(() => form.Close());
                 app.Until(() => form.IsDisposed);
                 Assert.Equal(3, app.Rows("WaitLinksList").Length);
+            }
+        }
+
+        [Fact]
+        public void ResizingOrGoingToAPageWhilePreviewsBuildWaitsForThePage()
+        {
+            var o = App.NewOptions();
+            o.PreviewsPerPage = 2;
+            using (var app = App.Start(o))
+            {
+                var items = Enumerable.Range(1, 3).Select(n => Item(app, "http://127.0.0.1/f" + n, n, "http://127.0.0.1/p" + n + ".jpg")).ToArray();
+                Fill(app, items);
+                // The second preview is a pipe: reading it holds the worker until the test writes to it.
+                string pipe = Path.Combine(App.Dir, "Previews", items[1].SubItems[6].Text);
+                Directory.CreateDirectory(Path.GetDirectoryName(pipe));
+                System.Diagnostics.Process.Start("mkfifo", "\"" + pipe + "\"").WaitForExit();
+                app.Post(() => app.Click("ShowPreviewsAllMenuItem"));
+                var form = app.Form<Previews>();
+                var bar = (ProgressBar)typeof(Previews).GetField("BuildProgressBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                app.Until(() => bar.Value == 50);
+                try
+                {
+                    app.Ui(() => { form.Width += 100; typeof(Form).GetMethod("OnResizeEnd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { EventArgs.Empty }); });
+                    var box = (TextBox)typeof(Previews).GetField("PageNumberToGoBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    app.Ui(() => { box.Text = "2"; typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) }); });
+                }
+                finally { File.WriteAllText(pipe, ""); }
+                app.Until(() => form.MainPanel.Controls.Count == 2);
+                Assert.Equal(new[] { items[0].Text, items[1].Text }, app.Ui(() => form.MainPanel.Controls.Cast<CheckBox>().Select(c => ((ListViewItem)c.Tag).Text).ToArray()));
+                app.Ui(() => form.Close());
+                app.Until(() => form.IsDisposed);
             }
         }
 
