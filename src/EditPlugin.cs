@@ -1021,17 +1021,18 @@ namespace DRARETRO
 					}
 				}
 
-				// If plugin name changed then we need to remove old one after previous validations
-				if (PluginNameBox.Text != curPluginName)
+				// Saving changed plugin
+				PluginControl.SavePlugin(prepareCurPlugin(), Options.Instance.PluginsDirectory + "\\" + PluginNameBox.Text + ".xml");
+
+				// If plugin name changed then we need to remove old one once the new one is saved;
+				// a change of case only names the file just saved, so it stays
+				if (String.Compare(PluginNameBox.Text, curPluginName, true) != 0)
 				{
 					if (File.Exists(Options.Instance.PluginsDirectory + "\\" + curPluginName + ".xml") == true)
 					{
 						File.Delete(Options.Instance.PluginsDirectory + "\\" + curPluginName + ".xml");
 					}
 				}
-
-				// Saving changed plugin
-				PluginControl.SavePlugin(prepareCurPlugin(), Options.Instance.PluginsDirectory + "\\" + PluginNameBox.Text + ".xml");
 			}
 			catch (Exception exc)
 			{
@@ -1610,6 +1611,7 @@ namespace DRARETRO
 			}
 			catch (Exception exc)
 			{
+				(exc as WebException)?.Response?.Close();
 				MessageBox.Show(exc.Message, "Error!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 			finally
@@ -1836,7 +1838,7 @@ namespace DRARETRO
 			paramsHT.Clear();
 
 			HttpWebRequest httpWebRequest;
-			HttpWebResponse httpWebResponse;
+			HttpWebResponse httpWebResponse = null;
 			CookieContainer RequestCookieContainer;
 			CookieCollection httpWebResponseCookieCollection;
 
@@ -2167,7 +2169,10 @@ namespace DRARETRO
 				catch (Exception exc)
 				{
 					// An error ends only this rule. The next rule starts from the unchanged
-					// redirectURL and referer.
+					// redirectURL and referer. The open response, or that of an error status, is
+					// closed.
+					httpWebResponse?.Close();
+					(exc as WebException)?.Response?.Close();
 					WriteMessageToLog("Error: " + exc.Message, Color.Red);
 				}
 				WriteMessageToLog("");

@@ -568,7 +568,8 @@ namespace DRARETRO
                 catch (Exception ex)
                 {
                     // Network, timeout, parse and pattern errors land here and count as a failed
-                    // attempt.
+                    // attempt. The response of an error status is closed to free its connection.
+                    (ex as WebException)?.Response?.Close();
                     State = "Error";
                     Result = ex.Message + "\nDirect link: " + targetURL + "\nPlugin: " + plgname;
                     RetryAttempt++;

@@ -106,8 +106,8 @@ namespace DRARETRO
                }//for
 
                ValidatePaths();
-               markedCount = Links.Count;
-               this.Text = markedCount.ToString() + " set" + getEnding(markedCount) + " found";
+               markedCount = Links.FindAll(l => l.LinkColor == Color.Blue).Count;
+               this.Text = Links.Count.ToString() + " set" + getEnding(Links.Count) + " found";
                DownloadSelectedButton.Text = "Download " + markedCount.ToString() + " marked set" + getEnding(markedCount);
             }
             catch (Exception ex1)

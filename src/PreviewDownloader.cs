@@ -144,6 +144,7 @@ namespace DRARETRO
                 }
                 catch (Exception E)
                 {
+                    (E as WebException)?.Response?.Close();
                     State = "Error";
                     Result = E.Message;
                     RetryAttempt++;

@@ -296,6 +296,7 @@ namespace DRARETRO
                 }
                 catch (Exception E)
                 {
+                    (E as WebException)?.Response?.Close();
                     State = "Error";
                     Result = E.Message + "\nDirect link: " + FileLink + "\nPlugin: " + pluginName;
                     RetryAttempt++;
