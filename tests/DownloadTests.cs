@@ -166,7 +166,7 @@ namespace DRARETRO.Tests
                     var box = (TextBox)typeof(Previews).GetField("PageNumberToGoBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                     app.Ui(() => { box.Text = "2"; typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) }); });
                 }
-                finally { File.WriteAllText(pipe, ""); }
+                finally { new Thread(() => File.WriteAllText(pipe, "")) { IsBackground = true }.Start(); }
                 app.Until(() => form.MainPanel.Controls.Count == 2);
                 Assert.Equal(new[] { items[0].Text, items[1].Text }, app.Ui(() => form.MainPanel.Controls.Cast<CheckBox>().Select(c => ((ListViewItem)c.Tag).Text).ToArray()));
                 app.Ui(() => form.Close());
