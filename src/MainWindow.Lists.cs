@@ -96,7 +96,7 @@ namespace DRARETRO
         }
 
         /// <summary>
-        /// The subfolder dialog of MainWindow.3.cs without the file name and number; the category
+        /// The subfolder dialog of MainWindow.PageAnalysis.cs without the file name and number; the category
         /// row stays unless hideCategory.
         /// </summary>
         private static SpecifyNameDialog NewSubfolderDialog(bool hideCategory)
@@ -286,7 +286,7 @@ namespace DRARETRO
 
         /// <summary>
         /// Shows the sets in FoundSets and fetches the marked ones, each into its own subfolder
-        /// (NEWNAME markers, MainWindow.3.cs). Returns false when nothing was started.
+        /// (NEWNAME markers, MainWindow.PageAnalysis.cs). Returns false when nothing was started.
         /// </summary>
         private bool ChooseSetsAndGetLinks(List<string[]> sets)
         {

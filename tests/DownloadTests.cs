@@ -13,7 +13,7 @@ namespace DRARETRO.Tests
         static readonly string Folder = App.DownloadDir.Replace('/', '\\') + "\\Set";
         const int Size = 80 * 1024;
 
-        /// <summary>A Wait item as the analysis builds it (MainWindow.3.cs:682-691), default plugin.</summary>
+        /// <summary>A Wait item as the analysis builds it (MainWindow.PageAnalysis.cs), default plugin.</summary>
         static ListViewItem Item(App app, string link, int n, string preview = "")
         {
             var sub = new[] { link, Folder + (string)app.Call("NewFileName", "Image", n, Folder), preview, "", "New", "",
