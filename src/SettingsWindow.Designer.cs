@@ -966,7 +966,7 @@ namespace DRARETRO
             SizeGripStyle = SizeGripStyle.Hide;
             StartPosition = FormStartPosition.CenterParent;
             Text = "Settings";
-            KeyDown += HotKeysList_KeyDown;
+            KeyDown += SettingsWindow_KeyDown;
             SettingsTabControl.ResumeLayout(false);
             ConnectionPage.ResumeLayout(false);
             ConnectionPage.PerformLayout();

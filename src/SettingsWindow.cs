@@ -60,7 +60,7 @@ namespace DRARETRO
         /// Delete or Backspace clears the value. The form sees the keys first (KeyPreview), so no
         /// letter or digit reaches the list, whose search by first letter would move the selection.
         /// </summary>
-        private void HotKeysList_KeyDown(object sender, KeyEventArgs e)
+        private void SettingsWindow_KeyDown(object sender, KeyEventArgs e)
         {
             if (ActiveControl != HotKeysList || HotKeysList.SelectedItems.Count == 0)
                 return;
@@ -75,12 +75,12 @@ namespace DRARETRO
                 e.SuppressKeyPress = true;
                 if (!e.Control && !e.Shift && !e.Alt)
                     return;
-                string s = "";
-                if (e.Control) s += "Control + ";
-                if (e.Shift) s += "Shift + ";
-                if (e.Alt) s += "Alt + ";
+                string modifiers = "";
+                if (e.Control) modifiers += "Control + ";
+                if (e.Shift) modifiers += "Shift + ";
+                if (e.Alt) modifiers += "Alt + ";
                 // Keys.A..Z and Keys.D0..D9 equal the codes of the characters 'A'..'Z' and '0'..'9'.
-                value.Text = s + ((char)e.KeyCode).ToString();
+                value.Text = modifiers + ((char)e.KeyCode).ToString();
             }
         }
     }
