@@ -34,9 +34,9 @@ namespace DRARETRO.Plugins
                 string type;
                 try
                 {
-                    Plugin p = null;
-                    PluginControl.LoadPlugin(ref p, file);
-                    type = p.ParsePageCodeCondition != "" ? "Parsing" : "Downloading";
+                    Plugin plugin = null;
+                    PluginControl.LoadPlugin(ref plugin, file);
+                    type = plugin.ParsePageCodeCondition != "" ? "Parsing" : "Downloading";
                 }
                 catch
                 {
@@ -50,9 +50,9 @@ namespace DRARETRO.Plugins
         {
             // EditPlugin fills every box from Plugin.Instance.
             PluginControl.Instance.ClearCurrentPlugin();
-            using (EditPlugin ep = new EditPlugin(isParsing))
+            using (EditPlugin editor = new EditPlugin(isParsing))
             {
-                if (ep.ShowDialog(this) == DialogResult.OK) FillPluginsList();
+                if (editor.ShowDialog(this) == DialogResult.OK) FillPluginsList();
             }
         }
 
@@ -80,13 +80,13 @@ namespace DRARETRO.Plugins
                 MessageBox.Show("Failed to load the plugin!\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            using (EditPlugin ep = new EditPlugin(Plugin.Instance.ParsePageCodeCondition != ""))
+            using (EditPlugin editor = new EditPlugin(Plugin.Instance.ParsePageCodeCondition != ""))
             {
                 // The constructor never fills the name; curPluginName lets EditPlugin delete the
                 // old file after a rename.
-                ep.PluginNameBox.Text = name;
-                ep.curPluginName = name;
-                if (ep.ShowDialog(this) == DialogResult.OK) FillPluginsList();
+                editor.PluginNameBox.Text = name;
+                editor.curPluginName = name;
+                if (editor.ShowDialog(this) == DialogResult.OK) FillPluginsList();
             }
         }
 
