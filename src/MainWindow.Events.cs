@@ -257,36 +257,36 @@ namespace DRARETRO
             }
         }
 
-        private string GetHotKeyValueFromOptions(string hotkey_id)
+        private string GetHotKeyValueFromOptions(string hotKeyId)
         {
-            string v = "";
-            foreach (string[] hk_pair in Options.Instance.HotKeysTable)
+            string value = "";
+            foreach (string[] pair in Options.Instance.HotKeysTable)
             {
-                if (hk_pair[0] == hotkey_id)
+                if (pair[0] == hotKeyId)
                 {
-                    v = hk_pair[1];
+                    value = pair[1];
                     break;
                 }
             }
-            return v;
+            return value;
         }
 
-        private bool GetModAndKeyFromString(string str, ref int Mod, ref int Key)
+        private bool GetModAndKeyFromString(string text, ref int mod, ref int key)
         {
-            Mod = 0;
-            Key = 0;
+            mod = 0;
+            key = 0;
             try {
-                string[] part = str.Split(new string[] { " + " }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (string p in part)
+                string[] parts = text.Split(new string[] { " + " }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (string p in parts)
                 {
-                    if (p.Trim() == "Shift") Mod |= 0x0004;
-                    else if(p.Trim() == "Control") Mod |= 0x0002;
-                    else if(p.Trim() == "Alt") Mod |= 0x0001;
-                    else Key = char.ConvertToUtf32(p.Trim(), 0);
+                    if (p.Trim() == "Shift") mod |= 0x0004;
+                    else if(p.Trim() == "Control") mod |= 0x0002;
+                    else if(p.Trim() == "Alt") mod |= 0x0001;
+                    else key = char.ConvertToUtf32(p.Trim(), 0);
                 }
             } catch { }
 
-            if(Mod != 0 && Key != 0)
+            if(mod != 0 && key != 0)
             {
                 return true;
             }
@@ -297,9 +297,9 @@ namespace DRARETRO
 
         }
 
-        private void Instance_HotKeyPressed(object sender, int Mod, int keyCode)
+        private void Instance_HotKeyPressed(object sender, int mod, int keyCode)
         {
-            if ((Mod == hk_HideShowMW[0]) && (keyCode == hk_HideShowMW[1]))
+            if ((mod == hk_HideShowMW[0]) && (keyCode == hk_HideShowMW[1]))
             {
                 if (!Visible)
                 {
@@ -308,16 +308,16 @@ namespace DRARETRO
                 }
                 else Hide();
             }
-            else if ((Mod == hk_GetFromClipboard[0]) && (keyCode == hk_GetFromClipboard[1]))
+            else if ((mod == hk_GetFromClipboard[0]) && (keyCode == hk_GetFromClipboard[1]))
             {
                 try { GetLinkFromClipboard(); }
                 catch { }
             }
-            else if ((Mod == hk_StartDownload[0]) && (keyCode == hk_StartDownload[1]))
+            else if ((mod == hk_StartDownload[0]) && (keyCode == hk_StartDownload[1]))
             {
                 if (!fileDownloading) ResumeDownloadOnStart(null, null);
             }
-            else if ((Mod == hk_CancelDownload[0]) && (keyCode == hk_CancelDownload[1]))
+            else if ((mod == hk_CancelDownload[0]) && (keyCode == hk_CancelDownload[1]))
             {
                 lock (lockObject)
                 {
@@ -332,48 +332,48 @@ namespace DRARETRO
 
         private void MainWindow_KeyDown(object sender, KeyEventArgs e)
         {
-            int Mod = 0;
-            if (e.Modifiers.ToString().Contains("Shift")) Mod |= 0x0004;
-            if (e.Modifiers.ToString().Contains("Control")) Mod |= 0x0002;
-            if (e.Modifiers.ToString().Contains("Alt")) Mod |= 0x0001;
+            int mod = 0;
+            if (e.Modifiers.ToString().Contains("Shift")) mod |= 0x0004;
+            if (e.Modifiers.ToString().Contains("Control")) mod |= 0x0002;
+            if (e.Modifiers.ToString().Contains("Alt")) mod |= 0x0001;
 
-            if ((Mod == hk_Settings[0]) && (e.KeyCode == (Keys)hk_Settings[1]))
+            if ((mod == hk_Settings[0]) && (e.KeyCode == (Keys)hk_Settings[1]))
             {
                 SettingsMenuItem.PerformClick();
             }
-            else if ((Mod == hk_OpenLinks[0]) && (e.KeyCode == (Keys)hk_OpenLinks[1]))
+            else if ((mod == hk_OpenLinks[0]) && (e.KeyCode == (Keys)hk_OpenLinks[1]))
             {
                 OpenLinksMenuItem.PerformClick();
             }
-            else if ((Mod == hk_SaveLinks[0]) && (e.KeyCode == (Keys)hk_SaveLinks[1]))
+            else if ((mod == hk_SaveLinks[0]) && (e.KeyCode == (Keys)hk_SaveLinks[1]))
             {
                 SaveToFileMenuItem.PerformClick();
             }
-            else if ((Mod == hk_EditSubfolder[0]) && (e.KeyCode == (Keys)hk_EditSubfolder[1]))
+            else if ((mod == hk_EditSubfolder[0]) && (e.KeyCode == (Keys)hk_EditSubfolder[1]))
             {
                 EditFolderSelectedMenuItem.PerformClick();
             }
-            else if ((Mod == hk_CopyLinks[0]) && (e.KeyCode == (Keys)hk_CopyLinks[1]))
+            else if ((mod == hk_CopyLinks[0]) && (e.KeyCode == (Keys)hk_CopyLinks[1]))
             {
                 CopySelectedLinksMenuItem.PerformClick();
             }
-            else if ((Mod == hk_OpenInBrowser[0]) && (e.KeyCode == (Keys)hk_OpenInBrowser[1]))
+            else if ((mod == hk_OpenInBrowser[0]) && (e.KeyCode == (Keys)hk_OpenInBrowser[1]))
             {
                 OpenSelectedLinksInBrowserMenuItem.PerformClick();
             }
-            else if ((Mod == hk_DownloadPreviews[0]) && (e.KeyCode == (Keys)hk_DownloadPreviews[1]))
+            else if ((mod == hk_DownloadPreviews[0]) && (e.KeyCode == (Keys)hk_DownloadPreviews[1]))
             {
                 DownloadPreviewsSelectedMenuItem.PerformClick();
             }
-            else if ((Mod == hk_ShowPreviews[0]) && (e.KeyCode == (Keys)hk_ShowPreviews[1]))
+            else if ((mod == hk_ShowPreviews[0]) && (e.KeyCode == (Keys)hk_ShowPreviews[1]))
             {
                 ShowPreviewsSelectedMenuItem.PerformClick();
             }
-            else if ((Mod == hk_GetSize[0]) && (e.KeyCode == (Keys)hk_GetSize[1]))
+            else if ((mod == hk_GetSize[0]) && (e.KeyCode == (Keys)hk_GetSize[1]))
             {
                 GetFileSizeSelectedMenuItem.PerformClick();
             }
-            else if ((Mod == hk_Find[0]) && (e.KeyCode == (Keys)hk_Find[1]))
+            else if ((mod == hk_Find[0]) && (e.KeyCode == (Keys)hk_Find[1]))
             {
                 FindInFilePathMenuItem.PerformClick();
             }
