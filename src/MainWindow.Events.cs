@@ -45,10 +45,9 @@ namespace DRARETRO
                 settingsForm.PreviewMaximumRetriesBox.Value = Options.Instance.PreviewMaximumRetries;
                 settingsForm.GettingSizeMaximumRetriesBox.Value = Options.Instance.GettingSizeMaximumRetries;
 
-                foreach (Cookie ck in Cookies)
+                foreach (Cookie cookie in Cookies)
                 {
-                    ListViewItem item = new ListViewItem(new string[] { ck.Domain, ck.Name, ck.Value, ck.Path });
-                    settingsForm.CookieList.Items.Add(item);
+                    settingsForm.CookieList.Items.Add(new ListViewItem(new string[] { cookie.Domain, cookie.Name, cookie.Value, cookie.Path }));
                 }
                 settingsForm.CookieList.Sort();
 
@@ -124,8 +123,7 @@ namespace DRARETRO
 
                 foreach (object key in CategoriesTable.Keys)
                 {
-                    ListViewItem item = new ListViewItem(new string[] { key.ToString(), CategoriesTable[key].ToString() });
-                    settingsForm.CategoryList.Items.Add(item);
+                    settingsForm.CategoryList.Items.Add(new ListViewItem(new string[] { key.ToString(), CategoriesTable[key].ToString() }));
                 }
 
                 if (settingsForm.ShowDialog() == DialogResult.OK)
@@ -200,10 +198,10 @@ namespace DRARETRO
                             CategoriesTable.Add(item.Text, item.SubItems[1].Text);
                         }
 
-                        using (Microsoft.Win32.RegistryKey run = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
+                        using (Microsoft.Win32.RegistryKey runKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
                         {
-                            if (Options.Instance.StartWithWindows) run.SetValue(appName, "\"" + Application.ExecutablePath + "\"");
-                            else run.DeleteValue(appName, false);
+                            if (Options.Instance.StartWithWindows) runKey.SetValue(appName, "\"" + Application.ExecutablePath + "\"");
+                            else runKey.DeleteValue(appName, false);
                         }
                     }
                     catch (Exception exc)
@@ -404,17 +402,17 @@ namespace DRARETRO
 
             using HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(Options.Instance.UpdateURL)).GetResponse();
             StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.Default);
-            string[] infoFiles = reader.ReadToEnd().Split(new string[] { "\n", "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] infoLines = reader.ReadToEnd().Split(new string[] { "\n", "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries);
             reader.Close();
             response.Close();
 
-            if (infoFiles.Length < 4) throw new Exception("Not enough info for update!");
+            if (infoLines.Length < 4) throw new Exception("Not enough info for update!");
 
-            newVersion = infoFiles[0].Trim();
-            updateInfoURL = infoFiles[1].Trim();
-            updaterURL = infoFiles[2].Trim();
+            newVersion = infoLines[0].Trim();
+            updateInfoURL = infoLines[1].Trim();
+            updaterURL = infoLines[2].Trim();
             updateFiles = new System.Collections.Generic.List<string>();
-            for (int i = 3; i < infoFiles.Length; i++) updateFiles.Add(infoFiles[i].Trim());
+            for (int i = 3; i < infoLines.Length; i++) updateFiles.Add(infoLines[i].Trim());
 
             using HttpWebResponse infoResponse = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(updateInfoURL)).GetResponse();
             reader = new StreamReader(infoResponse.GetResponseStream(), System.Text.Encoding.Default);
@@ -449,17 +447,17 @@ namespace DRARETRO
             string verInProgram = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             verInProgram = verInProgram.Remove(verInProgram.LastIndexOf(".")); //remove last ".0"
 
-            int ver1 = 0, ver2 = 0;
+            int newNumber = 0, ourNumber = 0;
             string[] newParts = newVersion.Split('.'), ourParts = verInProgram.Split('.');
             // part by part, up to the first that differs; a missing part counts as 0
-            for (int i = 0; ver1 == ver2 && i < Math.Max(newParts.Length, ourParts.Length); i++)
+            for (int i = 0; newNumber == ourNumber && i < Math.Max(newParts.Length, ourParts.Length); i++)
             {
-                int.TryParse(i < newParts.Length ? newParts[i] : "0", out ver1);
-                int.TryParse(i < ourParts.Length ? ourParts[i] : "0", out ver2);
+                int.TryParse(i < newParts.Length ? newParts[i] : "0", out newNumber);
+                int.TryParse(i < ourParts.Length ? ourParts[i] : "0", out ourNumber);
             }
             
 
-            if (ver1 > ver2)
+            if (newNumber > ourNumber)
             {
                 WriteMessageToLog("A new version (" + newVersion + ") is available!", SuccessMsgColor);
                 if (!fileDownloading)
@@ -499,10 +497,10 @@ namespace DRARETRO
 
             using HttpWebResponse response = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(updaterURL)).GetResponse();
             StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.Default);
-            string str = reader.ReadToEnd();
+            string text = reader.ReadToEnd();
             reader.Close();
             response.Close();
-            File.WriteAllText(Options.Instance.UpdaterPath, str, System.Text.Encoding.Default);
+            File.WriteAllText(Options.Instance.UpdaterPath, text, System.Text.Encoding.Default);
             WriteMessageToLog("Done!", SuccessMsgColor);
             WriteMessageToLog("Downloading update files...", CommentMsgColor);
             {
@@ -515,17 +513,17 @@ namespace DRARETRO
                         return;
                     }
 
-                    WriteMessageToLog("File [" + (i + 1).ToString() + "/" + updateFiles.Count + "]");
+                    WriteMessageToLog("File [" + (i + 1) + "/" + updateFiles.Count + "]");
                     WriteMessageToLog(updateFiles[i]);
 
                     using HttpWebResponse fileResponse = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(updateFiles[i])).GetResponse();
                     reader = new StreamReader(fileResponse.GetResponseStream(), System.Text.Encoding.Default);
-                    str = reader.ReadToEnd();
+                    text = reader.ReadToEnd();
                     reader.Close();
                     fileResponse.Close();
 
                     fileName = updateFiles[i].Substring(updateFiles[i].LastIndexOf("/") + 1);
-                    File.WriteAllText(Options.Instance.UpdateDirectory + "\\" + fileName, str, System.Text.Encoding.Default);
+                    File.WriteAllText(Options.Instance.UpdateDirectory + "\\" + fileName, text, System.Text.Encoding.Default);
                     WriteMessageToLog("Done!", SuccessMsgColor);
                 }
             }
@@ -576,26 +574,26 @@ namespace DRARETRO
 
         private void CheckIfFilesExistMenuItem_Click(object sender, EventArgs e)
         {
-            int existedNum = 0;
+            int existingCount = 0;
             for (int i = 0; i < WaitItemsCount; i++)
             {
                 try
                 {
-                    ListViewItem Itm = WaitLinksList.Items[i];
-                    if (File.Exists(Itm.SubItems[1].Text))
+                    ListViewItem item = WaitLinksList.Items[i];
+                    if (File.Exists(item.SubItems[1].Text))
                     {
-                        Itm.BackColor = Color.LightCoral;
-                        existedNum++;
+                        item.BackColor = Color.LightCoral;
+                        existingCount++;
                     }
-                    else Itm.BackColor = Color.White;
+                    else item.BackColor = Color.White;
                 }
                 catch { }
             }
 
-            if (existedNum != 0)
+            if (existingCount != 0)
             {
-                WriteMessageToLog("Highlighted files (" + existedNum.ToString() + ") already exist on disk!", ErrorMsgColor);
-                MessageBox.Show("Highlighted files (" + existedNum.ToString() + ") already exist on disk!", "Report", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                WriteMessageToLog("Highlighted files (" + existingCount + ") already exist on disk!", ErrorMsgColor);
+                MessageBox.Show("Highlighted files (" + existingCount + ") already exist on disk!", "Report", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
