@@ -31,15 +31,15 @@ namespace DRARETRO
             WriteMessageToLog(message, color, LogBox.BackColor);
         }
 
-        private void WriteMessageToLog(string message, Color fcolor, Color bcolor)
+        private void WriteMessageToLog(string message, Color foreColor, Color backColor)
         {
-            if (InvokeRequired) { InvokeIfAlive(new delWriteMessageToLog1(WriteMessageToLog), message, fcolor, bcolor); return; }
+            if (InvokeRequired) { InvokeIfAlive(new delWriteMessageToLog1(WriteMessageToLog), message, foreColor, backColor); return; }
             if (IsDisposed) return;
             message += "\n";
             LogBox.AppendText(message);
             LogBox.Select(LogBox.TextLength - message.Length, message.Length);
-            LogBox.SelectionColor = fcolor;
-            LogBox.SelectionBackColor = bcolor;
+            LogBox.SelectionColor = foreColor;
+            LogBox.SelectionBackColor = backColor;
             LogBox.Select(LogBox.TextLength, 0);
             LogBox.ScrollToCaret();
         }
@@ -54,11 +54,11 @@ namespace DRARETRO
             catch (Exception) when (IsDisposed || Disposing || !IsHandleCreated) { }
         }
 
-        private void ProgressBarsMarquee(bool State)
+        private void ProgressBarsMarquee(bool state)
         {
             // A download may still be counting on the bar, so only an idle bar is reset.
-            bool reset = !State && !Working;
-            ProgressBar.Style = State ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks;
+            bool reset = !state && !Working;
+            ProgressBar.Style = state ? ProgressBarStyle.Marquee : ProgressBarStyle.Blocks;
             if (reset) ProgressBar.Value = 0;
             if (AgentActive)
             {
@@ -88,7 +88,7 @@ namespace DRARETRO
             return "\\" + fileName + number.ToString().PadLeft(Options.Instance.FNumberZeroPadding, '0') + ".jpg";
         }
 
-        private void SaveRecentLinks(string Path)
+        private void SaveRecentLinks(string path)
         {
             try
             {
@@ -100,11 +100,11 @@ namespace DRARETRO
                     AddRecentLinksRows(CompletedLinksList, "C");
                     AddRecentLinksRows(ErrorLinksList, "E");
                 }
-                RecentLinksControl.SaveRecentLinks(RecentLinks.Instance, Path);
+                RecentLinksControl.SaveRecentLinks(RecentLinks.Instance, path);
             }
             catch (Exception ex)
             {
-                WriteMessageToLog("Saving links error!\nFile: " + Path + "\nError: " + ex.Message, ErrorMsgColor);
+                WriteMessageToLog("Saving links error!\nFile: " + path + "\nError: " + ex.Message, ErrorMsgColor);
             }
             finally
             {
@@ -120,16 +120,16 @@ namespace DRARETRO
                     active ? "New" : item.SubItems[4].Text, item.SubItems[5].Text, (active || item.Checked).ToString(), letter });
         }
 
-        private void ProgressBarsSetMax(int Max)
+        private void ProgressBarsSetMax(int max)
         {
-            if (InvokeRequired) { InvokeIfAlive(new delProgressBarsSetMax(ProgressBarsSetMax), Max); return; }
-            ProgressBar.Maximum = Max;
+            if (InvokeRequired) { InvokeIfAlive(new delProgressBarsSetMax(ProgressBarsSetMax), max); return; }
+            ProgressBar.Maximum = max;
             ProgressBar.Value = 0;
             if (AgentActive)
             {
-                Agent.myAgent.AgentProgressBar.Maximum = Max;
+                Agent.myAgent.AgentProgressBar.Maximum = max;
                 Agent.myAgent.AgentProgressBar.Value = 0;
-                Agent.myAgent.AgentTotal.Text = "T: " + Max;
+                Agent.myAgent.AgentTotal.Text = "T: " + max;
             }
         }
 
@@ -202,20 +202,20 @@ namespace DRARETRO
             UpdateListCounters();
         }
 
-        private void FileDownloader_ProgressChanged(FileDownloader f, long downloaded, long correctsize, long delta)
+        private void FileDownloader_ProgressChanged(FileDownloader f, long downloaded, long totalSize, long delta)
         {
             lock (lockObject)
             {
                 TotalDownloadedBytes += delta;
             }
-            SetProgress(f, downloaded, correctsize);
+            SetProgress(f, downloaded, totalSize);
         }
 
-        private void SetProgress(FileDownloader f, long downloaded, long correctsize)
+        private void SetProgress(FileDownloader f, long downloaded, long totalSize)
         {
-            if (InvokeRequired) { InvokeIfAlive(new delSetProgress(SetProgress), f, downloaded, correctsize); return; }
+            if (InvokeRequired) { InvokeIfAlive(new delSetProgress(SetProgress), f, downloaded, totalSize); return; }
             if (IsDisposed) return;
-            f.DownloadItem.SubItems[4].Text = correctsize > 0 ? downloaded * 100 / correctsize + "%" : downloaded / 1024 + " Kb";
+            f.DownloadItem.SubItems[4].Text = totalSize > 0 ? downloaded * 100 / totalSize + "%" : downloaded / 1024 + " Kb";
         }
 
         private void SetStatus(FileDownloader f)
