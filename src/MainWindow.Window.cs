@@ -368,30 +368,30 @@ namespace DRARETRO
 
         private void SetTimerMenuItem_Click(object sender, EventArgs e)
         {
-            using (TimersDialog f = new TimersDialog())
+            using (TimersDialog dialog = new TimersDialog())
             {
                 // show the timers that are already set
-                f.StartTimeCheckBox.Checked = StartDownloadTimer.Enabled;
+                dialog.StartTimeCheckBox.Checked = StartDownloadTimer.Enabled;
                 if (StartDownloadTimer.Enabled)
-                    f.StartTimePicker.Value = StartDownloadTime;
-                f.CancelTimeCheckBox.Checked = CancelDownloadTimer.Enabled;
+                    dialog.StartTimePicker.Value = StartDownloadTime;
+                dialog.CancelTimeCheckBox.Checked = CancelDownloadTimer.Enabled;
                 if (CancelDownloadTimer.Enabled)
-                    f.CancelTimePicker.Value = CancelDownloadTime;
+                    dialog.CancelTimePicker.Value = CancelDownloadTime;
 
-                if (f.ShowDialog() == DialogResult.OK)
+                if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    if (f.StartTimeCheckBox.Checked)
+                    if (dialog.StartTimeCheckBox.Checked)
                     {
-                        StartDownloadTime = NextTimeOfDay(f.StartTimePicker.Value);
+                        StartDownloadTime = NextTimeOfDay(dialog.StartTimePicker.Value);
                         StartDownloadTimer.Start();
                         WriteMessageToLog("Download will start at " + StartDownloadTime, HeaderMsgColor);
                     }
                     else
                         StartDownloadTimer.Stop();
 
-                    if (f.CancelTimeCheckBox.Checked)
+                    if (dialog.CancelTimeCheckBox.Checked)
                     {
-                        CancelDownloadTime = NextTimeOfDay(f.CancelTimePicker.Value);
+                        CancelDownloadTime = NextTimeOfDay(dialog.CancelTimePicker.Value);
                         CancelDownloadTimer.Start();
                         WriteMessageToLog("Download will be cancelled at " + CancelDownloadTime, HeaderMsgColor);
                     }
