@@ -21,7 +21,7 @@ partial class Previews {
 			this.ClearAllButton = new System.Windows.Forms.Button();
 			this.MainPanel = new System.Windows.Forms.Panel();
 			this.MarkAllButton = new System.Windows.Forms.Button();
-			this.groupBox1 = new System.Windows.Forms.GroupBox();
+			this.OrientationGroupBox = new System.Windows.Forms.GroupBox();
 			this.LandscapeButton = new System.Windows.Forms.RadioButton();
 			this.PortraitButton = new System.Windows.Forms.RadioButton();
 			this.CloseButton = new System.Windows.Forms.Button();
@@ -39,7 +39,7 @@ partial class Previews {
 			this.PageNumberToGoBox = new System.Windows.Forms.TextBox();
 			this.MarkPageLinkLabel = new System.Windows.Forms.LinkLabel();
 			this.ClearPageLinkLabel = new System.Windows.Forms.LinkLabel();
-			this.groupBox1.SuspendLayout();
+			this.OrientationGroupBox.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// ClearAllButton
@@ -84,16 +84,16 @@ partial class Previews {
 			this.MarkAllButton.UseVisualStyleBackColor = true;
 			this.MarkAllButton.Click += new System.EventHandler(this.MarkAllButton_Click);
 			// 
-			// groupBox1
+			// OrientationGroupBox
 			// 
-			this.groupBox1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-			this.groupBox1.Controls.Add(this.LandscapeButton);
-			this.groupBox1.Controls.Add(this.PortraitButton);
-			this.groupBox1.Location = new System.Drawing.Point(586, 0);
-			this.groupBox1.Name = "groupBox1";
-			this.groupBox1.Size = new System.Drawing.Size(153, 31);
-			this.groupBox1.TabIndex = 3;
-			this.groupBox1.TabStop = false;
+			this.OrientationGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+			this.OrientationGroupBox.Controls.Add(this.LandscapeButton);
+			this.OrientationGroupBox.Controls.Add(this.PortraitButton);
+			this.OrientationGroupBox.Location = new System.Drawing.Point(586, 0);
+			this.OrientationGroupBox.Name = "OrientationGroupBox";
+			this.OrientationGroupBox.Size = new System.Drawing.Size(153, 31);
+			this.OrientationGroupBox.TabIndex = 3;
+			this.OrientationGroupBox.TabStop = false;
 			// 
 			// LandscapeButton
 			// 
@@ -365,7 +365,7 @@ partial class Previews {
 			this.Controls.Add(this.CloseButton);
 			this.Controls.Add(this.BuildProgressBar);
 			this.Controls.Add(this.DownloadSelectedButton);
-			this.Controls.Add(this.groupBox1);
+			this.Controls.Add(this.OrientationGroupBox);
 			this.Controls.Add(this.MarkAllButton);
 			this.Controls.Add(this.ClearAllButton);
 			this.Controls.Add(this.FirstLinkLabel);
@@ -390,8 +390,8 @@ partial class Previews {
 			this.Load += new System.EventHandler(this.Previews_Load);
 			this.ResizeEnd += new System.EventHandler(this.Previews_ResizeEnd);
 			this.SizeChanged += new System.EventHandler(this.PreviewWindow_SizeChanged);
-			this.groupBox1.ResumeLayout(false);
-			this.groupBox1.PerformLayout();
+			this.OrientationGroupBox.ResumeLayout(false);
+			this.OrientationGroupBox.PerformLayout();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 	}
@@ -418,7 +418,7 @@ partial class Previews {
 	public System.Windows.Forms.Button DownloadSelectedButton;
 	private System.Windows.Forms.Button ClearAllButton;
 	private System.Windows.Forms.Button MarkAllButton;
-	private System.Windows.Forms.GroupBox groupBox1;
+	private System.Windows.Forms.GroupBox OrientationGroupBox;
 	private System.Windows.Forms.RadioButton LandscapeButton;
 	private System.Windows.Forms.Button CloseButton;
 	private System.Windows.Forms.RadioButton PortraitButton;

@@ -21,7 +21,7 @@ namespace DRARETRO {
 		/// </summary>
 		private object delTag = "DELETE";
 		public ListViewItem[] BuildingList;
-		private Control[] PreviewsColl;
+		private Control[] PreviewTiles;
 		private double TotalPreviewsCount;
 		private double CurrentPageIndex;
 		private double MaxPagesCount;
@@ -50,52 +50,52 @@ namespace DRARETRO {
 			ShowIndexFrom = (int)(Options.Instance.PreviewsPerPage * CurrentPageIndex);
 			ShowIndexTo = (int)Math.Min(ShowIndexFrom + Options.Instance.PreviewsPerPage - 1, TotalPreviewsCount - 1);
 			Int32 CountToShow = ShowIndexTo - ShowIndexFrom + 1;
-			PreviewsColl = new Control[CountToShow];
+			PreviewTiles = new Control[CountToShow];
 
-			CheckBox pb; ListViewItem item; String FileName;
-			// TempX starts one tile and gap to the left of 20, so the first step lands at x = 20.
-			Int32 TempX = 20 - PreviewSize.Width - 10; Int32 TempY = 20; Int32 CurrentProgressPercentageValue = 0;
+			CheckBox tile; ListViewItem item; String FileName;
+			// PreviousX starts one tile and gap to the left of 20, so the first step lands at x = 20.
+			Int32 PreviousX = 20 - PreviewSize.Width - 10; Int32 PreviousY = 20; Int32 TilesBuilt = 0;
 			for(Int32 i = ShowIndexFrom; i <= ShowIndexTo; i++) {
 				item = BuildingList[i];
-				x = TempX + PreviewSize.Width + 10;
-				y = TempY;
+				x = PreviousX + PreviewSize.Width + 10;
+				y = PreviousY;
 				// Wrap to a new row once the tile's right edge would pass 20 px short of the panel
 				// width.
 				if(x + PreviewSize.Width > this.MainPanel.Width - 20) {
 					x = 20;
 					y = y + PreviewSize.Height + 10;
 				}
-				TempX = x;
-				TempY = y;
-				pb = new CheckBox();
+				PreviousX = x;
+				PreviousY = y;
+				tile = new CheckBox();
 				try {
 					FileName = Options.Instance.PreviewDirectory + "\\" + item.SubItems[6].Text;
 					if(File.Exists(FileName)) {
 						// Read through File, which maps the path under Mono (Image.FromFile does not).
-						pb.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(FileName)));
+						tile.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(FileName)));
 					} else {
-						pb.BackgroundImage = MainWindow.myMainWindow.NoPreview.Images[0];
+						tile.BackgroundImage = MainWindow.myMainWindow.NoPreview.Images[0];
 					}
 				} catch(Exception) {
-					pb.BackgroundImage = MainWindow.myMainWindow.NoPreview.Images[0];
+					tile.BackgroundImage = MainWindow.myMainWindow.NoPreview.Images[0];
 				}
-				pb.BackgroundImageLayout = ImageLayout.Zoom;
-				pb.Size = PreviewSize;
-				pb.FlatStyle = FlatStyle.Flat;
-				pb.ForeColor = Color.Blue;
-				pb.BackColor = Color.Silver;
-				pb.CheckAlign = ContentAlignment.BottomLeft;
-				pb.Checked = (item.Tag != delTag);
-				pb.Cursor = Cursors.Hand;
-				pb.Tag = item;
-				pb.Location = new Point(x, y);
-				pb.CheckedChanged += new EventHandler(pb_CheckedChanged);
-				// This counter also indexes PreviewsColl, and the tiles fill it from slot 0.
-				PreviewsColl[CurrentProgressPercentageValue] = pb;
-				CurrentProgressPercentageValue++;
+				tile.BackgroundImageLayout = ImageLayout.Zoom;
+				tile.Size = PreviewSize;
+				tile.FlatStyle = FlatStyle.Flat;
+				tile.ForeColor = Color.Blue;
+				tile.BackColor = Color.Silver;
+				tile.CheckAlign = ContentAlignment.BottomLeft;
+				tile.Checked = (item.Tag != delTag);
+				tile.Cursor = Cursors.Hand;
+				tile.Tag = item;
+				tile.Location = new Point(x, y);
+				tile.CheckedChanged += new EventHandler(Tile_CheckedChanged);
+				// This counter also indexes PreviewTiles, and the tiles fill it from slot 0.
+				PreviewTiles[TilesBuilt] = tile;
+				TilesBuilt++;
 				// For example, 3 of 8 tiles reports 100*3/8 = 37.
-				worker.ReportProgress(100 * CurrentProgressPercentageValue / CountToShow);
-				// Cancellation is checked once per tile. The later slots of PreviewsColl stay
+				worker.ReportProgress(100 * TilesBuilt / CountToShow);
+				// Cancellation is checked once per tile. The later slots of PreviewTiles stay
 				// null, and the completed handler then closes with Cancel.
 				if(worker.CancellationPending) {
 					e.Cancel = true;
@@ -108,7 +108,7 @@ namespace DRARETRO {
 		/// Copies each tick into the item's Tag, which is what survives paging and is read after
 		/// OK.
 		/// </summary>
-		private void pb_CheckedChanged(object sender, EventArgs e) {
+		private void Tile_CheckedChanged(object sender, EventArgs e) {
 			CheckBox button = sender as CheckBox;
 			if(button.Checked) {
 				(button.Tag as ListViewItem).Tag = null;
@@ -162,26 +162,26 @@ namespace DRARETRO {
 		private void Relocate() {
 			// Null until the first page finishes, and partly filled while a page builds; resize
 			// events can arrive then, and the completed handler lays the page out.
-			if(PreviewsColl == null || BuildingWorker.IsBusy) { return; }
+			if(PreviewTiles == null || BuildingWorker.IsBusy) { return; }
 			this.MainPanel.Controls.Clear();
 			x = 20; y = 20;
-			Int32 TempX = 20 - PreviewSize.Width - 10; Int32 TempY = 20;
+			Int32 PreviousX = 20 - PreviewSize.Width - 10; Int32 PreviousY = 20;
 			// Same layout steps as BuildingWorker_DoWork; keep both in step, or tiles move after a
 			// resize.
-			for(Int32 i = 0; i < PreviewsColl.Length; i++) {
-				Control p = PreviewsColl[i];
-				x = TempX + PreviewSize.Width + 10;
-				y = TempY;
+			for(Int32 i = 0; i < PreviewTiles.Length; i++) {
+				Control tile = PreviewTiles[i];
+				x = PreviousX + PreviewSize.Width + 10;
+				y = PreviousY;
 				if(x + PreviewSize.Width > this.MainPanel.Width - 20) {
 					x = 20;
 					y = y + PreviewSize.Height + 10;
 				}
-				p.Location = new Point(x, y);
-				p.Size = PreviewSize;
-				TempX = x;
-				TempY = y;
+				tile.Location = new Point(x, y);
+				tile.Size = PreviewSize;
+				PreviousX = x;
+				PreviousY = y;
 			}
-			this.MainPanel.Controls.AddRange(PreviewsColl);
+			this.MainPanel.Controls.AddRange(PreviewTiles);
 		}
 
 		/// <summary>
@@ -201,7 +201,7 @@ namespace DRARETRO {
 
 		private void MarkAllButton_Click(object sender, EventArgs e) {
 			// Every panel control must be a CheckBox, or this cast throws. Setting Checked updates
-			// the visible page's tags through pb_CheckedChanged, and the loop below covers the
+			// the visible page's tags through Tile_CheckedChanged, and the loop below covers the
 			// other pages.
 			foreach(CheckBox item in this.MainPanel.Controls) {
 				item.Checked = true;
@@ -249,7 +249,7 @@ namespace DRARETRO {
 			if(BuildingWorker.IsBusy == true) { return; }
 			LinkLabel clicked = sender as LinkLabel;
 			// Saved so the page is not rebuilt when the click lands on the current page.
-			Double TempPageIndex = CurrentPageIndex;
+			Double PreviousPageIndex = CurrentPageIndex;
 
 			if(clicked.Text == ">") {
 				CurrentPageIndex++;
@@ -271,7 +271,7 @@ namespace DRARETRO {
 				}
 			}
 
-			if(CurrentPageIndex == TempPageIndex) { return; }
+			if(CurrentPageIndex == PreviousPageIndex) { return; }
 
 			EnableButtons(false);
 			this.MainPanel.Controls.Clear();
