@@ -38,9 +38,9 @@ namespace DRARETRO
         /// <summary>
         /// Plural suffix: 1 gives "", 0 and every other count give "s".
         /// </summary>
-        private string getEnding(int cnt)
+        private string getEnding(int count)
         {
-            if (cnt == 1)
+            if (count == 1)
                 return "";
             else
                 return "s";
@@ -48,53 +48,53 @@ namespace DRARETRO
         void FoundSets_Load(object sender, EventArgs e)
         {
             
-            LinkLabel ll = null;
-            TextBox tb = null;
+            LinkLabel link = null;
+            TextBox box = null;
             string name = "";
             string dir = "";
-            int tag = 0;
-            foreach (string[] mass in MultiLinksMass)
+            int row = 0;
+            foreach (string[] foundSet in MultiLinksMass)
             {
-                name = mass[0];
-                dir = mass[1];
+                name = foundSet[0];
+                dir = foundSet[1];
                 // Each row sits 60 px below the previous link, with its box 20 px under its own
                 // link.
                 if (Links.Count != 0)
                     y = Links[Links.Count - 1].Location.Y + 60;
 
-                ll = new LinkLabel();
-                // Tag is the row index into SubDirNameBoxes, used by LB_LinkClicked.
-                ll.Tag = tag;
-                ll.AutoSize = true;                
-                ll.Text = name;
-                ll.Font = LinksFont;
-                ll.LinkColor = Color.Blue;
-                ll.ActiveLinkColor = ll.LinkColor;
-                ll.LinkBehavior = LinkBehavior.NeverUnderline;
-                ll.Location = new System.Drawing.Point(x, y);
-                ll.LinkClicked += LB_LinkClicked;
+                link = new LinkLabel();
+                // Tag is the row index into SubDirNameBoxes, used by SetLink_LinkClicked.
+                link.Tag = row;
+                link.AutoSize = true;                
+                link.Text = name;
+                link.Font = LinksFont;
+                link.LinkColor = Color.Blue;
+                link.ActiveLinkColor = link.LinkColor;
+                link.LinkBehavior = LinkBehavior.NeverUnderline;
+                link.Location = new System.Drawing.Point(x, y);
+                link.LinkClicked += SetLink_LinkClicked;
                                 
-                tb = new TextBox();
-                tb.Size = new Size(480, 23);                      
-                tb.BackColor = Color.White;
-                tb.BorderStyle = BorderStyle.FixedSingle;
-                tb.Font = SubDirFont;      
-                tb.Text = dir;
-                tb.Location = new System.Drawing.Point(x, y + 20);
-                tb.LostFocus += TB_LostFocus;
+                box = new TextBox();
+                box.Size = new Size(480, 23);                      
+                box.BackColor = Color.White;
+                box.BorderStyle = BorderStyle.FixedSingle;
+                box.Font = SubDirFont;      
+                box.Text = dir;
+                box.Location = new System.Drawing.Point(x, y + 20);
+                box.LostFocus += SubDirNameBox_LostFocus;
                 // Folders containing "~VIP~" start gray and read-only.
                 if (dir.Contains("~VIP~"))
                 {
-                    ll.LinkColor = Color.Gray;
-                    ll.ActiveLinkColor = ll.LinkColor;
+                    link.LinkColor = Color.Gray;
+                    link.ActiveLinkColor = link.LinkColor;
 
-                    tb.ReadOnly = true;
-                    tb.BackColor = SystemColors.Control;
+                    box.ReadOnly = true;
+                    box.BackColor = SystemColors.Control;
                 }
 
-                Links.Add(ll);
-                SubDirNameBoxes.Add(tb);
-                tag++;                
+                Links.Add(link);
+                SubDirNameBoxes.Add(box);
+                row++;                
             }// foreach
 
             try
@@ -110,40 +110,40 @@ namespace DRARETRO
                this.Text = Links.Count.ToString() + " set" + getEnding(Links.Count) + " found";
                DownloadSelectedButton.Text = "Download " + markedCount.ToString() + " marked set" + getEnding(markedCount);
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                MessageBox.Show(ex1.Message);
+                MessageBox.Show(ex.Message);
             }
             
         }// FoundSets_Load
 
-        void TB_LostFocus(object sender, EventArgs e)
+        void SubDirNameBox_LostFocus(object sender, EventArgs e)
         {
             ValidatePaths();
         }
 
-        void LB_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        void SetLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            LinkLabel ll = sender as LinkLabel;
+            LinkLabel link = sender as LinkLabel;
             try
             {
-                int i = (int)ll.Tag;
+                int i = (int)link.Tag;
                 // The link color is the mark: blue is marked, gray is unmarked. A folder box is
                 // editable only while its set is marked, so code reading the result has to test
                 // LinkColor.
-                if (ll.LinkColor == Color.Blue)
+                if (link.LinkColor == Color.Blue)
                 {
                     markedCount--;
-                    ll.LinkColor = Color.Gray;
-                    ll.ActiveLinkColor = Color.Gray;
+                    link.LinkColor = Color.Gray;
+                    link.ActiveLinkColor = Color.Gray;
                     SubDirNameBoxes[i].ReadOnly = true;
                     SubDirNameBoxes[i].BackColor = SystemColors.Control;
                 }
                 else
                 {
                     markedCount++;
-                    ll.LinkColor = Color.Blue;
-                    ll.ActiveLinkColor = Color.Blue;
+                    link.LinkColor = Color.Blue;
+                    link.ActiveLinkColor = Color.Blue;
                     SubDirNameBoxes[i].ReadOnly = false;
                     SubDirNameBoxes[i].BackColor = Color.White;
                 }
@@ -153,31 +153,31 @@ namespace DRARETRO
                 
             }//try
             catch { }
-        }// LB_LinkClicked
+        }// SetLink_LinkClicked
 
         void FoundSets_SizeChanged(object sender, EventArgs e)
         {
-            foreach (TextBox tb in SubDirNameBoxes)
+            foreach (TextBox box in SubDirNameBoxes)
             {
                 // Boxes follow the form width less 50 px.
-                tb.Width = this.Width - 50;
+                box.Width = this.Width - 50;
             }
         }
 
         void MarkAllButton_Click(object sender, EventArgs e)
         {
             markedCount = 0;
-            foreach (LinkLabel ll in Links)
+            foreach (LinkLabel link in Links)
             {
                markedCount++;
-               ll.LinkColor = Color.Blue;
-               ll.ActiveLinkColor = ll.LinkColor;
+               link.LinkColor = Color.Blue;
+               link.ActiveLinkColor = link.LinkColor;
             }
 
-            foreach (TextBox tb in SubDirNameBoxes)
+            foreach (TextBox box in SubDirNameBoxes)
             {
-                tb.ReadOnly = false;
-                tb.BackColor = Color.White;
+                box.ReadOnly = false;
+                box.BackColor = Color.White;
             }
 
             DownloadSelectedButton.Text = "Download " + markedCount.ToString() + " marked set" + getEnding(markedCount);
@@ -186,16 +186,16 @@ namespace DRARETRO
 
         void ClearAllButton_Click(object sender, EventArgs e)
         {
-            foreach (LinkLabel ll in Links)
+            foreach (LinkLabel link in Links)
             {                 
-               ll.LinkColor = Color.Gray;
-               ll.ActiveLinkColor = ll.LinkColor;
+               link.LinkColor = Color.Gray;
+               link.ActiveLinkColor = link.LinkColor;
             }
 
-            foreach (TextBox tb in SubDirNameBoxes)
+            foreach (TextBox box in SubDirNameBoxes)
             {
-                tb.ReadOnly = true;
-                tb.BackColor = SystemColors.Control;
+                box.ReadOnly = true;
+                box.BackColor = SystemColors.Control;
             }
 
             markedCount = 0;
@@ -217,9 +217,9 @@ namespace DRARETRO
         /// </summary>
         private void ValidatePaths()
         {
-            foreach (TextBox tb in SubDirNameBoxes)
+            foreach (TextBox box in SubDirNameBoxes)
             {
-                tb.Text = PluginControl.Instance.ValidateFileName(tb.Text);
+                box.Text = PluginControl.Instance.ValidateFileName(box.Text);
             }
         }//ValidatePaths
 	}// class FoundSets
