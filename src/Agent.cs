@@ -22,8 +22,8 @@ namespace DRARETRO
         /// Cursor offset from the window's top-left corner, taken on left mouse down and kept for
         /// the whole drag.
         /// </summary>
-        public int Xofset = 0;
-        public int Yofset = 0;
+        public int XOffset = 0;
+        public int YOffset = 0;
         public bool MouseIsDown = false;
 
         private void CloseAgentMenuItem_Click(object sender, EventArgs e)
@@ -51,7 +51,7 @@ namespace DRARETRO
                 // and the progress bar that share it. Example: window at (100,200) and press at
                 // (130,210) give offset (30,10); moving the cursor to (150,220) puts the window at
                 // (120,210).
-                this.Location = new Point(MousePosition.X - Xofset, MousePosition.Y - Yofset);
+                this.Location = new Point(MousePosition.X - XOffset, MousePosition.Y - YOffset);
             }
         }
 
@@ -59,8 +59,8 @@ namespace DRARETRO
         {
             if (e.Button == MouseButtons.Left)
             {
-                Xofset = MousePosition.X - this.Location.X;
-                Yofset = MousePosition.Y - this.Location.Y;
+                XOffset = MousePosition.X - this.Location.X;
+                YOffset = MousePosition.Y - this.Location.Y;
                 MouseIsDown = true;
             }
         }
