@@ -19,9 +19,9 @@ namespace DRARETRO
             this.OkButton = new System.Windows.Forms.Button();
             this.CancButton = new System.Windows.Forms.Button();
             this.AndConditionsList = new System.Windows.Forms.ListView();
-            this.columnHeader7 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
-            this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
+            this.VariableColumn = new System.Windows.Forms.ColumnHeader();
+            this.CheckingTypeColumn = new System.Windows.Forms.ColumnHeader();
+            this.CheckWithColumn = new System.Windows.Forms.ColumnHeader();
             this.EditConButton = new System.Windows.Forms.Button();
             this.AddConButton = new System.Windows.Forms.Button();
             this.RemoveConButton = new System.Windows.Forms.Button();
@@ -59,9 +59,9 @@ namespace DRARETRO
             // 
             this.AndConditionsList.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.AndConditionsList.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader7,
-            this.columnHeader1,
-            this.columnHeader2});
+            this.VariableColumn,
+            this.CheckingTypeColumn,
+            this.CheckWithColumn});
             this.AndConditionsList.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.AndConditionsList.FullRowSelect = true;
             this.AndConditionsList.GridLines = true;
@@ -76,20 +76,20 @@ namespace DRARETRO
             this.AndConditionsList.DoubleClick += new System.EventHandler(this.ConditionsList_DoubleClick);
             this.AndConditionsList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ConditionsList_KeyDown);
             // 
-            // columnHeader7
+            // VariableColumn
             // 
-            this.columnHeader7.Text = "Variable to check";
-            this.columnHeader7.Width = 140;
+            this.VariableColumn.Text = "Variable to check";
+            this.VariableColumn.Width = 140;
             // 
-            // columnHeader1
+            // CheckingTypeColumn
             // 
-            this.columnHeader1.Text = "Checking type";
-            this.columnHeader1.Width = 110;
+            this.CheckingTypeColumn.Text = "Checking type";
+            this.CheckingTypeColumn.Width = 110;
             // 
-            // columnHeader2
+            // CheckWithColumn
             // 
-            this.columnHeader2.Text = "Check with";
-            this.columnHeader2.Width = 170;
+            this.CheckWithColumn.Text = "Check with";
+            this.CheckWithColumn.Width = 170;
             // 
             // EditConButton
             // 
@@ -159,9 +159,9 @@ namespace DRARETRO
         private System.Windows.Forms.Button OkButton;
         private System.Windows.Forms.Button CancButton;
         public System.Windows.Forms.ListView AndConditionsList;
-        private System.Windows.Forms.ColumnHeader columnHeader7;
-        private System.Windows.Forms.ColumnHeader columnHeader1;
-        private System.Windows.Forms.ColumnHeader columnHeader2;
+        private System.Windows.Forms.ColumnHeader VariableColumn;
+        private System.Windows.Forms.ColumnHeader CheckingTypeColumn;
+        private System.Windows.Forms.ColumnHeader CheckWithColumn;
         private System.Windows.Forms.Button EditConButton;
         private System.Windows.Forms.Button AddConButton;
         private System.Windows.Forms.Button RemoveConButton;

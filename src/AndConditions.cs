@@ -39,16 +39,16 @@ namespace DRARETRO
         {
             using (AddCondition f = new AddCondition())
             {
-                ListViewItem lvItem = AndConditionsList.Items[idx];
+                ListViewItem item = AndConditionsList.Items[idx];
                 f.Text = "Edit \"AND\" condition";
-                f.conParBox.Text = lvItem.Text;
-                f.conTypeBox.Text = lvItem.SubItems[1].Text;
-                f.conValBox.Text = lvItem.SubItems[2].Text;
+                f.conParBox.Text = item.Text;
+                f.conTypeBox.Text = item.SubItems[1].Text;
+                f.conValBox.Text = item.SubItems[2].Text;
                 if (f.ShowDialog() == DialogResult.OK)
                 {
-                    lvItem.Text = f.conParBox.Text;
-                    lvItem.SubItems[1].Text = f.conTypeBox.Text;
-                    lvItem.SubItems[2].Text = f.conValBox.Text;
+                    item.Text = f.conParBox.Text;
+                    item.SubItems[1].Text = f.conTypeBox.Text;
+                    item.SubItems[2].Text = f.conValBox.Text;
                 }
             }
         }
@@ -76,9 +76,9 @@ namespace DRARETRO
         {
             if (MessageBox.Show(@"Remove selected ""AND"" conditions?", "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                foreach (ListViewItem lvItem in AndConditionsList.SelectedItems)
+                foreach (ListViewItem item in AndConditionsList.SelectedItems)
                 {
-                    AndConditionsList.Items.Remove(lvItem);
+                    AndConditionsList.Items.Remove(item);
                 }
                 // Rows before idx are never removed, so Count is at least idx. Example: five rows
                 // with the last three selected leave two, so idx 2 equals Count and row 1 is
