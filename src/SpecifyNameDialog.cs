@@ -9,7 +9,7 @@ namespace DRARETRO {
         private IContainer components;
         private Button OkButton;
         public TextBox SubDirNameBox;
-        private GroupBox groupBox1;
+        private GroupBox MainGroupBox;
         private ToolTip SubDirToolTip;
         public ComboBox FilenameBox;
         public Label StartingNumberLabel;
@@ -62,7 +62,7 @@ namespace DRARETRO {
                 e.Effect = DragDropEffects.None;
         }
 
-        private void SelectNameDialog_Load(object sender, EventArgs e) {
+        private void SpecifyNameDialog_Load(object sender, EventArgs e) {
             SubdirForEachPostBox.Checked = Options.Instance.SubdirForEachPost;
             SubDirToolTip.SetToolTip(SubDirNameBox, "Enter subfolder name for saved files,\nor leave the box empty to save files to your default folder.\nDon't use:      / : * ? \" < > |");
             SubDirNameBox.Focus();
@@ -74,11 +74,11 @@ namespace DRARETRO {
         }
 
         private void SubDirNameBox_TextChanged(object sender, EventArgs e) {
-            int pos = SubDirNameBox.SelectionStart;
+            int caretPosition = SubDirNameBox.SelectionStart;
             // The text is rewritten on every change. The caret position is saved and restored
             // because assigning Text moves it to the start.
             SubDirNameBox.Text = PluginControl.Instance.ValidateFileName(SubDirNameBox.Text);
-            SubDirNameBox.SelectionStart = pos;
+            SubDirNameBox.SelectionStart = caretPosition;
         }
 
         private void FilenameBox_Enter(object sender, EventArgs e) {
@@ -104,7 +104,7 @@ namespace DRARETRO {
             FilenameBox.SelectionLength = 0;
         }
 
-        private void SelectNameDialog_FormClosing(object sender, FormClosingEventArgs e) {
+        private void SpecifyNameDialog_FormClosing(object sender, FormClosingEventArgs e) {
             // The per-post subfolder choice is saved only on OK; closing any other way keeps the
             // previous setting.
             if (DialogResult == DialogResult.OK)
@@ -150,7 +150,7 @@ namespace DRARETRO {
             components = new Container();
             OkButton = new Button();
             SubDirNameBox = new TextBox();
-            groupBox1 = new GroupBox();
+            MainGroupBox = new GroupBox();
             StartingNumberBox = new NumericUpDown();
             CategoryPanel = new Panel();
             CategoryBox = new ComboBox();
@@ -162,7 +162,7 @@ namespace DRARETRO {
             FileNameLabel = new Label();
             SubdirForEachPostBox = new CheckBox();
             SubDirToolTip = new ToolTip(components);
-            groupBox1.SuspendLayout();
+            MainGroupBox.SuspendLayout();
             ((ISupportInitialize)StartingNumberBox).BeginInit();
             CategoryPanel.SuspendLayout();
             FileNamePanel.SuspendLayout();
@@ -194,22 +194,22 @@ namespace DRARETRO {
             SubDirNameBox.KeyDown += SubDirNameBox_KeyDown;
             SubDirNameBox.Validating += SubDirNameBox_Validating;
 
-            groupBox1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            groupBox1.Controls.Add(StartingNumberBox);
-            groupBox1.Controls.Add(CategoryPanel);
-            groupBox1.Controls.Add(CategoryLabel);
-            groupBox1.Controls.Add(FileNamePanel);
-            groupBox1.Controls.Add(RefreshButton);
-            groupBox1.Controls.Add(StartingNumberLabel);
-            groupBox1.Controls.Add(FileNameLabel);
-            groupBox1.Controls.Add(OkButton);
-            groupBox1.Controls.Add(SubDirNameBox);
-            groupBox1.Controls.Add(SubdirForEachPostBox);
-            groupBox1.Location = new Point(2, -2);
-            groupBox1.Name = "groupBox1";
-            groupBox1.Size = new Size(252, 173);
-            groupBox1.TabIndex = 3;
-            groupBox1.TabStop = false;
+            MainGroupBox.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            MainGroupBox.Controls.Add(StartingNumberBox);
+            MainGroupBox.Controls.Add(CategoryPanel);
+            MainGroupBox.Controls.Add(CategoryLabel);
+            MainGroupBox.Controls.Add(FileNamePanel);
+            MainGroupBox.Controls.Add(RefreshButton);
+            MainGroupBox.Controls.Add(StartingNumberLabel);
+            MainGroupBox.Controls.Add(FileNameLabel);
+            MainGroupBox.Controls.Add(OkButton);
+            MainGroupBox.Controls.Add(SubDirNameBox);
+            MainGroupBox.Controls.Add(SubdirForEachPostBox);
+            MainGroupBox.Location = new Point(2, -2);
+            MainGroupBox.Name = "MainGroupBox";
+            MainGroupBox.Size = new Size(252, 173);
+            MainGroupBox.TabIndex = 3;
+            MainGroupBox.TabStop = false;
 
             StartingNumberBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             StartingNumberBox.BorderStyle = BorderStyle.FixedSingle;
@@ -321,7 +321,7 @@ namespace DRARETRO {
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(255, 173);
-            Controls.Add(groupBox1);
+            Controls.Add(MainGroupBox);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             MinimizeBox = false;
@@ -332,10 +332,10 @@ namespace DRARETRO {
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Specify subfolder name:";
             TopMost = true;
-            FormClosing += SelectNameDialog_FormClosing;
-            Load += SelectNameDialog_Load;
-            groupBox1.ResumeLayout(false);
-            groupBox1.PerformLayout();
+            FormClosing += SpecifyNameDialog_FormClosing;
+            Load += SpecifyNameDialog_Load;
+            MainGroupBox.ResumeLayout(false);
+            MainGroupBox.PerformLayout();
             ((ISupportInitialize)StartingNumberBox).EndInit();
             CategoryPanel.ResumeLayout(false);
             FileNamePanel.ResumeLayout(false);
