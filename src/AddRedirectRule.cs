@@ -10,8 +10,8 @@ namespace DRARETRO
 {
     public class AddRedirectRule : System.Windows.Forms.Form
     {
-        private TextBox tb = null;
-        private RichTextBox rtb = null;
+        private TextBox targetTextBox = null;
+        private RichTextBox targetRichTextBox = null;
 
         /// <summary>
         /// Must be set before the form is shown, because Load reads it to pick the earlier rules.
@@ -23,30 +23,30 @@ namespace DRARETRO
         private System.Windows.Forms.PictureBox regExDDButton;
         private System.Windows.Forms.Button OkButton;
         private System.Windows.Forms.Button CancButton;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label RegExLabel;
         private System.Windows.Forms.ToolStripMenuItem winlocToolStripMenuItem;
         public System.Windows.Forms.TextBox RegExBox;
         public System.Windows.Forms.ContextMenuStrip regexListMenu;
-        private System.Windows.Forms.Label label10;
+        private System.Windows.Forms.Label MatchIndexLabel;
         public System.Windows.Forms.NumericUpDown MatchIndexBox;
         private System.Windows.Forms.ToolStripMenuItem srcjpgToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem imagevenueToolStripMenuItem;
         public System.Windows.Forms.TextBox ResultTemplateBox;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label ResultTemplateLabel;
+        private System.Windows.Forms.Label PostContentTypeLabel;
         public System.Windows.Forms.TextBox PostContentTypeBox;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label PostContentLabel;
+        private System.Windows.Forms.Label UrlLabel;
         public System.Windows.Forms.TextBox UrlBox;
         public System.Windows.Forms.RadioButton MethodGetRadioButton;
         public System.Windows.Forms.RadioButton MethodPostRadioButton;
         public System.Windows.Forms.RichTextBox PostContentBox;
-        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Panel PostContentPanel;
         private System.Windows.Forms.ContextMenuStrip SystemVariablesMenu;
         private System.Windows.Forms.PictureBox ParametersSavingTemplateDDButton;
-        private System.Windows.Forms.Panel panel2;
+        private System.Windows.Forms.Panel ParametersSavingTemplatePanel;
         public System.Windows.Forms.RichTextBox ParametersSavingTemplateBox;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label ParametersSavingTemplateLabel;
         private System.Windows.Forms.PictureBox PostContentDDButton;
         private System.Windows.Forms.PictureBox UrlDDButton;
 
@@ -90,7 +90,7 @@ namespace DRARETRO
                 try
                 {
                     // Built only to surface a parse error; the instance is discarded.
-                    Regex r = new Regex(RegExBox.Text,
+                    new Regex(RegExBox.Text,
                         RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 }
                 catch (Exception ex)
@@ -240,17 +240,17 @@ namespace DRARETRO
                 {
                     // The TextBox wins and returns early. A disabled target, such as the POST
                     // boxes while GET is selected, gets nothing.
-                    if ((tb != null) && tb.Enabled)
+                    if ((targetTextBox != null) && targetTextBox.Enabled)
                     {
                         // The token is the item text upper-cased with spaces removed, for example
                         // "Random number" becomes "{RANDOMNUMBER}".
-                        tb.SelectedText = "{" + (sender as ToolStripMenuItem).Text.ToUpper().Replace(" ", "") + "}";
+                        targetTextBox.SelectedText = "{" + (sender as ToolStripMenuItem).Text.ToUpper().Replace(" ", "") + "}";
                         return;
                     }
 
-                    if ((rtb != null) && rtb.Enabled)
+                    if ((targetRichTextBox != null) && targetRichTextBox.Enabled)
                     {
-                        rtb.SelectedText = "{" + (sender as ToolStripMenuItem).Text.ToUpper().Replace(" ", "") + "}";
+                        targetRichTextBox.SelectedText = "{" + (sender as ToolStripMenuItem).Text.ToUpper().Replace(" ", "") + "}";
                     }
                 }
             }
@@ -266,31 +266,32 @@ namespace DRARETRO
             {
                 // Both targets are cleared first so a box picked by an earlier button is never
                 // written to.
-                tb = null;
-                rtb = null;
+                targetTextBox = null;
+                targetRichTextBox = null;
 
-                Control ctrl = (sender as Control);
-                Point p = new Point(ctrl.Location.X, ctrl.Location.Y + 24);
+                Control button = (sender as Control);
+                Point p = new Point(button.Location.X, button.Location.Y + 24);
 
-                p = ctrl.Parent.PointToScreen(p);
+                p = button.Parent.PointToScreen(p);
 
                 // Maps a drop-down button to the box it fills by name, for example "UrlDDButton"
-                // to "UrlBox". Renaming either control breaks the pairing. If no box is found, tb
-                // and rtb stay null and choosing a variable inserts nothing.
-                string objName = ctrl.Name.Replace("DDButton", "") + "Box";
-                Control[] refObj = this.Controls.Find(objName, true);
+                // to "UrlBox". Renaming either control breaks the pairing. If no box is found,
+                // targetTextBox and targetRichTextBox stay null and choosing a variable inserts
+                // nothing.
+                string boxName = button.Name.Replace("DDButton", "") + "Box";
+                Control[] foundBoxes = this.Controls.Find(boxName, true);
 
-                if (refObj.Length > 0)
+                if (foundBoxes.Length > 0)
                 {
                     // Exact type test: any control found that is not exactly a TextBox is cast to
                     // RichTextBox.
-                    if (refObj[0].GetType() == typeof(TextBox))
+                    if (foundBoxes[0].GetType() == typeof(TextBox))
                     {
-                        tb = (TextBox)refObj[0];
+                        targetTextBox = (TextBox)foundBoxes[0];
                     }
                     else
                     {
-                        rtb = (RichTextBox)refObj[0];
+                        targetRichTextBox = (RichTextBox)foundBoxes[0];
                     }
                 }
 
@@ -315,7 +316,7 @@ namespace DRARETRO
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DRARETRO.AddRedirectRule));
-            this.label1 = new System.Windows.Forms.Label();
+            this.RegExLabel = new System.Windows.Forms.Label();
             this.regexListMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.winlocToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.refreshToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -325,44 +326,44 @@ namespace DRARETRO
             this.CancButton = new System.Windows.Forms.Button();
             this.regExDDButton = new System.Windows.Forms.PictureBox();
             this.RegExBox = new System.Windows.Forms.TextBox();
-            this.label10 = new System.Windows.Forms.Label();
+            this.MatchIndexLabel = new System.Windows.Forms.Label();
             this.MatchIndexBox = new System.Windows.Forms.NumericUpDown();
             this.ResultTemplateBox = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.ResultTemplateLabel = new System.Windows.Forms.Label();
             this.MethodGetRadioButton = new System.Windows.Forms.RadioButton();
             this.MethodPostRadioButton = new System.Windows.Forms.RadioButton();
-            this.label4 = new System.Windows.Forms.Label();
+            this.PostContentTypeLabel = new System.Windows.Forms.Label();
             this.PostContentTypeBox = new System.Windows.Forms.TextBox();
-            this.label5 = new System.Windows.Forms.Label();
-            this.label6 = new System.Windows.Forms.Label();
+            this.PostContentLabel = new System.Windows.Forms.Label();
+            this.UrlLabel = new System.Windows.Forms.Label();
             this.UrlBox = new System.Windows.Forms.TextBox();
             this.PostContentBox = new System.Windows.Forms.RichTextBox();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.PostContentPanel = new System.Windows.Forms.Panel();
             this.SystemVariablesMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.ParametersSavingTemplateDDButton = new System.Windows.Forms.PictureBox();
-            this.panel2 = new System.Windows.Forms.Panel();
+            this.ParametersSavingTemplatePanel = new System.Windows.Forms.Panel();
             this.ParametersSavingTemplateBox = new System.Windows.Forms.RichTextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.ParametersSavingTemplateLabel = new System.Windows.Forms.Label();
             this.PostContentDDButton = new System.Windows.Forms.PictureBox();
             this.UrlDDButton = new System.Windows.Forms.PictureBox();
             this.regexListMenu.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.regExDDButton)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.MatchIndexBox)).BeginInit();
-            this.panel1.SuspendLayout();
+            this.PostContentPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ParametersSavingTemplateDDButton)).BeginInit();
-            this.panel2.SuspendLayout();
+            this.ParametersSavingTemplatePanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.PostContentDDButton)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.UrlDDButton)).BeginInit();
             this.SuspendLayout();
             // 
-            // label1
+            // RegExLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 198);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(399, 13);
-            this.label1.TabIndex = 9;
-            this.label1.Text = "Use this regular expression to parse web page source code to match a redirect link" +
+            this.RegExLabel.AutoSize = true;
+            this.RegExLabel.Location = new System.Drawing.Point(12, 198);
+            this.RegExLabel.Name = "RegExLabel";
+            this.RegExLabel.Size = new System.Drawing.Size(399, 13);
+            this.RegExLabel.TabIndex = 9;
+            this.RegExLabel.Text = "Use this regular expression to parse web page source code to match a redirect link" +
                 ":";
             // 
             // regexListMenu
@@ -457,15 +458,15 @@ namespace DRARETRO
             this.RegExBox.Size = new System.Drawing.Size(641, 22);
             this.RegExBox.TabIndex = 0;
             // 
-            // label10
+            // MatchIndexLabel
             // 
-            this.label10.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(675, 198);
-            this.label10.Name = "label10";
-            this.label10.Size = new System.Drawing.Size(68, 13);
-            this.label10.TabIndex = 17;
-            this.label10.Text = "Match index:";
+            this.MatchIndexLabel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.MatchIndexLabel.AutoSize = true;
+            this.MatchIndexLabel.Location = new System.Drawing.Point(675, 198);
+            this.MatchIndexLabel.Name = "MatchIndexLabel";
+            this.MatchIndexLabel.Size = new System.Drawing.Size(68, 13);
+            this.MatchIndexLabel.TabIndex = 17;
+            this.MatchIndexLabel.Text = "Match index:";
             // 
             // MatchIndexBox
             // 
@@ -498,14 +499,14 @@ namespace DRARETRO
             this.ResultTemplateBox.Size = new System.Drawing.Size(728, 22);
             this.ResultTemplateBox.TabIndex = 18;
             // 
-            // label2
+            // ResultTemplateLabel
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(12, 242);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(297, 13);
-            this.label2.TabIndex = 19;
-            this.label2.Text = "Result URL template ({RXGn} = regular expression group #n):";
+            this.ResultTemplateLabel.AutoSize = true;
+            this.ResultTemplateLabel.Location = new System.Drawing.Point(12, 242);
+            this.ResultTemplateLabel.Name = "ResultTemplateLabel";
+            this.ResultTemplateLabel.Size = new System.Drawing.Size(297, 13);
+            this.ResultTemplateLabel.TabIndex = 19;
+            this.ResultTemplateLabel.Text = "Result URL template ({RXGn} = regular expression group #n):";
             // 
             // MethodGetRadioButton
             // 
@@ -534,14 +535,14 @@ namespace DRARETRO
             this.MethodPostRadioButton.UseVisualStyleBackColor = true;
             this.MethodPostRadioButton.CheckedChanged += new System.EventHandler(this.MethodPostRadioButton_CheckedChanged);
             // 
-            // label4
+            // PostContentTypeLabel
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(12, 60);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(102, 13);
-            this.label4.TabIndex = 19;
-            this.label4.Text = "POST Content type:";
+            this.PostContentTypeLabel.AutoSize = true;
+            this.PostContentTypeLabel.Location = new System.Drawing.Point(12, 60);
+            this.PostContentTypeLabel.Name = "PostContentTypeLabel";
+            this.PostContentTypeLabel.Size = new System.Drawing.Size(102, 13);
+            this.PostContentTypeLabel.TabIndex = 19;
+            this.PostContentTypeLabel.Text = "POST Content type:";
             // 
             // PostContentTypeBox
             // 
@@ -555,23 +556,23 @@ namespace DRARETRO
             this.PostContentTypeBox.Size = new System.Drawing.Size(728, 22);
             this.PostContentTypeBox.TabIndex = 18;
             // 
-            // label5
+            // PostContentLabel
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(12, 104);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(79, 13);
-            this.label5.TabIndex = 19;
-            this.label5.Text = "POST Content:";
+            this.PostContentLabel.AutoSize = true;
+            this.PostContentLabel.Location = new System.Drawing.Point(12, 104);
+            this.PostContentLabel.Name = "PostContentLabel";
+            this.PostContentLabel.Size = new System.Drawing.Size(79, 13);
+            this.PostContentLabel.TabIndex = 19;
+            this.PostContentLabel.Text = "POST Content:";
             // 
-            // label6
+            // UrlLabel
             // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(12, 16);
-            this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(32, 13);
-            this.label6.TabIndex = 19;
-            this.label6.Text = "URL:";
+            this.UrlLabel.AutoSize = true;
+            this.UrlLabel.Location = new System.Drawing.Point(12, 16);
+            this.UrlLabel.Name = "UrlLabel";
+            this.UrlLabel.Size = new System.Drawing.Size(32, 13);
+            this.UrlLabel.TabIndex = 19;
+            this.UrlLabel.Text = "URL:";
             // 
             // UrlBox
             // 
@@ -598,16 +599,16 @@ namespace DRARETRO
             this.PostContentBox.Text = "";
             this.PostContentBox.WordWrap = false;
             // 
-            // panel1
+            // PostContentPanel
             // 
-            this.panel1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.PostContentPanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panel1.Controls.Add(this.PostContentBox);
-            this.panel1.Location = new System.Drawing.Point(15, 120);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(728, 72);
-            this.panel1.TabIndex = 22;
+            this.PostContentPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.PostContentPanel.Controls.Add(this.PostContentBox);
+            this.PostContentPanel.Location = new System.Drawing.Point(15, 120);
+            this.PostContentPanel.Name = "PostContentPanel";
+            this.PostContentPanel.Size = new System.Drawing.Size(728, 72);
+            this.PostContentPanel.TabIndex = 22;
             // 
             // SystemVariablesMenu
             // 
@@ -630,16 +631,16 @@ namespace DRARETRO
             this.ParametersSavingTemplateDDButton.TabStop = false;
             this.ParametersSavingTemplateDDButton.Click += new System.EventHandler(this.SystemVariablesDDButton_Click);
             // 
-            // panel2
+            // ParametersSavingTemplatePanel
             // 
-            this.panel2.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            this.ParametersSavingTemplatePanel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.panel2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panel2.Controls.Add(this.ParametersSavingTemplateBox);
-            this.panel2.Location = new System.Drawing.Point(15, 318);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(728, 88);
-            this.panel2.TabIndex = 38;
+            this.ParametersSavingTemplatePanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.ParametersSavingTemplatePanel.Controls.Add(this.ParametersSavingTemplateBox);
+            this.ParametersSavingTemplatePanel.Location = new System.Drawing.Point(15, 318);
+            this.ParametersSavingTemplatePanel.Name = "ParametersSavingTemplatePanel";
+            this.ParametersSavingTemplatePanel.Size = new System.Drawing.Size(728, 88);
+            this.ParametersSavingTemplatePanel.TabIndex = 38;
             // 
             // ParametersSavingTemplateBox
             // 
@@ -654,14 +655,14 @@ namespace DRARETRO
             this.ParametersSavingTemplateBox.Text = "";
             this.ParametersSavingTemplateBox.WordWrap = false;
             // 
-            // label3
+            // ParametersSavingTemplateLabel
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(12, 287);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(574, 26);
-            this.label3.TabIndex = 37;
-            this.label3.Text = "Save response parameters (name = value) one per line\r\n({RXGn} = regular expression" +
+            this.ParametersSavingTemplateLabel.AutoSize = true;
+            this.ParametersSavingTemplateLabel.Location = new System.Drawing.Point(12, 287);
+            this.ParametersSavingTemplateLabel.Name = "ParametersSavingTemplateLabel";
+            this.ParametersSavingTemplateLabel.Size = new System.Drawing.Size(574, 26);
+            this.ParametersSavingTemplateLabel.TabIndex = 37;
+            this.ParametersSavingTemplateLabel.Text = "Save response parameters (name = value) one per line\r\n({RXGn} = regular expression" +
                 " group #n, {COOKIE:name} = cookie\'s value, {HEADER:name} = response header\'s valu" +
                 "e):";
             // 
@@ -702,24 +703,24 @@ namespace DRARETRO
             this.Controls.Add(this.PostContentDDButton);
             this.Controls.Add(this.UrlDDButton);
             this.Controls.Add(this.ParametersSavingTemplateDDButton);
-            this.Controls.Add(this.panel2);
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.ParametersSavingTemplatePanel);
+            this.Controls.Add(this.ParametersSavingTemplateLabel);
+            this.Controls.Add(this.PostContentPanel);
             this.Controls.Add(this.ResultTemplateBox);
             this.Controls.Add(this.PostContentTypeBox);
             this.Controls.Add(this.UrlBox);
             this.Controls.Add(this.MatchIndexBox);
             this.Controls.Add(this.RegExBox);
             this.Controls.Add(this.MethodGetRadioButton);
-            this.Controls.Add(this.label5);
+            this.Controls.Add(this.PostContentLabel);
             this.Controls.Add(this.CancButton);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.ResultTemplateLabel);
             this.Controls.Add(this.MethodPostRadioButton);
             this.Controls.Add(this.OkButton);
-            this.Controls.Add(this.label10);
-            this.Controls.Add(this.label6);
-            this.Controls.Add(this.label4);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.MatchIndexLabel);
+            this.Controls.Add(this.UrlLabel);
+            this.Controls.Add(this.PostContentTypeLabel);
+            this.Controls.Add(this.RegExLabel);
             this.Controls.Add(this.regExDDButton);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -734,9 +735,9 @@ namespace DRARETRO
             this.regexListMenu.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.regExDDButton)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.MatchIndexBox)).EndInit();
-            this.panel1.ResumeLayout(false);
+            this.PostContentPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.ParametersSavingTemplateDDButton)).EndInit();
-            this.panel2.ResumeLayout(false);
+            this.ParametersSavingTemplatePanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.PostContentDDButton)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.UrlDDButton)).EndInit();
             this.ResumeLayout(false);
