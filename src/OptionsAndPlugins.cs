@@ -222,20 +222,20 @@ namespace DRARETRO {
       // These are the only variable names the plugin operations can reach. Names starting with
       // "int" hold integers and all others hold strings, and the getters and setters rely on that
       // prefix.
-      intArray.Add (new object[] {"int1", 0});
-      intArray.Add (new object[] {"int2", 0});
-      intArray.Add (new object[] {"int3", 0});
-      strArray.Add (new object[] {"str1", ""});
-      strArray.Add (new object[] {"str2", ""});
-      strArray.Add (new object[] {"str3", ""});
-      strArray.Add (new object[] {"pageURL", ""});
-      strArray.Add (new object[] {"imageLink", ""});
-      strArray.Add (new object[] {"previewLink", ""});
+      intVariables.Add (new object[] {"int1", 0});
+      intVariables.Add (new object[] {"int2", 0});
+      intVariables.Add (new object[] {"int3", 0});
+      stringVariables.Add (new object[] {"str1", ""});
+      stringVariables.Add (new object[] {"str2", ""});
+      stringVariables.Add (new object[] {"str3", ""});
+      stringVariables.Add (new object[] {"pageURL", ""});
+      stringVariables.Add (new object[] {"imageLink", ""});
+      stringVariables.Add (new object[] {"previewLink", ""});
     }
     public static PluginControl Instance = new PluginControl ();
 
-    private System.Collections.ArrayList intArray = new System.Collections.ArrayList ();
-    private System.Collections.ArrayList strArray = new System.Collections.ArrayList ();
+    private System.Collections.ArrayList intVariables = new System.Collections.ArrayList ();
+    private System.Collections.ArrayList stringVariables = new System.Collections.ArrayList ();
     public bool NeedReloadPlugins = false;
     public List<Plugin> pluginsCollection = new List<Plugin> ();
     public List<Plugin> parsingPluginsCollection = new List<Plugin> ();
@@ -448,44 +448,44 @@ namespace DRARETRO {
     /// the result is false, and an exception in any check returns false at once.
     /// </summary>
     public bool checkPluginConditions (Plugin plg) {
-      bool b = false;
-      foreach (List<string[]> sli in plg.ConditionsList) {
-        foreach (string[] s in sli) {
-          // An operator name not listed here leaves b as it was, so an unknown row takes on the
-          // result of the row before it, or false if it is first.
-          switch (s[1]) {
+      bool fulfilled = false;
+      foreach (List<string[]> group in plg.ConditionsList) {
+        foreach (string[] condition in group) {
+          // An operator name not listed here leaves fulfilled as it was, so an unknown row takes on
+          // the result of the row before it, or false if it is first.
+          switch (condition[1]) {
             case "Contains":
-              try { b = PluginControl.Instance.myContains (s[0], s[2]); }
+              try { fulfilled = PluginControl.Instance.myContains (condition[0], condition[2]); }
               catch { return false; }
               break;
             case "Doesn't contain":
-              try { b = !PluginControl.Instance.myContains (s[0], s[2]); }
+              try { fulfilled = !PluginControl.Instance.myContains (condition[0], condition[2]); }
               catch { return false; }
               break;
             case "Starts with":
-              try { b = PluginControl.Instance.myStartsWith (s[0], s[2]); }
+              try { fulfilled = PluginControl.Instance.myStartsWith (condition[0], condition[2]); }
               catch { return false; }
               break;
             case "Doesn't start with":
-              try { b = !PluginControl.Instance.myStartsWith (s[0], s[2]); }
+              try { fulfilled = !PluginControl.Instance.myStartsWith (condition[0], condition[2]); }
               catch { return false; }
               break;
             case "Ends with":
-              try { b = PluginControl.Instance.myEndsWith (s[0], s[2]); }
+              try { fulfilled = PluginControl.Instance.myEndsWith (condition[0], condition[2]); }
               catch { return false; }
               break;
             case "Doesn't end with":
-              try { b = !PluginControl.Instance.myEndsWith (s[0], s[2]); }
+              try { fulfilled = !PluginControl.Instance.myEndsWith (condition[0], condition[2]); }
               catch { return false; }
               break;
           }
-          if (b == false)
+          if (fulfilled == false)
             break;
         }
-        if (b == true)
+        if (fulfilled == true)
           break;
       }
-      return b;
+      return fulfilled;
     }
 
     /// <summary>
@@ -493,10 +493,10 @@ namespace DRARETRO {
     /// </summary>
     public string getCurParamsValues () {
       string s = "";
-      foreach (object[] o in intArray)
-        s += o[0].ToString () + "=" + o[1].ToString () + "\n";
-      foreach (object[] o in strArray)
-        s += o[0].ToString () + "=" + o[1].ToString () + "\n";
+      foreach (object[] variable in intVariables)
+        s += variable[0].ToString () + "=" + variable[1].ToString () + "\n";
+      foreach (object[] variable in stringVariables)
+        s += variable[0].ToString () + "=" + variable[1].ToString () + "\n";
       if (s.EndsWith ("\n"))
         s = s.Remove (s.LastIndexOf ("\n"));
       return s;
@@ -512,10 +512,10 @@ namespace DRARETRO {
     /// Resets values only. The set of variable names is fixed by the constructor.
     /// </summary>
     public void setDefaultParamsValues () {
-      foreach (object[] o in intArray)
-        o[1] = 0;
-      foreach (object[] o in strArray)
-        o[1] = "";
+      foreach (object[] variable in intVariables)
+        variable[1] = 0;
+      foreach (object[] variable in stringVariables)
+        variable[1] = "";
     }
 
     public void setInitialParamsValues (string pURL, string prvLink, string imgLink) {
@@ -534,10 +534,10 @@ namespace DRARETRO {
       try {
         string key = exeString.Remove (exeString.IndexOf ("=", 0));
         string val = exeString.Substring (exeString.IndexOf ("=", 0) + 1);
-        foreach (object[] o in intArray)
-          val = val.Replace (o[0].ToString (), o[1].ToString ());
-        foreach (object[] o in strArray)
-          val = val.Replace (o[0].ToString (), "'" + o[1].ToString () + "'");
+        foreach (object[] variable in intVariables)
+          val = val.Replace (variable[0].ToString (), variable[1].ToString ());
+        foreach (object[] variable in stringVariables)
+          val = val.Replace (variable[0].ToString (), "'" + variable[1].ToString () + "'");
         return key + "=" + val;
       }
       catch {
@@ -546,9 +546,9 @@ namespace DRARETRO {
     }
 
     private void assignIntegerValue (string parName, int parValue) {
-      foreach (object[] o in intArray) {
-        if ((string)o[0] == parName) {
-          o[1] = parValue;
+      foreach (object[] variable in intVariables) {
+        if ((string)variable[0] == parName) {
+          variable[1] = parValue;
           break;
         }
       }
@@ -559,17 +559,17 @@ namespace DRARETRO {
     /// number.
     /// </summary>
     private int getIntegerValue (string parName) {
-      foreach (object[] o in intArray) {
-        if ((string)o[0] == parName)
-          return (int)o[1];
+      foreach (object[] variable in intVariables) {
+        if ((string)variable[0] == parName)
+          return (int)variable[1];
       }
       return -99;
     }
 
     private void assignStringValue (string parName, string parValue) {
-      foreach (object[] o in strArray) {
-        if ((string)o[0] == parName) {
-          o[1] = parValue;
+      foreach (object[] variable in stringVariables) {
+        if ((string)variable[0] == parName) {
+          variable[1] = parValue;
           break;
         }
       }
@@ -580,9 +580,9 @@ namespace DRARETRO {
     /// that text then takes part in comparisons and string operations.
     /// </summary>
     private string getStringValue (string parName) {
-      foreach (object[] o in strArray) {
-        if ((string)o[0] == parName)
-          return o[1].ToString ();
+      foreach (object[] variable in stringVariables) {
+        if ((string)variable[0] == parName)
+          return variable[1].ToString ();
       }
       return parName + " not found";
     }
@@ -605,8 +605,7 @@ namespace DRARETRO {
     /// </summary>
     public void myAssignValue (string pName, string pValue) {
       if (pName.StartsWith ("int")) {
-        int i = int.Parse (pValue);
-        assignIntegerValue (pName, i);
+        assignIntegerValue (pName, int.Parse (pValue));
         return;
       }
 
@@ -615,24 +614,21 @@ namespace DRARETRO {
 
     public void myAssignVariable (string pName, string pVariable) {
       if (pName.StartsWith ("int")) {
-        int i = getIntegerValue (pVariable);
-        assignIntegerValue (pName, i);
+        assignIntegerValue (pName, getIntegerValue (pVariable));
         return;
       }
 
-      string s = getStringValue (pVariable);
-      assignStringValue (pName, s);
+      assignStringValue (pName, getStringValue (pVariable));
     }
 
     /// <summary>
     /// Stores -1 when the text is not found. Later Substring, Remove or Insert steps treat a
     /// negative index as "leave the string as is".
     /// </summary>
-    public void myIndexOf (string pResult, string pSearchIn, string pSerchVal) {
-      string s = getStringValue (pSearchIn);
-      string v = getStringValue (pSerchVal);
-      int i = s.IndexOf (v, 0);
-      assignIntegerValue (pResult, i);
+    public void myIndexOf (string pResult, string pSearchIn, string pSearchVal) {
+      string text = getStringValue (pSearchIn);
+      string value = getStringValue (pSearchVal);
+      assignIntegerValue (pResult, text.IndexOf (value, 0));
     }
 
     /// <summary>
@@ -640,39 +636,38 @@ namespace DRARETRO {
     /// index may equal Length, which appends to the end.
     /// </summary>
     public void mySubstring (string pResult, string pSubstrFrom, string pSubstrIdx) {
-      string s = getStringValue (pSubstrFrom);
-      int i = getIntegerValue (pSubstrIdx);
-      string s1 = s;
-      if (i >= 0 && i < s.Length)
-        s1 = s.Substring (i);
-      assignStringValue (pResult, s1);
+      string text = getStringValue (pSubstrFrom);
+      int index = getIntegerValue (pSubstrIdx);
+      string result = text;
+      if (index >= 0 && index < text.Length)
+        result = text.Substring (index);
+      assignStringValue (pResult, result);
     }
 
     public void myRemove (string pResult, string pRemFrom, string pRemIdx) {
-      string s = getStringValue (pRemFrom);
-      int i = getIntegerValue (pRemIdx);
-      string s1 = s;
-      if (i >= 0 && i < s.Length)
-        s1 = s.Remove (i);
-      assignStringValue (pResult, s1);
+      string text = getStringValue (pRemFrom);
+      int index = getIntegerValue (pRemIdx);
+      string result = text;
+      if (index >= 0 && index < text.Length)
+        result = text.Remove (index);
+      assignStringValue (pResult, result);
     }
 
     public void myReplace (string pResult, string pReplaceIn, string pOldVal, string pNewVal) {
-      string s = getStringValue (pReplaceIn);
-      string o = getStringValue (pOldVal);
-      string n = getStringValue (pNewVal);
-      string s1 = s.Replace (o, n);
-      assignStringValue (pResult, s1);
+      string text = getStringValue (pReplaceIn);
+      string oldValue = getStringValue (pOldVal);
+      string newValue = getStringValue (pNewVal);
+      assignStringValue (pResult, text.Replace (oldValue, newValue));
     }
 
     public void myInsert (string pResult, string pInsInto, string pInsVal, string pInsIdx) {
-      string s = getStringValue (pInsInto);
-      string v = getStringValue (pInsVal);
-      int i = getIntegerValue (pInsIdx);
-      string s1 = s;
-      if (i >= 0 && i <= s.Length)
-        s1 = s.Insert (i, v);
-      assignStringValue (pResult, s1);
+      string text = getStringValue (pInsInto);
+      string value = getStringValue (pInsVal);
+      int index = getIntegerValue (pInsIdx);
+      string result = text;
+      if (index >= 0 && index <= text.Length)
+        result = text.Insert (index, value);
+      assignStringValue (pResult, result);
     }
 
     /// <summary>
