@@ -356,11 +356,9 @@ namespace DRARETRO {
     /// collapse to one.
     /// </summary>
     public string ValidateFileName (string name) {
-      string sub = "";
       Regex r = new Regex (@"\d{1,2}\/\d{1,2}\/(\d{2}|\d{4})", RegexOptions.None);
       foreach (Match m in r.Matches (name)) {
-        sub  = m.Value.Replace ("/", "-");
-        name = name.Replace (m.Value, sub);
+        name = name.Replace (m.Value, m.Value.Replace ("/", "-"));
       }
       name    = name.Trim ();
       name    = name.Replace ("/",  "");
@@ -421,12 +419,12 @@ namespace DRARETRO {
 
 
           string oldTargetURL = targetURL;
-          int lastindx = 0;
+          int lastIndex = 0;
           while (oldTargetURL.Contains ("/")) {
-            lastindx = oldTargetURL.LastIndexOf ("/");
-            oldTargetURL = oldTargetURL.Remove (lastindx);
+            lastIndex = oldTargetURL.LastIndexOf ("/");
+            oldTargetURL = oldTargetURL.Remove (lastIndex);
             if (sourceURL.EndsWith (oldTargetURL)) {
-              targetURL = targetURL.Substring (lastindx);
+              targetURL = targetURL.Substring (lastIndex);
               break;
             }
           }
@@ -701,51 +699,51 @@ namespace DRARETRO {
     /// </summary>
     public string decodeFieldValue (string fieldVal) {
       if (fieldVal.Contains ("{DATETIMETICKS") && fieldVal.EndsWith ("}")) {
-        int i = 0;
-        int.TryParse (fieldVal.Substring (14).Replace ("}", ""), out i);
+        int digits = 0;
+        int.TryParse (fieldVal.Substring (14).Replace ("}", ""), out digits);
         fieldVal = System.DateTime.Now.Ticks.ToString ();
         // For example "{DATETIMETICKS6}" keeps the last 6 digits of the current tick count. A
         // value below 1 or longer than the tick string keeps the whole tick string.
-        if (i < 1 || i > fieldVal.Length)
-          i = fieldVal.Length;
-        if (fieldVal.Length > i)
-          fieldVal = fieldVal.Substring (fieldVal.Length - i);
+        if (digits < 1 || digits > fieldVal.Length)
+          digits = fieldVal.Length;
+        if (fieldVal.Length > digits)
+          fieldVal = fieldVal.Substring (fieldVal.Length - digits);
       }
 
       else if (fieldVal.Contains ("{HEXDATETIMETICKS") && fieldVal.EndsWith ("}")) {
-        int i = 0;
-        int.TryParse (fieldVal.Substring (17).Replace ("}", ""), out i);
+        int digits = 0;
+        int.TryParse (fieldVal.Substring (17).Replace ("}", ""), out digits);
         fieldVal = System.DateTime.Now.Ticks.ToString ("X");
-        if (i < 1 || i > fieldVal.Length)
-          i = fieldVal.Length;
-        if (fieldVal.Length > i)
-          fieldVal = fieldVal.Substring (fieldVal.Length - i);
+        if (digits < 1 || digits > fieldVal.Length)
+          digits = fieldVal.Length;
+        if (fieldVal.Length > digits)
+          fieldVal = fieldVal.Substring (fieldVal.Length - digits);
       }
 
       else if (fieldVal.Contains ("{RANDOMNUMBER") && fieldVal.EndsWith ("}")) {
-        int i = 0;
-        int.TryParse (fieldVal.Substring (13).Replace ("}", ""), out i);
+        int digits = 0;
+        int.TryParse (fieldVal.Substring (13).Replace ("}", ""), out digits);
         // The digit count is limited to 1..32, and anything outside that range becomes 32.
-        if (i < 1 || i > 32)
-          i = 32;
+        if (digits < 1 || digits > 32)
+          digits = 32;
         // A new Random is created on each call and is time-seeded, so calls made very close
         // together can return the same value.
         Random rnd = new Random ();
         // The first digit is drawn from 1..9 so the decimal result never starts with zero and
-        // always has exactly i digits. The hex form allows a leading zero.
+        // always has exactly that many digits. The hex form allows a leading zero.
         fieldVal = rnd.Next (1, 10).ToString ();
-        for (int x = 0; x < i - 1; x++)
+        for (int x = 0; x < digits - 1; x++)
           fieldVal += rnd.Next (0, 10).ToString ();
       }
 
       else if (fieldVal.Contains ("{HEXRANDOMNUMBER") && fieldVal.EndsWith ("}")) {
-        int i = 0;
-        int.TryParse (fieldVal.Substring (16).Replace ("}", ""), out i);
-        if (i < 1 || i > 32)
-          i = 32;
+        int digits = 0;
+        int.TryParse (fieldVal.Substring (16).Replace ("}", ""), out digits);
+        if (digits < 1 || digits > 32)
+          digits = 32;
         Random rnd = new Random ();
         fieldVal = "";
-        for (int x = 0; x < i; x++)
+        for (int x = 0; x < digits; x++)
           fieldVal += rnd.Next (0, 16).ToString ("X");
       }
 
@@ -760,12 +758,12 @@ namespace DRARETRO {
         // the regex check.
         if (response.Headers.GetKey (i) == "Set-Cookie") {
           //One Set-Cookie header can have more than one cookie, so split it and add each
-          foreach (string sVal in response.Headers.Get (i).Split (new char[] { ',' })) {
+          foreach (string cookieText in response.Headers.Get (i).Split (new char[] { ',' })) {
             //Match the cookie name and value and add
-            Match mRx = Regex.Match (sVal, "(.+?)=(.+?);");
-            if (mRx.Captures.Count != 0)
+            Match match = Regex.Match (cookieText, "(.+?)=(.+?);");
+            if (match.Captures.Count != 0)
               try {
-                response.Cookies.Add (new Cookie (mRx.Groups[1].ToString (), mRx.Groups[2].ToString (), "/", request.RequestUri.Host));
+                response.Cookies.Add (new Cookie (match.Groups[1].ToString (), match.Groups[2].ToString (), "/", request.RequestUri.Host));
               }
               catch { }
           }
