@@ -19,13 +19,13 @@ namespace DRARETRO {
                 return;
             }
 
-            AppDomain.CurrentDomain.UnhandledException += MyHandler;
+            AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
             Application.EnableVisualStyles();
             Application.Run(new MainWindow());
             
         }
 
-        static void MyHandler(object sender, UnhandledExceptionEventArgs args) {
+        static void OnUnhandledException(object sender, UnhandledExceptionEventArgs args) {
             MessageBox.Show(((Exception)args.ExceptionObject).Message + "\n\nIIIDownloader will restart now...", "Unhandled exception!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             mutex?.Close();
             Application.Restart();
@@ -34,18 +34,18 @@ namespace DRARETRO {
 
 
         private static bool InstanceExists() {
-            bool createdAndInitialOwner = false;
+            bool createdNew = false;
 
             // One copy per install folder: the name is the folder path without ':' or '\', since a
             // backslash in a mutex name marks a namespace.
-            string id = "DRARETRO" + AppDomain.CurrentDomain.BaseDirectory.Replace(":", "");
-            id= id.Replace("\\", "");
+            string mutexName = "DRARETRO" + AppDomain.CurrentDomain.BaseDirectory.Replace(":", "");
+            mutexName= mutexName.Replace("\\", "");
 
             try {
-                mutex = new Mutex(false, id, out createdAndInitialOwner);
+                mutex = new Mutex(false, mutexName, out createdNew);
             }
             catch (Exception ) {}
-            return !createdAndInitialOwner;
+            return !createdNew;
         }
     }
   
