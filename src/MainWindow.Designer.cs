@@ -135,7 +135,7 @@ namespace DRARETRO
             label2 = new Label();
             StartingNumberBox = new NumericUpDown();
             ZeroPaddingBox = new NumericUpDown();
-            ConcurentDownloadsBox = new NumericUpDown();
+            ConcurrentDownloadsBox = new NumericUpDown();
             MainTabControl = new TabControl();
             WaitPage = new TabPage();
             WaitLinksList = new ListView();
@@ -231,7 +231,7 @@ namespace DRARETRO
             FindDuplicateFilePathsBW = new System.ComponentModel.BackgroundWorker();
             SpeedMeasureTimer = new Timer(components);
             LockImageList = new ImageList(components);
-            CompareSetNemesWithLogBW = new System.ComponentModel.BackgroundWorker();
+            CompareSetNamesWithLogBW = new System.ComponentModel.BackgroundWorker();
             CancelDownloadTimer = new Timer(components);
             DownloadNewVersionBW = new System.ComponentModel.BackgroundWorker();
             CheckForUpdateBW = new System.ComponentModel.BackgroundWorker();
@@ -248,7 +248,7 @@ namespace DRARETRO
             ((System.ComponentModel.ISupportInitialize)LockBox).BeginInit();
             ((System.ComponentModel.ISupportInitialize)StartingNumberBox).BeginInit();
             ((System.ComponentModel.ISupportInitialize)ZeroPaddingBox).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)ConcurentDownloadsBox).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)ConcurrentDownloadsBox).BeginInit();
             MainTabControl.SuspendLayout();
             WaitPage.SuspendLayout();
             ActivePage.SuspendLayout();
@@ -449,7 +449,7 @@ namespace DRARETRO
             OriginalNamesMenuItem.Name = "OriginalNamesMenuItem";
             OriginalNamesMenuItem.Size = new Size(254, 22);
             OriginalNamesMenuItem.Text = "Original file names";
-            OriginalNamesMenuItem.Click += OriginalNameSelectedMenuItem_Click;
+            OriginalNamesMenuItem.Click += OriginalNamesSelectedMenuItem_Click;
             // 
             // OriginalNamesAllMenuItem
             // 
@@ -457,7 +457,7 @@ namespace DRARETRO
             OriginalNamesAllMenuItem.Name = "OriginalNamesAllMenuItem";
             OriginalNamesAllMenuItem.Size = new Size(164, 22);
             OriginalNamesAllMenuItem.Text = "For all links";
-            OriginalNamesAllMenuItem.Click += OriginalalNamesAllMenuItem_Click;
+            OriginalNamesAllMenuItem.Click += OriginalNamesAllMenuItem_Click;
             // 
             // OriginalNamesSelectedMenuItem
             // 
@@ -465,7 +465,7 @@ namespace DRARETRO
             OriginalNamesSelectedMenuItem.Name = "OriginalNamesSelectedMenuItem";
             OriginalNamesSelectedMenuItem.Size = new Size(164, 22);
             OriginalNamesSelectedMenuItem.Text = "For selected links";
-            OriginalNamesSelectedMenuItem.Click += OriginalNameSelectedMenuItem_Click;
+            OriginalNamesSelectedMenuItem.Click += OriginalNamesSelectedMenuItem_Click;
             // 
             // RenameMenuItem
             // 
@@ -1335,7 +1335,7 @@ namespace DRARETRO
             MainSplitContainer.Panel1.Controls.Add(label2);
             MainSplitContainer.Panel1.Controls.Add(StartingNumberBox);
             MainSplitContainer.Panel1.Controls.Add(ZeroPaddingBox);
-            MainSplitContainer.Panel1.Controls.Add(ConcurentDownloadsBox);
+            MainSplitContainer.Panel1.Controls.Add(ConcurrentDownloadsBox);
             MainSplitContainer.Panel1.Controls.Add(MainTabControl);
             MainSplitContainer.Panel1.Controls.Add(DefaultFileNamePanel);
             MainSplitContainer.Panel1.Controls.Add(label3);
@@ -1415,20 +1415,20 @@ namespace DRARETRO
             ZeroPaddingBox.Value = new decimal(new int[] { 4, 0, 0, 0 });
             ZeroPaddingBox.ValueChanged += ZeroPaddingBox_ValueChanged;
             // 
-            // ConcurentDownloadsBox
+            // ConcurrentDownloadsBox
             // 
-            ConcurentDownloadsBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            ConcurentDownloadsBox.BorderStyle = BorderStyle.FixedSingle;
-            ConcurentDownloadsBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 204);
-            ConcurentDownloadsBox.Location = new Point(670, 297);
-            ConcurentDownloadsBox.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
-            ConcurentDownloadsBox.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            ConcurentDownloadsBox.Name = "ConcurentDownloadsBox";
-            ConcurentDownloadsBox.Size = new Size(43, 23);
-            ConcurentDownloadsBox.TabIndex = 908;
-            ConcurentDownloadsBox.TextAlign = HorizontalAlignment.Center;
-            ConcurentDownloadsBox.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            ConcurentDownloadsBox.ValueChanged += ConcurentDownloadsBox_ValueChanged;
+            ConcurrentDownloadsBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            ConcurrentDownloadsBox.BorderStyle = BorderStyle.FixedSingle;
+            ConcurrentDownloadsBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 204);
+            ConcurrentDownloadsBox.Location = new Point(670, 297);
+            ConcurrentDownloadsBox.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
+            ConcurrentDownloadsBox.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ConcurrentDownloadsBox.Name = "ConcurrentDownloadsBox";
+            ConcurrentDownloadsBox.Size = new Size(43, 23);
+            ConcurrentDownloadsBox.TabIndex = 908;
+            ConcurrentDownloadsBox.TextAlign = HorizontalAlignment.Center;
+            ConcurrentDownloadsBox.Value = new decimal(new int[] { 1, 0, 0, 0 });
+            ConcurrentDownloadsBox.ValueChanged += ConcurrentDownloadsBox_ValueChanged;
             // 
             // MainTabControl
             // 
@@ -2296,12 +2296,12 @@ namespace DRARETRO
             LockImageList.Images.SetKeyName(0, "Lock.ico");
             LockImageList.Images.SetKeyName(1, "LockGrey.ico");
             // 
-            // CompareSetNemesWithLogBW
+            // CompareSetNamesWithLogBW
             // 
-            CompareSetNemesWithLogBW.WorkerReportsProgress = true;
-            CompareSetNemesWithLogBW.DoWork += CompareSetNemesWithLogBW_DoWork;
-            CompareSetNemesWithLogBW.ProgressChanged += FindDuplicateBW_ProgressChanged;
-            CompareSetNemesWithLogBW.RunWorkerCompleted += CompareSetNemesWithLogBW_RunWorkerCompleted;
+            CompareSetNamesWithLogBW.WorkerReportsProgress = true;
+            CompareSetNamesWithLogBW.DoWork += CompareSetNamesWithLogBW_DoWork;
+            CompareSetNamesWithLogBW.ProgressChanged += FindDuplicateBW_ProgressChanged;
+            CompareSetNamesWithLogBW.RunWorkerCompleted += CompareSetNamesWithLogBW_RunWorkerCompleted;
             // 
             // CancelDownloadTimer
             // 
@@ -2364,7 +2364,7 @@ namespace DRARETRO
             ((System.ComponentModel.ISupportInitialize)LockBox).EndInit();
             ((System.ComponentModel.ISupportInitialize)StartingNumberBox).EndInit();
             ((System.ComponentModel.ISupportInitialize)ZeroPaddingBox).EndInit();
-            ((System.ComponentModel.ISupportInitialize)ConcurentDownloadsBox).EndInit();
+            ((System.ComponentModel.ISupportInitialize)ConcurrentDownloadsBox).EndInit();
             MainTabControl.ResumeLayout(false);
             WaitPage.ResumeLayout(false);
             ActivePage.ResumeLayout(false);

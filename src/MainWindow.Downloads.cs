@@ -379,9 +379,9 @@ namespace DRARETRO
             }
         }
 
-        private void ConcurentDownloadsBox_ValueChanged(object sender, EventArgs e)
+        private void ConcurrentDownloadsBox_ValueChanged(object sender, EventArgs e)
         {
-            Options.Instance.ConcurrentDownloads = (int)ConcurentDownloadsBox.Value;
+            Options.Instance.ConcurrentDownloads = (int)ConcurrentDownloadsBox.Value;
         }
 
         private void SpeedMeasureTimer_Tick(object sender, EventArgs e)

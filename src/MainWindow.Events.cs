@@ -142,7 +142,7 @@ namespace DRARETRO
                         Options.Instance.PreviewDownloadTO = (int)settingsForm.PreviewDownloadTOBox.Value * 1000;
                         Options.Instance.GettingSizeTO = (int)settingsForm.GettingSizeTOBox.Value * 1000;
                         Options.Instance.ConcurrentDownloads = (int)settingsForm.ConcurentDownloadsBox.Value;
-                        ConcurentDownloadsBox.Value = Options.Instance.ConcurrentDownloads;
+                        ConcurrentDownloadsBox.Value = Options.Instance.ConcurrentDownloads;
                         Options.Instance.ConcurrentPreviewDownloads = (int)settingsForm.ConcurentPreviewDownloadsBox.Value;
                         Options.Instance.ConcurrentGettingSize = (int)settingsForm.ConcurentGettingSizeBox.Value;
                         Options.Instance.MaximumRetries = (int)settingsForm.MaximumRetriesBox.Value;

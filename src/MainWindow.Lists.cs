@@ -422,12 +422,12 @@ namespace DRARETRO
             }
         }
 
-        private void OriginalNameSelectedMenuItem_Click(object sender, EventArgs e)
+        private void OriginalNamesSelectedMenuItem_Click(object sender, EventArgs e)
         {
             SetOriginalNames(WaitLinksList.SelectedItems);
         }
 
-        private void OriginalalNamesAllMenuItem_Click(object sender, EventArgs e)
+        private void OriginalNamesAllMenuItem_Click(object sender, EventArgs e)
         {
             SetOriginalNames(WaitLinksList.Items);
         }
@@ -529,7 +529,7 @@ namespace DRARETRO
             if (e.NewValue == CheckState.Checked)
                 AddProgressMaximum();
             else
-                SubstractProgressMaximum();
+                SubtractProgressMaximum();
         }
 
         #endregion
@@ -695,14 +695,14 @@ namespace DRARETRO
                 MessageBox.Show("The set names log does not exist!\n" + logPath, "Report", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            StartFindWorker(CompareSetNemesWithLogBW, "Comparing with set names log...", i => i.SubItems[1].Text);
+            StartFindWorker(CompareSetNamesWithLogBW, "Comparing with set names log...", i => i.SubItems[1].Text);
         }
 
         /// <summary>
         /// The set name is the last folder of the path, as FileDownloader logs it; forum items
         /// hold the set name itself.
         /// </summary>
-        private void CompareSetNemesWithLogBW_DoWork(object sender, DoWorkEventArgs e)
+        private void CompareSetNamesWithLogBW_DoWork(object sender, DoWorkEventArgs e)
         {
             HashSet<string> logged = new HashSet<string>(File.ReadAllLines(Options.Instance.ProgramDirectory + "\\SetNames.log", Encoding.Default)
                 .Select(l => l.Trim()).Where(l => l != ""), StringComparer.OrdinalIgnoreCase);
@@ -713,7 +713,7 @@ namespace DRARETRO
             });
         }
 
-        private void CompareSetNemesWithLogBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void CompareSetNamesWithLogBW_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             FinishFindWorker(e, "link", " belonging to sets in the set names log found!");
         }

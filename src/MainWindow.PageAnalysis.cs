@@ -792,11 +792,11 @@ namespace DRARETRO
       }
     }
 		
-		private void SubstractProgressMaximum()
+		private void SubtractProgressMaximum()
     {
       if (this.ProgressBar.InvokeRequired)
       {
-        MethodInvoker method = new MethodInvoker(this.SubstractProgressMaximum);
+        MethodInvoker method = new MethodInvoker(this.SubtractProgressMaximum);
         this.Invoke((Delegate) method);
       }
       else

@@ -194,7 +194,7 @@ namespace DRARETRO
         private System.Windows.Forms.Panel AddressPanel;
         private System.Windows.Forms.ToolStripMenuItem MoveToBottomMenuItem;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.NumericUpDown ConcurentDownloadsBox;
+        private System.Windows.Forms.NumericUpDown ConcurrentDownloadsBox;
         public System.Windows.Forms.Button CancelGetLinksButton;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
         private System.Windows.Forms.ToolStripMenuItem SaveForumLinksMenuItem;
@@ -226,7 +226,7 @@ namespace DRARETRO
         private System.Windows.Forms.ToolStripMenuItem GetLinksFromClipboardTrayMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator12;
         private System.Windows.Forms.ToolStripMenuItem CompareWithSetNamesLogMenuItem;
-        private System.ComponentModel.BackgroundWorker CompareSetNemesWithLogBW;
+        private System.ComponentModel.BackgroundWorker CompareSetNamesWithLogBW;
         public System.Windows.Forms.ToolStripMenuItem CheckForUpdatesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem GetLinksFromPlainTxtMenuItem;
         private System.Windows.Forms.ToolStripMenuItem GetLinksFromClipboardMenuItem;
@@ -479,7 +479,7 @@ namespace DRARETRO
                 DisconnectCheckBox.Checked = Options.Instance.Disconnect;
                 // NumericUpDown throws if the saved value is outside the box's Minimum..Maximum.
                 // That lands in the "Main settings error" handler and closes the program.
-                ConcurentDownloadsBox.Value = Options.Instance.ConcurrentDownloads;
+                ConcurrentDownloadsBox.Value = Options.Instance.ConcurrentDownloads;
                 ZeroPaddingBox.Value = Options.Instance.FNumberZeroPadding;
                 // Images[0] shows the locked state and Images[1] the unlocked one. The number box
                 // is only editable when unlocked.

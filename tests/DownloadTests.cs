@@ -57,7 +57,7 @@ namespace DRARETRO.Tests
                 // A file already at the failing item's path is the user's: it stays.
                 Directory.CreateDirectory(Path.Combine(App.DownloadDir, "Set"));
                 File.WriteAllText(Path.Combine(App.DownloadDir, "Set", "Image0004.jpg"), "mine");
-                app.Ui(() => app.Field<NumericUpDown>("ConcurentDownloadsBox").Value = 2);
+                app.Ui(() => app.Field<NumericUpDown>("ConcurrentDownloadsBox").Value = 2);
                 app.Click("DownloadButton");
                 Assert.Equal(2, app.Rows("ActiveLinksList").Length);
                 Assert.Equal(3, app.Rows("WaitLinksList").Length);

@@ -72,7 +72,7 @@ namespace DRARETRO.Tests
                 Assert.Equal("cats", app.Field<System.Collections.Hashtable>("CategoriesTable")["Cats"]);
                 Assert.Equal("TestAgent/1.0", Options.Instance.httpUserAgent);
                 Assert.Equal(20000, Options.Instance.PageAnalyseTO);
-                Assert.Equal(7m, app.Ui(() => app.Field<NumericUpDown>("ConcurentDownloadsBox").Value));
+                Assert.Equal(7m, app.Ui(() => app.Field<NumericUpDown>("ConcurrentDownloadsBox").Value));
                 Assert.Equal(2m, app.Ui(() => app.Field<NumericUpDown>("ZeroPaddingBox").Value));
                 Assert.True(Options.Instance.UseClipboardFilter);
                 var ck = app.Field<CookieCollection>("Cookies")["sid"];
@@ -102,7 +102,7 @@ namespace DRARETRO.Tests
                 app.Until(() => !f.Visible);
                 Assert.Equal(agent, Options.Instance.httpUserAgent);
                 Assert.Equal(10, Options.Instance.ConcurrentDownloads);
-                Assert.Equal(10m, app.Ui(() => app.Field<NumericUpDown>("ConcurentDownloadsBox").Value));
+                Assert.Equal(10m, app.Ui(() => app.Field<NumericUpDown>("ConcurrentDownloadsBox").Value));
                 Assert.Empty(app.Field<CookieCollection>("Cookies"));
             }
             Assert.Equal("", File.ReadAllText(Path.Combine(App.Dir, "Cookies.txt")));
