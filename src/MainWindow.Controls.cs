@@ -230,7 +230,7 @@ namespace DRARETRO
             ShowPreviewsCheckBox.Checked = DownloadPreviewsCheckBox.Checked;
         }
 
-        private void ForumLinksBox_CheckedChanged(object sender, EventArgs e)
+        private void GetForumLinksCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             Options.Instance.GetForumLinks = GetForumLinksCheckBox.Checked;
             if (Options.Instance.GetForumLinks)

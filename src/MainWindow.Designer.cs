@@ -281,7 +281,7 @@ namespace DRARETRO
             OpenLinksMenuItem.Name = "OpenLinksMenuItem";
             OpenLinksMenuItem.Size = new Size(254, 22);
             OpenLinksMenuItem.Text = "Open links";
-            OpenLinksMenuItem.Click += openMenuItem_Click;
+            OpenLinksMenuItem.Click += OpenLinksMenuItem_Click;
             // 
             // AddLinksMenuItem
             // 
@@ -313,7 +313,7 @@ namespace DRARETRO
             GetLinksFromTxtMenuItem.Name = "GetLinksFromTxtMenuItem";
             GetLinksFromTxtMenuItem.Size = new Size(224, 22);
             GetLinksFromTxtMenuItem.Text = "From .txt file (FF QuickNote)";
-            GetLinksFromTxtMenuItem.Click += GetLinksFromFileMainMenuItem_Click;
+            GetLinksFromTxtMenuItem.Click += GetLinksFromTXTMainMenuItem_Click;
             // 
             // GetLinksFromPlainTxtMenuItem
             // 
@@ -673,7 +673,7 @@ namespace DRARETRO
             ShowPreviewsAllMenuItem.Name = "ShowPreviewsAllMenuItem";
             ShowPreviewsAllMenuItem.Size = new Size(161, 22);
             ShowPreviewsAllMenuItem.Text = "For all files";
-            ShowPreviewsAllMenuItem.Click += PreviewMode_Click;
+            ShowPreviewsAllMenuItem.Click += ShowPreviewsAllMenuItem_Click;
             // 
             // ShowPreviewsSelectedMenuItem
             // 
@@ -731,7 +731,7 @@ namespace DRARETRO
             CalculateAllMenuItem.Name = "CalculateAllMenuItem";
             CalculateAllMenuItem.Size = new Size(158, 22);
             CalculateAllMenuItem.Text = "For all files";
-            CalculateAllMenuItem.Click += CalculateTotalFileSizeMenuItem_Click;
+            CalculateAllMenuItem.Click += CalculateAllMenuItem_Click;
             // 
             // CalculateMarkedMenuItem
             // 
@@ -899,7 +899,7 @@ namespace DRARETRO
             OpenLinksMainMenuItem.Name = "OpenLinksMainMenuItem";
             OpenLinksMainMenuItem.Size = new Size(196, 22);
             OpenLinksMainMenuItem.Text = "Open links";
-            OpenLinksMainMenuItem.Click += openMenuItem_Click;
+            OpenLinksMainMenuItem.Click += OpenLinksMenuItem_Click;
             // 
             // AddLinksMainMenuItem
             // 
@@ -931,7 +931,7 @@ namespace DRARETRO
             GetLinksFromTXTMainMenuItem.Name = "GetLinksFromTXTMainMenuItem";
             GetLinksFromTXTMainMenuItem.Size = new Size(224, 22);
             GetLinksFromTXTMainMenuItem.Text = "From .txt file (FF QuickNote)";
-            GetLinksFromTXTMainMenuItem.Click += GetLinksFromFileMainMenuItem_Click;
+            GetLinksFromTXTMainMenuItem.Click += GetLinksFromTXTMainMenuItem_Click;
             // 
             // GetLinksFromPlainTXTMainMenuItem
             // 
@@ -989,7 +989,7 @@ namespace DRARETRO
             ExitMainMenuItem.Name = "ExitMainMenuItem";
             ExitMainMenuItem.Size = new Size(196, 22);
             ExitMainMenuItem.Text = "Exit";
-            ExitMainMenuItem.Click += exitMainMenuItem_Click;
+            ExitMainMenuItem.Click += ExitMainMenuItem_Click;
             // 
             // PreviewDownloadMenuItem
             // 
@@ -1128,7 +1128,7 @@ namespace DRARETRO
             AboutHelpMenuItem.Name = "AboutHelpMenuItem";
             AboutHelpMenuItem.Size = new Size(152, 22);
             AboutHelpMenuItem.Text = "About...";
-            AboutHelpMenuItem.Click += aboutHelpMenuItem_Click;
+            AboutHelpMenuItem.Click += AboutHelpMenuItem_Click;
             // 
             // PreviewModeMenuItem
             // 
@@ -1137,7 +1137,7 @@ namespace DRARETRO
             PreviewModeMenuItem.Name = "PreviewModeMenuItem";
             PreviewModeMenuItem.Size = new Size(110, 20);
             PreviewModeMenuItem.Text = "Preview mode";
-            PreviewModeMenuItem.Click += PreviewMode_Click;
+            PreviewModeMenuItem.Click += ShowPreviewsAllMenuItem_Click;
             // 
             // AgentMenuItem
             // 
@@ -1285,7 +1285,7 @@ namespace DRARETRO
             GetForumLinksCheckBox.TabIndex = 3;
             GetForumLinksCheckBox.Text = "Get forum links";
             GetForumLinksCheckBox.UseVisualStyleBackColor = false;
-            GetForumLinksCheckBox.CheckedChanged += ForumLinksBox_CheckedChanged;
+            GetForumLinksCheckBox.CheckedChanged += GetForumLinksCheckBox_CheckedChanged;
             // 
             // ShutdownCheckBox
             // 
@@ -1487,12 +1487,12 @@ namespace DRARETRO
             WaitLinksList.UseCompatibleStateImageBehavior = false;
             WaitLinksList.View = View.Details;
             WaitLinksList.ColumnClick += WaitLinksList_ColumnClick;
-            WaitLinksList.ItemCheck += LinksListBox_ItemCheck;
-            WaitLinksList.ItemChecked += LinksListBox_ItemChecked;
-            WaitLinksList.SelectedIndexChanged += LinksListBox_SelectedIndexChanged;
+            WaitLinksList.ItemCheck += WaitLinksList_ItemCheck;
+            WaitLinksList.ItemChecked += WaitLinksList_ItemChecked;
+            WaitLinksList.SelectedIndexChanged += LinksList_SelectedIndexChanged;
             WaitLinksList.DragDrop += WaitLinksList_DragDrop;
             WaitLinksList.DragEnter += AddressBox_DragEnter;
-            WaitLinksList.KeyDown += LinksListBox_KeyDown;
+            WaitLinksList.KeyDown += LinksList_KeyDown;
             // 
             // WLinkColumn
             // 
@@ -1568,7 +1568,7 @@ namespace DRARETRO
             ActiveLinksList.TabIndex = 894;
             ActiveLinksList.UseCompatibleStateImageBehavior = false;
             ActiveLinksList.View = View.Details;
-            ActiveLinksList.SelectedIndexChanged += LinksListBox_SelectedIndexChanged;
+            ActiveLinksList.SelectedIndexChanged += LinksList_SelectedIndexChanged;
             // 
             // ALinkColumn
             // 
@@ -1662,8 +1662,8 @@ namespace DRARETRO
             CompletedLinksList.UseCompatibleStateImageBehavior = false;
             CompletedLinksList.View = View.Details;
             CompletedLinksList.ColumnClick += WaitLinksList_ColumnClick;
-            CompletedLinksList.SelectedIndexChanged += LinksListBox_SelectedIndexChanged;
-            CompletedLinksList.KeyDown += LinksListBox_KeyDown;
+            CompletedLinksList.SelectedIndexChanged += LinksList_SelectedIndexChanged;
+            CompletedLinksList.KeyDown += LinksList_KeyDown;
             // 
             // CLinkColumn
             // 
@@ -1780,8 +1780,8 @@ namespace DRARETRO
             ErrorLinksList.UseCompatibleStateImageBehavior = false;
             ErrorLinksList.View = View.Details;
             ErrorLinksList.ColumnClick += WaitLinksList_ColumnClick;
-            ErrorLinksList.SelectedIndexChanged += LinksListBox_SelectedIndexChanged;
-            ErrorLinksList.KeyDown += LinksListBox_KeyDown;
+            ErrorLinksList.SelectedIndexChanged += LinksList_SelectedIndexChanged;
+            ErrorLinksList.KeyDown += LinksList_KeyDown;
             // 
             // ELinkColumn
             // 
@@ -2001,7 +2001,7 @@ namespace DRARETRO
             CopyLogContextMenuItem.Name = "CopyLogContextMenuItem";
             CopyLogContextMenuItem.Size = new Size(169, 22);
             CopyLogContextMenuItem.Text = "Copy to clipboard";
-            CopyLogContextMenuItem.Click += copyLogSelectionMenuItem_Click;
+            CopyLogContextMenuItem.Click += CopyLogSelectionMenuItem_Click;
             // 
             // CopyAllLogMenuItem
             // 
@@ -2009,7 +2009,7 @@ namespace DRARETRO
             CopyAllLogMenuItem.Name = "CopyAllLogMenuItem";
             CopyAllLogMenuItem.Size = new Size(122, 22);
             CopyAllLogMenuItem.Text = "All";
-            CopyAllLogMenuItem.Click += copyAllLogMenuItem_Click;
+            CopyAllLogMenuItem.Click += CopyAllLogMenuItem_Click;
             // 
             // CopyLogSelectionMenuItem
             // 
@@ -2017,7 +2017,7 @@ namespace DRARETRO
             CopyLogSelectionMenuItem.Name = "CopyLogSelectionMenuItem";
             CopyLogSelectionMenuItem.Size = new Size(122, 22);
             CopyLogSelectionMenuItem.Text = "Selection";
-            CopyLogSelectionMenuItem.Click += copyLogSelectionMenuItem_Click;
+            CopyLogSelectionMenuItem.Click += CopyLogSelectionMenuItem_Click;
             // 
             // savetofileLogContextMenuItem
             // 
@@ -2025,7 +2025,7 @@ namespace DRARETRO
             savetofileLogContextMenuItem.Name = "savetofileLogContextMenuItem";
             savetofileLogContextMenuItem.Size = new Size(169, 22);
             savetofileLogContextMenuItem.Text = "Save to file";
-            savetofileLogContextMenuItem.Click += savetofileLogMenuItem_Click;
+            savetofileLogContextMenuItem.Click += SaveToFileLogMenuItem_Click;
             // 
             // clearLogContextMenuItem
             // 
@@ -2033,7 +2033,7 @@ namespace DRARETRO
             clearLogContextMenuItem.Name = "clearLogContextMenuItem";
             clearLogContextMenuItem.Size = new Size(169, 22);
             clearLogContextMenuItem.Text = "Clear";
-            clearLogContextMenuItem.Click += clearLogMenuItem_Click;
+            clearLogContextMenuItem.Click += ClearLogMenuItem_Click;
             // 
             // PreviewBox
             // 
@@ -2224,7 +2224,7 @@ namespace DRARETRO
             ExitTrayMenuItem.Name = "ExitTrayMenuItem";
             ExitTrayMenuItem.Size = new Size(201, 22);
             ExitTrayMenuItem.Text = "Exit";
-            ExitTrayMenuItem.Click += exitMainMenuItem_Click;
+            ExitTrayMenuItem.Click += ExitMainMenuItem_Click;
             // 
             // AnalyseBWorker
             // 

@@ -548,7 +548,7 @@ namespace DRARETRO
             ShowPreviews(WaitLinksList.SelectedItems.Cast<ListViewItem>().ToArray());
         }
 
-        private void PreviewMode_Click(object sender, EventArgs e)
+        private void ShowPreviewsAllMenuItem_Click(object sender, EventArgs e)
         {
             ShowPreviews(WaitLinksList.Items.Cast<ListViewItem>().ToArray());
         }
@@ -687,7 +687,7 @@ namespace DRARETRO
             WriteMessageToLog("Size retry #" + f.retryAttempt + ": " + f.DownloadItem.Text + "\n" + f.downloadResult, CommentMsgColor);
         }
 
-        private void CalculateTotalFileSizeMenuItem_Click(object sender, EventArgs e)
+        private void CalculateAllMenuItem_Click(object sender, EventArgs e)
         {
             ReportTotalFileSize(WaitLinksList.Items.Cast<ListViewItem>());
         }

@@ -194,7 +194,7 @@ namespace DRARETRO
 
         #region Link files
 
-        private void openMenuItem_Click(object sender, EventArgs e)
+        private void OpenLinksMenuItem_Click(object sender, EventArgs e)
         {
             LoadLinksFile(true);
         }
@@ -236,7 +236,7 @@ namespace DRARETRO
                 GetLinksFromHTMFile(OpenFileDialog.FileNames);
         }
 
-        private void GetLinksFromFileMainMenuItem_Click(object sender, EventArgs e)
+        private void GetLinksFromTXTMainMenuItem_Click(object sender, EventArgs e)
         {
             GetLinksFromTxtFile(false);
         }
@@ -514,7 +514,7 @@ namespace DRARETRO
             }
         }
 
-        private void LinksListBox_ItemChecked(object sender, ItemCheckedEventArgs e)
+        private void WaitLinksList_ItemChecked(object sender, ItemCheckedEventArgs e)
         {
             WaitCheckedItemsCount = WaitLinksList.CheckedItems.Count;
         }
@@ -522,7 +522,7 @@ namespace DRARETRO
         /// <summary>
         /// Keeps the progress total of a running download in step with the marked items.
         /// </summary>
-        private void LinksListBox_ItemCheck(object sender, ItemCheckEventArgs e)
+        private void WaitLinksList_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             if (!fileDownloading)
                 return;
@@ -560,7 +560,7 @@ namespace DRARETRO
             }
             ListViewItem[] items = ItemsOf(WaitLinksList.SelectedItems);
             // A move adds no work, so it must not change the progress total.
-            WaitLinksList.ItemCheck -= LinksListBox_ItemCheck;
+            WaitLinksList.ItemCheck -= WaitLinksList_ItemCheck;
             lock (lockObject)
             {
                 WaitLinksList.BeginUpdate();
@@ -575,7 +575,7 @@ namespace DRARETRO
                 }
                 WaitLinksList.EndUpdate();
             }
-            WaitLinksList.ItemCheck += LinksListBox_ItemCheck;
+            WaitLinksList.ItemCheck += WaitLinksList_ItemCheck;
         }
 
         private void WaitLinksList_ColumnClick(object sender, ColumnClickEventArgs e)
@@ -808,7 +808,7 @@ namespace DRARETRO
         /// Shows the preview of the first selected item. The image is copied, so the preview file
         /// is not kept open.
         /// </summary>
-        private void LinksListBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void LinksList_SelectedIndexChanged(object sender, EventArgs e)
         {
             ListView list = (ListView)sender;
             if (list.SelectedItems.Count == 0)
@@ -830,7 +830,7 @@ namespace DRARETRO
             PreviewBox.Image = preview ?? NoPreview.Images[0];
         }
 
-        private void LinksListBox_KeyDown(object sender, KeyEventArgs e)
+        private void LinksList_KeyDown(object sender, KeyEventArgs e)
         {
             ListView list = (ListView)sender;
             if (e.KeyCode == Keys.Delete)
@@ -868,12 +868,12 @@ namespace DRARETRO
 
         #region Log
 
-        private void copyAllLogMenuItem_Click(object sender, EventArgs e)
+        private void CopyAllLogMenuItem_Click(object sender, EventArgs e)
         {
             SetClipboardText(LogBox.Text);
         }
 
-        private void copyLogSelectionMenuItem_Click(object sender, EventArgs e)
+        private void CopyLogSelectionMenuItem_Click(object sender, EventArgs e)
         {
             if (LogBox.SelectionLength == 0)
                 return;
@@ -888,7 +888,7 @@ namespace DRARETRO
             }
         }
 
-        private void savetofileLogMenuItem_Click(object sender, EventArgs e)
+        private void SaveToFileLogMenuItem_Click(object sender, EventArgs e)
         {
             if (!ShowFileDialog(SaveFileDialog, TxtFilter, "txt"))
                 return;
@@ -902,7 +902,7 @@ namespace DRARETRO
             }
         }
 
-        private void clearLogMenuItem_Click(object sender, EventArgs e)
+        private void ClearLogMenuItem_Click(object sender, EventArgs e)
         {
             LogBox.Clear();
         }

@@ -139,7 +139,7 @@ namespace DRARETRO
             }
         }
 
-        private void exitMainMenuItem_Click(object sender, EventArgs e)
+        private void ExitMainMenuItem_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -260,7 +260,7 @@ namespace DRARETRO
             Agent.myAgent.AgentProgressBar.Value = ProgressBar.Value;
         }
 
-        private void aboutHelpMenuItem_Click(object sender, EventArgs e)
+        private void AboutHelpMenuItem_Click(object sender, EventArgs e)
         {
             MessageBox.Show(appName + "\nVersion: " + Assembly.GetExecutingAssembly().GetName().Version, "About...", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
