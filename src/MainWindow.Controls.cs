@@ -156,7 +156,7 @@ namespace DRARETRO
                 this.ResumeDownloadOnStart(sender, e);
         }
 
-        private void uploadPluginsToMemory()
+        private void LoadPluginsToMemory()
         {
             int count = 0;
             PluginControl.Instance.pluginsCollection.Clear();
@@ -858,12 +858,12 @@ namespace DRARETRO
             }
         }
 
-        private void setMainWindowHeader(string header)
+        private void SetMainWindowHeader(string header)
         {
             // Calls from a worker thread are marshalled to the UI thread before the title is set.
             if (this.InvokeRequired)
             {
-                delSetMainWindowHeader ss = new delSetMainWindowHeader(setMainWindowHeader);
+                delSetMainWindowHeader ss = new delSetMainWindowHeader(SetMainWindowHeader);
                 this.Invoke(ss, new object[] { header });
             }
             else

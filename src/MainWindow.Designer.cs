@@ -72,7 +72,7 @@ namespace DRARETRO
             FindInFilePathMenuItem = new ToolStripMenuItem();
             toolStripSeparator3 = new ToolStripSeparator();
             ClearLinksMenuItem = new ToolStripMenuItem();
-            FNLabel = new Label();
+            FileNameLabel = new Label();
             copytoclipboardLinksContextMenuItem1 = new ToolStripMenuItem();
             GetLinksButton = new Button();
             GetLinksButtonContextMenu = new ContextMenuStrip(components);
@@ -202,8 +202,8 @@ namespace DRARETRO
             CopyLogContextMenuItem = new ToolStripMenuItem();
             CopyAllLogMenuItem = new ToolStripMenuItem();
             CopyLogSelectionMenuItem = new ToolStripMenuItem();
-            savetofileLogContextMenuItem = new ToolStripMenuItem();
-            clearLogContextMenuItem = new ToolStripMenuItem();
+            SaveToFileLogContextMenuItem = new ToolStripMenuItem();
+            ClearLogContextMenuItem = new ToolStripMenuItem();
             PreviewBox = new PictureBox();
             CancelGetLinksButton = new Button();
             AddressPanel = new Panel();
@@ -762,15 +762,15 @@ namespace DRARETRO
             ClearLinksMenuItem.Text = "Clear";
             ClearLinksMenuItem.Click += ClearLinksMenuItem_Click;
             // 
-            // FNLabel
+            // FileNameLabel
             // 
-            FNLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            FNLabel.AutoSize = true;
-            FNLabel.Location = new Point(2, 302);
-            FNLabel.Name = "FNLabel";
-            FNLabel.Size = new Size(55, 13);
-            FNLabel.TabIndex = 17;
-            FNLabel.Text = "File name:";
+            FileNameLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            FileNameLabel.AutoSize = true;
+            FileNameLabel.Location = new Point(2, 302);
+            FileNameLabel.Name = "FileNameLabel";
+            FileNameLabel.Size = new Size(55, 13);
+            FileNameLabel.TabIndex = 17;
+            FileNameLabel.Text = "File name:";
             // 
             // copytoclipboardLinksContextMenuItem1
             // 
@@ -1339,7 +1339,7 @@ namespace DRARETRO
             MainSplitContainer.Panel1.Controls.Add(MainTabControl);
             MainSplitContainer.Panel1.Controls.Add(DefaultFileNamePanel);
             MainSplitContainer.Panel1.Controls.Add(label3);
-            MainSplitContainer.Panel1.Controls.Add(FNLabel);
+            MainSplitContainer.Panel1.Controls.Add(FileNameLabel);
             MainSplitContainer.Panel1.Controls.Add(label1);
             MainSplitContainer.Panel1.Controls.Add(SetFolderButton);
             MainSplitContainer.Panel1.Controls.Add(ProgressBar);
@@ -1990,7 +1990,7 @@ namespace DRARETRO
             // 
             // LogContextMenuStrip
             // 
-            LogContextMenuStrip.Items.AddRange(new ToolStripItem[] { CopyLogContextMenuItem, savetofileLogContextMenuItem, clearLogContextMenuItem });
+            LogContextMenuStrip.Items.AddRange(new ToolStripItem[] { CopyLogContextMenuItem, SaveToFileLogContextMenuItem, ClearLogContextMenuItem });
             LogContextMenuStrip.Name = "LogContextMenuStrip";
             LogContextMenuStrip.Size = new Size(170, 70);
             // 
@@ -2019,21 +2019,21 @@ namespace DRARETRO
             CopyLogSelectionMenuItem.Text = "Selection";
             CopyLogSelectionMenuItem.Click += CopyLogSelectionMenuItem_Click;
             // 
-            // savetofileLogContextMenuItem
+            // SaveToFileLogContextMenuItem
             // 
-            savetofileLogContextMenuItem.Image = Properties.Resources.Save;
-            savetofileLogContextMenuItem.Name = "savetofileLogContextMenuItem";
-            savetofileLogContextMenuItem.Size = new Size(169, 22);
-            savetofileLogContextMenuItem.Text = "Save to file";
-            savetofileLogContextMenuItem.Click += SaveToFileLogMenuItem_Click;
+            SaveToFileLogContextMenuItem.Image = Properties.Resources.Save;
+            SaveToFileLogContextMenuItem.Name = "SaveToFileLogContextMenuItem";
+            SaveToFileLogContextMenuItem.Size = new Size(169, 22);
+            SaveToFileLogContextMenuItem.Text = "Save to file";
+            SaveToFileLogContextMenuItem.Click += SaveToFileLogMenuItem_Click;
             // 
-            // clearLogContextMenuItem
+            // ClearLogContextMenuItem
             // 
-            clearLogContextMenuItem.Image = Properties.Resources.Delete;
-            clearLogContextMenuItem.Name = "clearLogContextMenuItem";
-            clearLogContextMenuItem.Size = new Size(169, 22);
-            clearLogContextMenuItem.Text = "Clear";
-            clearLogContextMenuItem.Click += ClearLogMenuItem_Click;
+            ClearLogContextMenuItem.Image = Properties.Resources.Delete;
+            ClearLogContextMenuItem.Name = "ClearLogContextMenuItem";
+            ClearLogContextMenuItem.Size = new Size(169, 22);
+            ClearLogContextMenuItem.Text = "Clear";
+            ClearLogContextMenuItem.Click += ClearLogMenuItem_Click;
             // 
             // PreviewBox
             // 

@@ -616,7 +616,7 @@ namespace DRARETRO
             PluginControl.Instance.NeedReloadPlugins = false;
 
             using (PluginManager pluginManager = new PluginManager())
-                if (pluginManager.ShowDialog() == DialogResult.OK || PluginControl.Instance.NeedReloadPlugins) uploadPluginsToMemory();
+                if (pluginManager.ShowDialog() == DialogResult.OK || PluginControl.Instance.NeedReloadPlugins) LoadPluginsToMemory();
         }
 
         private void ZeroPaddingBox_ValueChanged(object sender, EventArgs e)

@@ -35,7 +35,7 @@ namespace DRARETRO
         try
         {
           ++pageNumber;
-          this.setMainWindowHeader(this.appName + " - Downloading page... [" + pageNumber.ToString() + "/" + (object) this.pagesToDownload.Count + "]");
+          this.SetMainWindowHeader(this.appName + " - Downloading page... [" + pageNumber.ToString() + "/" + (object) this.pagesToDownload.Count + "]");
           pageUrl = HttpUtility.UrlDecode(page[0]);
           NewFolderName = page[1];
           // A fresh container per page, holding only cookies whose domain, without any leading
@@ -128,7 +128,7 @@ namespace DRARETRO
                 pageMatches = regex.Matches(pageCode);
                 if (pageMatches.Count > 0)
                 {
-                  this.setMainWindowHeader(this.appName + " - Downloading page... [" + pageNumber.ToString() + "(" + (index + 1).ToString() + ")/" + (object) this.pagesToDownload.Count + "]");
+                  this.SetMainWindowHeader(this.appName + " - Downloading page... [" + pageNumber.ToString() + "(" + (index + 1).ToString() + ")/" + (object) this.pagesToDownload.Count + "]");
                   nextPageUrl = pageMatches[0].Value;
                   nextPageUrl = HttpUtility.UrlDecode(nextPageUrl);
                   // Unescapes "\/" sequences, as found in links embedded in scripts.
@@ -180,7 +180,7 @@ namespace DRARETRO
           this.WriteMessageToLog("Page downloading error!\nURL: " + pageUrl + "\nError: " + ex.Message + "\n", this.ErrorMsgColor);
         }
       }
-      this.setMainWindowHeader(this.appName);
+      this.SetMainWindowHeader(this.appName);
       e.Result = (object) allPagesCode;
     }
 		
@@ -706,7 +706,7 @@ namespace DRARETRO
           }
           ++processedCount;
         }
-        this.setMainWindowHeader(this.appName + " - Analysing page... [" + (object) processedCount + "/" + (object) count + "]");
+        this.SetMainWindowHeader(this.appName + " - Analysing page... [" + (object) processedCount + "/" + (object) count + "]");
       }
       e.Result = (object) foundLinks;
     }

@@ -158,17 +158,17 @@ namespace DRARETRO
 
         private void TrayTimer_Tick(object sender, EventArgs e)
         {
-            if (MyIcons != null && MyIcons.Length > 0)
+            if (TrayFrames != null && TrayFrames.Length > 0)
             {
-                TrayIcon.Icon = MyIcons[TrayIndex];
-                TrayIndex = (TrayIndex + 1) % MyIcons.Length;
+                TrayIcon.Icon = TrayFrames[TrayIndex];
+                TrayIndex = (TrayIndex + 1) % TrayFrames.Length;
             }
         }
 
         /// <summary>
         /// Cuts DMovingIcon into square frames of its height, one tray icon per frame.
         /// </summary>
-        private Icon[] DrawMyIcons()
+        private Icon[] CutTrayFrames()
         {
             Bitmap strip = Properties.Resources.DMovingIcon;
             int size = strip.Height;

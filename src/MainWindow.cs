@@ -50,16 +50,16 @@ namespace DRARETRO
         private System.Windows.Forms.ToolStripMenuItem copytoclipboardLinksContextMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem SaveToFileMenuItem;
         private System.Windows.Forms.ContextMenuStrip LogContextMenuStrip;
-        private System.Windows.Forms.ToolStripMenuItem clearLogContextMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ClearLogContextMenuItem;
         private System.Windows.Forms.ToolStripMenuItem CopyLogContextMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem savetofileLogContextMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem SaveToFileLogContextMenuItem;
         private System.Windows.Forms.ToolStripMenuItem CopyToClipboardMenuItem;
         public System.Windows.Forms.RichTextBox LogBox;
         private System.Windows.Forms.ToolStripMenuItem OpenLinksMainMenuItem;
         private System.Windows.Forms.OpenFileDialog OpenFileDialog;
         private System.Windows.Forms.SaveFileDialog SaveFileDialog;
         public System.Windows.Forms.ToolStripMenuItem FileMainMenuItem;
-        private System.Windows.Forms.Label FNLabel;
+        private System.Windows.Forms.Label FileNameLabel;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ToolStripMenuItem HelpMainMenuItem;
         private System.Windows.Forms.GroupBox ConnGroup;
@@ -313,7 +313,7 @@ namespace DRARETRO
         public Hashtable AutoReplaceTable = new Hashtable();
         private Hashtable CategoriesTable = new Hashtable();
         //internal icons or tray
-        private Icon[] MyIcons;
+        private Icon[] TrayFrames;
         private int TrayIndex;
         private bool closeProgramForced;
         private bool shutDown;
@@ -660,7 +660,7 @@ namespace DRARETRO
 
             // The tray icons are prepared before the tray icon is made visible, so the tray
             // animation has its frames ready.
-            MyIcons = DrawMyIcons();
+            TrayFrames = CutTrayFrames();
             TrayIcon.Visible = true;
 
             //immediate download files if user click on button with icon from tray
@@ -710,7 +710,7 @@ namespace DRARETRO
             };
 
             // Plugins are loaded last, after settings, directories and lists are ready.
-            uploadPluginsToMemory();
+            LoadPluginsToMemory();
         }
     }
 }

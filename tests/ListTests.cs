@@ -260,7 +260,7 @@ namespace DRARETRO.Tests
             using (var app = App.Start(App.NewOptions()))
             {
                 string file = TempFile("log.txt");
-                PickFile(app, "savetofileLogContextMenuItem", "SaveFileDialog", file);
+                PickFile(app, "SaveToFileLogContextMenuItem", "SaveFileDialog", file);
                 var lines = app.Ui(() => app.Window.LogBox.Lines);
                 Assert.Equal(lines, File.ReadAllLines(file, Encoding.Default));
             }
@@ -281,7 +281,7 @@ namespace DRARETRO.Tests
                 server.Add("/p1.html", "text/html; charset=utf-8", Page("First set", "a1.jpg", "a2.jpg"));
                 server.Add("/sub/p2.html", "text/html; charset=utf-8", Page("Second set", "b1.jpg"));
                 App.WritePlugin();
-                app.Call("uploadPluginsToMemory");
+                app.Call("LoadPluginsToMemory");
                 string file = TempFile("urls.txt");
                 File.WriteAllLines(file, new[] { " " + server.Url + "p1.html ", "", server.Url + "sub/p2.html" });
 

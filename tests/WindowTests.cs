@@ -27,7 +27,7 @@ namespace DRARETRO.Tests
         {
             var app = App.Start(o ?? Opts());
             App.WritePlugin();
-            app.Call("uploadPluginsToMemory");
+            app.Call("LoadPluginsToMemory");
             return app;
         }
 
