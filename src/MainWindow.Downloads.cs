@@ -517,7 +517,7 @@ namespace DRARETRO
             }
             // A cancelled run chains into nothing.
             if (!cancelled && ShowPreviewsCheckBox.Checked && !dontShowPreviews)
-                ShowPreviews(JustDownloadedLinks.Where(i => i.ListView == WaitLinksList).ToArray());
+                ShowPreviews(JustFoundLinks.Where(i => i.ListView == WaitLinksList).ToArray());
             if (!cancelled && GetFileSizeCheckBox.Checked && !dontGetSize)
                 AutoGetFileSize();
             dontShowPreviews = dontGetSize = false;
@@ -631,7 +631,7 @@ namespace DRARETRO
 
         private void AutoGetFileSize()
         {
-            GetFileSize(JustDownloadedLinks.Where(i => i.ListView == WaitLinksList).ToArray());
+            GetFileSize(JustFoundLinks.Where(i => i.ListView == WaitLinksList).ToArray());
         }
 
         private void GetFileSizeAllMenuItem_Click(object sender, EventArgs e)

@@ -718,8 +718,8 @@ namespace DRARETRO
       {
         // The result holds only items for this run. They are copied into an array before the
         // shared list is locked for the add.
-        this.JustDownloadedLinks = e.Result as List<ListViewItem>;
-        int count = this.JustDownloadedLinks.Count;
+        this.JustFoundLinks = e.Result as List<ListViewItem>;
+        int count = this.JustFoundLinks.Count;
         if (count == 0)
         {
           this.Text = this.appName + " - no links found";
@@ -728,7 +728,7 @@ namespace DRARETRO
         {
           this.TrayIcon.ShowBalloonTip(600000, "Please wait", "Adding links...", ToolTipIcon.Warning);
           ListViewItem[] items = new ListViewItem[count];
-          this.JustDownloadedLinks.CopyTo(items);
+          this.JustFoundLinks.CopyTo(items);
           lock (DRARETRO.MainWindow.lockObject)
           {
             this.WaitLinksList.Items.AddRange(items);
@@ -746,8 +746,8 @@ namespace DRARETRO
           {
             if (this.DownloadPreviewsCheckBox.Checked)
             {
-              ListViewItem[] itemsToDownload = new ListViewItem[this.JustDownloadedLinks.Count];
-              this.JustDownloadedLinks.CopyTo(itemsToDownload);
+              ListViewItem[] itemsToDownload = new ListViewItem[this.JustFoundLinks.Count];
+              this.JustFoundLinks.CopyTo(itemsToDownload);
               this.StartPreviewDownload(itemsToDownload);
             }
             else

@@ -293,7 +293,7 @@ namespace DRARETRO
         //internal arrays
         public CookieCollection Cookies = new();
         //internal data for recording and analysing purposes
-        private List<ListViewItem> JustDownloadedLinks = [];
+        private List<ListViewItem> JustFoundLinks = [];
         //internal colors for various messages and backcolors
         System.Drawing.Color DoneListColor = System.Drawing.Color.FromArgb(0xC0, 0xFF, 0xC0);
         System.Drawing.Color ErrorListColor = System.Drawing.Color.FromArgb(0xFF, 0xA4, 0xA4);
