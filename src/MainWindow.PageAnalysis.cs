@@ -23,21 +23,21 @@ namespace DRARETRO
     {
       int pageNumber = 0;
       string pageUrl = "";
-      string NewFolderName = null;
+      string newFolderName = null;
       string allPagesCode = "";
       string pageCode = "";
       Encoding encoding = Encoding.Default;
       BackgroundWorker worker = sender as BackgroundWorker;
-      CookieContainer cookieContainer = (CookieContainer) null;
-      NetworkCredential networkCredential = (NetworkCredential) null;
+      CookieContainer cookieContainer = null;
+      NetworkCredential networkCredential = null;
       foreach (string[] page in this.pagesToDownload)
       {
         try
         {
           ++pageNumber;
-          this.SetMainWindowHeader(this.appName + " - Downloading page... [" + pageNumber.ToString() + "/" + (object) this.pagesToDownload.Count + "]");
+          this.SetMainWindowHeader(this.appName + " - Downloading page... [" + pageNumber.ToString() + "/" + this.pagesToDownload.Count + "]");
           pageUrl = HttpUtility.UrlDecode(page[0]);
-          NewFolderName = page[1];
+          newFolderName = page[1];
           // A fresh container per page, holding only cookies whose domain, without any leading
           // dot, appears anywhere in the page URL.
           cookieContainer = new CookieContainer();
@@ -49,48 +49,48 @@ namespace DRARETRO
             if (pageUrl.Contains(domain))
               cookieContainer.Add(cookie);
           }
-          Plugin parsingPluginByUrl = PluginControl.Instance.GetParsingPluginByURL(pageUrl);
+          Plugin parsingPlugin = PluginControl.Instance.GetParsingPluginByURL(pageUrl);
           // An empty plugin login means the request is sent without credentials.
-          networkCredential = parsingPluginByUrl.ImgLnkLogin == "" ? (NetworkCredential) null : new NetworkCredential(parsingPluginByUrl.ImgLnkLogin, parsingPluginByUrl.ImgLnkPassword);
+          networkCredential = parsingPlugin.ImgLnkLogin == "" ? null : new NetworkCredential(parsingPlugin.ImgLnkLogin, parsingPlugin.ImgLnkPassword);
           if (!worker.CancellationPending)
           {
-            this.WriteMessageToLog("Downloading page [" + pageNumber.ToString() + "/" + (object) this.pagesToDownload.Count + "]...", this.HeaderMsgColor);
+            this.WriteMessageToLog("Downloading page [" + pageNumber.ToString() + "/" + this.pagesToDownload.Count + "]...", this.HeaderMsgColor);
             this.WriteMessageToLog("URL: " + pageUrl, this.CommentMsgColor);
-            HttpWebRequest httpWebRequest = (HttpWebRequest) WebRequest.Create(pageUrl);
-            httpWebRequest.UserAgent = Options.Instance.httpUserAgent;
-            httpWebRequest.KeepAlive = false;
-            httpWebRequest.CookieContainer = cookieContainer;
-            httpWebRequest.Credentials = (ICredentials) networkCredential;
-            httpWebRequest.ProtocolVersion = HttpVersion.Version10;
-            using HttpWebResponse response = (HttpWebResponse) httpWebRequest.GetResponse();
+            HttpWebRequest request = (HttpWebRequest) WebRequest.Create(pageUrl);
+            request.UserAgent = Options.Instance.httpUserAgent;
+            request.KeepAlive = false;
+            request.CookieContainer = cookieContainer;
+            request.Credentials = networkCredential;
+            request.ProtocolVersion = HttpVersion.Version10;
+            using HttpWebResponse response = (HttpWebResponse) request.GetResponse();
             // Only a "utf-8" charset is read as UTF-8. Any other charset is read with the system
             // default code page. A null CharacterSet throws here, and the outer catch skips the
             // page; the response is closed on the way out.
             encoding = response.CharacterSet.ToLower() == "utf-8" ? Encoding.UTF8 : Encoding.Default;
-            StreamReader streamReader = new StreamReader(response.GetResponseStream(), encoding);
-            pageCode = streamReader.ReadToEnd();
-            streamReader.Close();
-            streamReader.Dispose();
+            StreamReader reader = new StreamReader(response.GetResponseStream(), encoding);
+            pageCode = reader.ReadToEnd();
+            reader.Close();
+            reader.Dispose();
             response.Close();
             pageCode = HttpUtility.HtmlDecode(pageCode);
-            allPagesCode = allPagesCode + "href=\"http://NEWNAME=" + pageUrl + "--" + NewFolderName + "\"src=\"http://nedkartinki\" " + pageCode;
+            allPagesCode = allPagesCode + "href=\"http://NEWNAME=" + pageUrl + "--" + newFolderName + "\"src=\"http://nedkartinki\" " + pageCode;
             this.WriteMessageToLog("Completed!", this.SuccessMsgColor);
-            if (parsingPluginByUrl.ThanksgivingRegEx != "")
+            if (parsingPlugin.ThanksgivingRegEx != "")
             {
               try
               {
-                this.WriteMessageToLog("Thanksgiving (plugin " + parsingPluginByUrl.PluginName + ")...", this.HeaderMsgColor);
-                Regex regex = new Regex(parsingPluginByUrl.ThanksgivingRegEx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                MatchCollection matchCollection = regex.Matches(pageCode);
-                if (matchCollection.Count != 0)
+                this.WriteMessageToLog("Thanksgiving (plugin " + parsingPlugin.PluginName + ")...", this.HeaderMsgColor);
+                Regex regex = new Regex(parsingPlugin.ThanksgivingRegEx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                MatchCollection matches = regex.Matches(pageCode);
+                if (matches.Count != 0)
                 {
                   // The match index is 1-based and clamped to the last match. For example, an
                   // index of 3 with 2 matches uses the second match. A value of 0 or less gives a
                   // negative index, which throws and is logged as a thanks error.
-                  int matchIndex = Math.Min(parsingPluginByUrl.ThanksgivingMatchIndex - 1, matchCollection.Count - 1);
-                  string thanksUrl = matchCollection[matchIndex].Groups["lnk"].Value;
+                  int matchIndex = Math.Min(parsingPlugin.ThanksgivingMatchIndex - 1, matches.Count - 1);
+                  string thanksUrl = matches[matchIndex].Groups["lnk"].Value;
                   thanksUrl = HttpUtility.HtmlDecode(thanksUrl);
-                  thanksUrl = PluginControl.Instance.AddUrlPrefix(thanksUrl, pageUrl, parsingPluginByUrl.ParsePageCodeBaseURL);
+                  thanksUrl = PluginControl.Instance.AddUrlPrefix(thanksUrl, pageUrl, parsingPlugin.ParsePageCodeBaseURL);
                   this.WriteMessageToLog("URL: " + thanksUrl, this.CommentMsgColor);
                   HttpWebRequest thanksRequest = (HttpWebRequest) WebRequest.Create(thanksUrl);
                   thanksRequest.UserAgent = Options.Instance.httpUserAgent;
@@ -98,7 +98,7 @@ namespace DRARETRO
                   thanksRequest.KeepAlive = false;
                   thanksRequest.CookieContainer = cookieContainer;
                   thanksRequest.ProtocolVersion = HttpVersion.Version10;
-                  ((HttpWebResponse) thanksRequest.GetResponse()).Close();
+                  thanksRequest.GetResponse().Close();
                   this.WriteMessageToLog("Completed!", this.SuccessMsgColor);
                 }
                 else
@@ -109,17 +109,17 @@ namespace DRARETRO
                 this.WriteMessageToLog("Thnx error: " + ex.Message, this.ErrorMsgColor);
               }
             }
-            if (parsingPluginByUrl.MultiPageTemplate != "")
+            if (parsingPlugin.MultiPageTemplate != "")
             {
-              this.WriteMessageToLog("Searching for other pages of a multi-page thread (plugin " + parsingPluginByUrl.PluginName + ")...", this.HeaderMsgColor);
-              MatchCollection pageMatches = (MatchCollection) null;
+              this.WriteMessageToLog("Searching for other pages of a multi-page thread (plugin " + parsingPlugin.PluginName + ")...", this.HeaderMsgColor);
+              MatchCollection pageMatches = null;
               string nextPageUrl = "";
               string pattern = "";
-              for (int index = 0; index < parsingPluginByUrl.MultiPageMaxPages; ++index)
+              for (int index = 0; index < parsingPlugin.MultiPageMaxPages; ++index)
               {
                 // {PINDEX} is replaced with first + increment * index. For example, first 2 and
                 // increment 20 give 2, 22, 42 and so on for index 0, 1, 2.
-                pattern = parsingPluginByUrl.MultiPageTemplate.Replace("{PINDEX}", (parsingPluginByUrl.MultiPageFirstIndex + parsingPluginByUrl.MultiPageIndexIncrement * index).ToString());
+                pattern = parsingPlugin.MultiPageTemplate.Replace("{PINDEX}", (parsingPlugin.MultiPageFirstIndex + parsingPlugin.MultiPageIndexIncrement * index).ToString());
                 Regex regex = new Regex(pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 pageCode = HttpUtility.HtmlDecode(pageCode);
                 pageCode = pageCode.Replace("'", "\"");
@@ -128,12 +128,12 @@ namespace DRARETRO
                 pageMatches = regex.Matches(pageCode);
                 if (pageMatches.Count > 0)
                 {
-                  this.SetMainWindowHeader(this.appName + " - Downloading page... [" + pageNumber.ToString() + "(" + (index + 1).ToString() + ")/" + (object) this.pagesToDownload.Count + "]");
+                  this.SetMainWindowHeader(this.appName + " - Downloading page... [" + pageNumber.ToString() + "(" + (index + 1).ToString() + ")/" + this.pagesToDownload.Count + "]");
                   nextPageUrl = pageMatches[0].Value;
                   nextPageUrl = HttpUtility.UrlDecode(nextPageUrl);
                   // Unescapes "\/" sequences, as found in links embedded in scripts.
                   nextPageUrl = nextPageUrl.Replace("\\/", "/");
-                  nextPageUrl = PluginControl.Instance.AddUrlPrefix(nextPageUrl, pageUrl, parsingPluginByUrl.ParsePageCodeBaseURL);
+                  nextPageUrl = PluginControl.Instance.AddUrlPrefix(nextPageUrl, pageUrl, parsingPlugin.ParsePageCodeBaseURL);
                   this.WriteMessageToLog(nextPageUrl, this.CommentMsgColor);
                   try
                   {
@@ -141,7 +141,7 @@ namespace DRARETRO
                     nextPageRequest.UserAgent = Options.Instance.httpUserAgent;
                     nextPageRequest.KeepAlive = false;
                     nextPageRequest.CookieContainer = cookieContainer;
-                    nextPageRequest.Credentials = (ICredentials) networkCredential;
+                    nextPageRequest.Credentials = networkCredential;
                     nextPageRequest.ProtocolVersion = HttpVersion.Version10;
                     using HttpWebResponse nextPageResponse = (HttpWebResponse) nextPageRequest.GetResponse();
                     encoding = nextPageResponse.CharacterSet.ToLower() == "utf-8" ? Encoding.UTF8 : Encoding.Default;
@@ -181,7 +181,7 @@ namespace DRARETRO
         }
       }
       this.SetMainWindowHeader(this.appName);
-      e.Result = (object) allPagesCode;
+      e.Result = allPagesCode;
     }
 		
 		/// <summary>
@@ -224,7 +224,7 @@ namespace DRARETRO
             if (this.pageIsMultiSet)
             {
               this.Text = this.appName + " - Analysing multithread page...";
-              this.MultiSetAnalyseBW.RunWorkerAsync((object) new string[2]{ pageCode, this.AddressBox.Text });
+              this.MultiSetAnalyseBW.RunWorkerAsync(new string[2]{ pageCode, this.AddressBox.Text });
             }
             else
             {
@@ -238,24 +238,24 @@ namespace DRARETRO
                 Regex regex = new Regex("<title>(?<ptl>.+?)</title>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
                 int titleMatchIndex = 1;
                 int titleMaxLength = 150;
-                Plugin parsingPluginByUrl = PluginControl.Instance.GetParsingPluginByURL(this.AddressBox.Text);
-                if (parsingPluginByUrl.PostTitleRegEx != "")
+                Plugin parsingPlugin = PluginControl.Instance.GetParsingPluginByURL(this.AddressBox.Text);
+                if (parsingPlugin.PostTitleRegEx != "")
                 {
-                  regex = new Regex(parsingPluginByUrl.PostTitleRegEx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                  regex = new Regex(parsingPlugin.PostTitleRegEx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
                   // The plugin's match index is 1-based and clamped to the last match, in the same
                   // way as the thanks index.
-                  titleMatchIndex = parsingPluginByUrl.PostTitleMatchIndex;
-                  titleMaxLength = parsingPluginByUrl.PostTitleMaxLength;
-                  this.WriteMessageToLog("Using user-defined regular expression (plugin " + parsingPluginByUrl.PluginName + ")", this.HeaderMsgColor);
+                  titleMatchIndex = parsingPlugin.PostTitleMatchIndex;
+                  titleMaxLength = parsingPlugin.PostTitleMaxLength;
+                  this.WriteMessageToLog("Using user-defined regular expression (plugin " + parsingPlugin.PluginName + ")", this.HeaderMsgColor);
                 }
                 else
                   this.WriteMessageToLog("Using default regular expression", this.HeaderMsgColor);
                 this.WriteMessageToLog(regex.ToString(), this.CommentMsgColor);
-                MatchCollection matchCollection = regex.Matches(translitStr);
-                if (matchCollection.Count != 0)
+                MatchCollection matches = regex.Matches(translitStr);
+                if (matches.Count != 0)
                 {
-                  int index = Math.Min(titleMatchIndex - 1, matchCollection.Count - 1);
-                  translitStr = matchCollection[index].Groups["ptl"].Value.Trim();
+                  int index = Math.Min(titleMatchIndex - 1, matches.Count - 1);
+                  translitStr = matches[index].Groups["ptl"].Value.Trim();
                   this.WriteMessageToLog("Subfolder name found:", this.SuccessMsgColor);
                   this.WriteMessageToLog(translitStr, this.CommentMsgColor);
                 }
@@ -290,7 +290,7 @@ namespace DRARETRO
                   this.AddressBox.Text
                 };
                 this.Text = this.appName + " - Analysing page...";
-                this.AnalyseBWorker.RunWorkerAsync((object) analyseArgs);
+                this.AnalyseBWorker.RunWorkerAsync(analyseArgs);
               }
               else
               {
@@ -317,16 +317,16 @@ namespace DRARETRO
                     specifyNameDialog.FilenameBox.Text = this.DefaultFileNameBox.Text;
                     specifyNameDialog.SubDirNameBox.Text = subFolderName;
                     foreach (string fileName in this.DefaultFileNameBox.Items)
-                      specifyNameDialog.FilenameBox.Items.Add((object) fileName);
-                    foreach (object key in (IEnumerable) this.CategoriesTable.Keys)
+                      specifyNameDialog.FilenameBox.Items.Add(fileName);
+                    foreach (object key in this.CategoriesTable.Keys)
                       specifyNameDialog.CategoryBox.Items.Add(key);
                   }
                   if (specifyNameDialog.ShowDialog() == DialogResult.OK)
                   {
                     // The category folder, if any, comes before the subfolder. For example,
                     // category "A" and subfolder "B" give "\\A\\B" under the default folder.
-                    if (specifyNameDialog.CategoryBox.Text != "" && this.CategoriesTable.ContainsKey((object) specifyNameDialog.CategoryBox.Text))
-                      subPath = "\\" + this.CategoriesTable[(object) specifyNameDialog.CategoryBox.Text];
+                    if (specifyNameDialog.CategoryBox.Text != "" && this.CategoriesTable.ContainsKey(specifyNameDialog.CategoryBox.Text))
+                      subPath = "\\" + this.CategoriesTable[specifyNameDialog.CategoryBox.Text];
                     if (specifyNameDialog.SubDirNameBox.Text != "")
                       subPath = subPath + "\\" + specifyNameDialog.SubDirNameBox.Text;
                     if (specifyNameDialog.FilenameBox.Text != "")
@@ -335,12 +335,12 @@ namespace DRARETRO
                       this.StartingNumberBox.Value = specifyNameDialog.StartingNumberBox.Value;
                     foreach (string fileName in specifyNameDialog.FilenameBox.Items)
                     {
-                      if (!this.DefaultFileNameBox.Items.Contains((object) fileName))
-                        this.DefaultFileNameBox.Items.Add((object) fileName);
+                      if (!this.DefaultFileNameBox.Items.Contains(fileName))
+                        this.DefaultFileNameBox.Items.Add(fileName);
                     }
-                    if (!this.DefaultFileNameBox.Items.Contains((object) specifyNameDialog.FilenameBox.Text))
+                    if (!this.DefaultFileNameBox.Items.Contains(specifyNameDialog.FilenameBox.Text))
                     {
-                      this.DefaultFileNameBox.Items.Add((object) specifyNameDialog.FilenameBox.Text);
+                      this.DefaultFileNameBox.Items.Add(specifyNameDialog.FilenameBox.Text);
                       this.WaitLinksList.Focus();
                     }
                     string[] analyseArgs = new string[5]
@@ -352,7 +352,7 @@ namespace DRARETRO
                       this.AddressBox.Text
                     };
                     this.Text = this.appName + " - Analysing page...";
-                    this.AnalyseBWorker.RunWorkerAsync((object) analyseArgs);
+                    this.AnalyseBWorker.RunWorkerAsync(analyseArgs);
                   }
                   else
                     this.SetDefaultValues();
@@ -455,7 +455,7 @@ namespace DRARETRO
       BackgroundWorker worker = sender as BackgroundWorker;
       List<ListViewItem> foundLinks = new List<ListViewItem>();
       string[] analyseArgs = (string[]) e.Argument;
-      string pageCode = analyseArgs[0].ToString();
+      string pageCode = analyseArgs[0];
       // Single quotes become double quotes so the link regex, which only understands double-quoted
       // values, also matches single-quoted attributes.
       pageCode = HttpUtility.HtmlDecode(pageCode).Replace("'", "\"");
@@ -482,23 +482,23 @@ namespace DRARETRO
           setName = "Unknown";
       }
       int processedCount = 0;
-      int upp = 0;
+      int fileNumberOffset = 0;
       this.WriteMessageToLog("Parsing page: " + from, this.HeaderMsgColor);
-      Plugin parsingPluginByUrl = PluginControl.Instance.GetParsingPluginByURL(from);
+      Plugin parsingPlugin = PluginControl.Instance.GetParsingPluginByURL(from);
       string baseUrl = "";
-      if (parsingPluginByUrl.ParsePageCodeBaseURL != "")
+      if (parsingPlugin.ParsePageCodeBaseURL != "")
       {
-        baseUrl = parsingPluginByUrl.ParsePageCodeBaseURL;
-        this.WriteMessageToLog("Using user-defined base URL (plugin " + parsingPluginByUrl.PluginName + ")", this.HeaderMsgColor);
+        baseUrl = parsingPlugin.ParsePageCodeBaseURL;
+        this.WriteMessageToLog("Using user-defined base URL (plugin " + parsingPlugin.PluginName + ")", this.HeaderMsgColor);
         this.WriteMessageToLog(baseUrl, this.CommentMsgColor);
       }
       if (Options.Instance.SubdirForEachPost)
       {
-        if (parsingPluginByUrl.PostDelimiter != "")
+        if (parsingPlugin.PostDelimiter != "")
         {
-          pageCode = pageCode.Replace(parsingPluginByUrl.PostDelimiter, " \"href=\"http://POSTCOUNT\"src=\"http://nedkartinki\" ");
-          this.WriteMessageToLog("Using user-defined post delimiter (plugin " + parsingPluginByUrl.PluginName + ")", this.HeaderMsgColor);
-          this.WriteMessageToLog(parsingPluginByUrl.PostDelimiter, this.CommentMsgColor);
+          pageCode = pageCode.Replace(parsingPlugin.PostDelimiter, " \"href=\"http://POSTCOUNT\"src=\"http://nedkartinki\" ");
+          this.WriteMessageToLog("Using user-defined post delimiter (plugin " + parsingPlugin.PluginName + ")", this.HeaderMsgColor);
+          this.WriteMessageToLog(parsingPlugin.PostDelimiter, this.CommentMsgColor);
         }
         pageCode = pageCode.Replace("postcount=", " \"href=\"http://POSTCOUNT\"src=\"http://nedkartinki\" ");
       }
@@ -506,14 +506,14 @@ namespace DRARETRO
       // it is a src, its value becomes "prv". Quoted values keep inner text only, and unquoted
       // values run to the next whitespace.
       Regex regex = new Regex("href\\s*=\\s*(?:\"\\s*(?<lnk>[^\"]+?)\\s*\"|(?<lnk>\\S+)).*?(?=src|href|/html)(?(src)(?:src\\s*=\\s*(?:\"\\s*(?<prv>[^\"]+?)\\s*\"|(?<prv>\\S+))))", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-      if (parsingPluginByUrl.ParsePageCodeRegEx != "")
+      if (parsingPlugin.ParsePageCodeRegEx != "")
       {
         try
         {
           // If the plugin pattern fails to compile, the default pattern built above stays in use
           // and only the error is logged.
-          regex = new Regex(parsingPluginByUrl.ParsePageCodeRegEx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
-          this.WriteMessageToLog("Using user-defined regular expression (plugin " + parsingPluginByUrl.PluginName + ")", this.HeaderMsgColor);
+          regex = new Regex(parsingPlugin.ParsePageCodeRegEx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+          this.WriteMessageToLog("Using user-defined regular expression (plugin " + parsingPlugin.PluginName + ")", this.HeaderMsgColor);
         }
         catch (Exception ex)
         {
@@ -523,31 +523,31 @@ namespace DRARETRO
       else
         this.WriteMessageToLog("Using default regular expression", this.HeaderMsgColor);
       this.WriteMessageToLog(regex.ToString(), this.CommentMsgColor);
-      MatchCollection matchCollection = regex.Matches(pageCode);
+      MatchCollection matches = regex.Matches(pageCode);
       string imageLink = "";
       string previewLink = "";
-      int count = matchCollection.Count;
+      int count = matches.Count;
       if (count > 0)
-        this.WriteMessageToLog("Pairs matched: " + (object) count + "\n", this.SuccessMsgColor);
+        this.WriteMessageToLog("Pairs matched: " + count + "\n", this.SuccessMsgColor);
       else
         this.WriteMessageToLog("Regular expression returned no matches!\n", this.ErrorMsgColor);
-      foreach (Match match in matchCollection)
+      foreach (Match match in matches)
       {
         if (worker.CancellationPending)
           break;
-        if (parsingPluginByUrl.ImageLinkTemplate != "")
+        if (parsingPlugin.ImageLinkTemplate != "")
         {
-          imageLink = parsingPluginByUrl.ImageLinkTemplate;
+          imageLink = parsingPlugin.ImageLinkTemplate;
           for (int index = 1; index < match.Groups.Count; ++index)
-            imageLink = imageLink.Replace("{RXG" + (object) index + "}", match.Groups[index].Value);
+            imageLink = imageLink.Replace("{RXG" + index + "}", match.Groups[index].Value);
         }
         else
           imageLink = match.Groups["lnk"].Value;
-        if (parsingPluginByUrl.PreviewLinkTemplate != "")
+        if (parsingPlugin.PreviewLinkTemplate != "")
         {
-          previewLink = parsingPluginByUrl.PreviewLinkTemplate;
+          previewLink = parsingPlugin.PreviewLinkTemplate;
           for (int index = 1; index < match.Groups.Count; ++index)
-            previewLink = previewLink.Replace("{RXG" + (object) index + "}", match.Groups[index].Value);
+            previewLink = previewLink.Replace("{RXG" + index + "}", match.Groups[index].Value);
         }
         else
           previewLink = match.Groups["prv"].Value;
@@ -575,13 +575,13 @@ namespace DRARETRO
               from = imageLink.Remove(nameStart);
             }
             postNumber = 1;
-            upp = 0;
+            fileNumberOffset = 0;
           }
           else if (imageLink == "http://POSTCOUNT")
           {
-            currentFolderName = rootFolderName + "\\Post #" + (object) postNumber;
+            currentFolderName = rootFolderName + "\\Post #" + postNumber;
             ++postNumber;
-            upp = 0;
+            fileNumberOffset = 0;
           }
           else
           {
@@ -595,7 +595,7 @@ namespace DRARETRO
               {
                 if (Options.Instance.GetForumLinks)
                 {
-                  ListViewItem listViewItem = new ListViewItem(new string[7]
+                  ListViewItem item = new ListViewItem(new string[7]
                   {
                     "[URL=" + imageLink + "][IMG]" + previewLink + "[/IMG][/URL]",
                     setName,
@@ -605,8 +605,8 @@ namespace DRARETRO
                     "",
                     ""
                   });
-                  listViewItem.Checked = true;
-                  foundLinks.Add(listViewItem);
+                  item.Checked = true;
+                  foundLinks.Add(item);
                 }
                 else
                 {
@@ -675,40 +675,40 @@ namespace DRARETRO
                   }
                   // Duplicates are checked by item text, which is the final image link, against
                   // links already found in this run only.
-                  if (imageLink != null && !foundLinks.Exists(new Predicate<ListViewItem>(lst => lst.Text == imageLink)))
+                  if (imageLink != null && !foundLinks.Exists(found => found.Text == imageLink))
                   {
-                    ListViewItem listViewItem = new ListViewItem(new string[7]
+                    ListViewItem item = new ListViewItem(new string[7]
                     {
                       imageLink,
-                      currentFolderName + this.NewFileName(startingFilename, newFileNameNumber + upp, rootFolderName),
+                      currentFolderName + this.NewFileName(startingFilename, newFileNameNumber + fileNumberOffset, rootFolderName),
                       previewLink,
                       "",
                       "New",
                       plugin.PluginName.ToLower(),
                       PluginControl.Instance.ValidateFileName(previewLink)
                     });
-                    listViewItem.Checked = true;
-                    foundLinks.Add(listViewItem);
+                    item.Checked = true;
+                    foundLinks.Add(item);
                   }
                   else
                   {
                     // A duplicate or null link takes no number: this decrement cancels the
                     // increment below, so the next file reuses the same number.
-                    --upp;
+                    --fileNumberOffset;
                   }
                 }
                 // Runs only for the first plugin whose conditions match, because of the break that
                 // follows. Links no plugin accepts take no file number.
-                ++upp;
+                ++fileNumberOffset;
                 break;
               }
             }
           }
           ++processedCount;
         }
-        this.SetMainWindowHeader(this.appName + " - Analysing page... [" + (object) processedCount + "/" + (object) count + "]");
+        this.SetMainWindowHeader(this.appName + " - Analysing page... [" + processedCount + "/" + count + "]");
       }
-      e.Result = (object) foundLinks;
+      e.Result = foundLinks;
     }
 		
 		private void AnalyseBWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -729,7 +729,7 @@ namespace DRARETRO
           this.TrayIcon.ShowBalloonTip(600000, "Please wait", "Adding links...", ToolTipIcon.Warning);
           ListViewItem[] items = new ListViewItem[count];
           this.JustFoundLinks.CopyTo(items);
-          lock (DRARETRO.MainWindow.lockObject)
+          lock (lockObject)
           {
             this.WaitLinksList.Items.AddRange(items);
             this.WaitItemsCount += count;
@@ -738,7 +738,7 @@ namespace DRARETRO
           this.Text = this.appName + " - " + count.ToString() + " link" + this.getEnding(count) + " found";
           this.MainTabControl.TabPages[0].Text = "Wait - " + this.WaitItemsCount.ToString();
           if (this.StartingNumberBox.Enabled)
-            this.StartingNumberBox.Value = this.StartingNumberBox.Value + (Decimal) count;
+            this.StartingNumberBox.Value = this.StartingNumberBox.Value + count;
           if (this.AgentActive)
             Agent.myAgent.AgentCurrent.Text = "C: " + count.ToString();
           this.SaveRecentLinks(Options.Instance.ProgramDirectory + "\\RecentLinks.xml");
@@ -774,21 +774,15 @@ namespace DRARETRO
     {
       if (this.ProgressBar.InvokeRequired)
       {
-        MethodInvoker method = new MethodInvoker(this.AddProgressMaximum);
-        this.Invoke((Delegate) method);
+        this.Invoke(new MethodInvoker(this.AddProgressMaximum));
       }
       else
       {
-        ProgressBar progressBar = this.ProgressBar;
-        int maximum = progressBar.Maximum;
-        progressBar.Maximum = maximum + 1;
+        this.ProgressBar.Maximum++;
         if (!this.AgentActive)
           return;
         Agent.myAgent.AgentProgressBar.Maximum = this.ProgressBar.Maximum;
-        Label agentTotal = Agent.myAgent.AgentTotal;
-        string prefix = "T: ";
-        maximum = Agent.myAgent.AgentProgressBar.Maximum;
-        agentTotal.Text = prefix + maximum.ToString();
+        Agent.myAgent.AgentTotal.Text = "T: " + Agent.myAgent.AgentProgressBar.Maximum.ToString();
       }
     }
 		
@@ -796,24 +790,18 @@ namespace DRARETRO
     {
       if (this.ProgressBar.InvokeRequired)
       {
-        MethodInvoker method = new MethodInvoker(this.SubtractProgressMaximum);
-        this.Invoke((Delegate) method);
+        this.Invoke(new MethodInvoker(this.SubtractProgressMaximum));
       }
       else
       {
         // Never lowers the maximum below zero.
         if (this.ProgressBar.Maximum <= 0)
           return;
-        ProgressBar progressBar = this.ProgressBar;
-        int maximum = progressBar.Maximum;
-        progressBar.Maximum = maximum - 1;
+        this.ProgressBar.Maximum--;
         if (!this.AgentActive)
           return;
         Agent.myAgent.AgentProgressBar.Maximum = this.ProgressBar.Maximum;
-        Label agentTotal = Agent.myAgent.AgentTotal;
-        string prefix = "T: ";
-        maximum = Agent.myAgent.AgentProgressBar.Maximum;
-        agentTotal.Text = prefix + maximum.ToString();
+        Agent.myAgent.AgentTotal.Text = "T: " + Agent.myAgent.AgentProgressBar.Maximum.ToString();
       }
     }
 		
