@@ -29,15 +29,15 @@ namespace DRARETRO
 
         // userFile: a file the user chose, whose error is only reported (no rename, no close).
         // replace: the lists are emptied once the file has been read.
-        private void LoadRecentLinks(string Path, bool userFile = false, bool replace = false)
+        private void LoadRecentLinks(string path, bool userFile = false, bool replace = false)
         {
-            if (File.Exists(Path))
+            if (File.Exists(path))
             {
                 try
                 {
                     this.TrayIcon.ShowBalloonTip(600000, "Please wait", "Reading links...", ToolTipIcon.Warning);
 
-                    RecentLinksControl.LoadRecentLinks(ref RecentLinks.Instance, Path);
+                    RecentLinksControl.LoadRecentLinks(ref RecentLinks.Instance, path);
 
                     List<ListViewItem> wItems = new List<ListViewItem>();
                     List<ListViewItem> cItems = new List<ListViewItem>();
@@ -126,12 +126,12 @@ namespace DRARETRO
                 {
                     try
                     {
-                        FileInfo fi = new FileInfo(Path);
+                        FileInfo fi = new FileInfo(path);
                         string badName = "bad_" + fi.Name;
                         // The broken file is renamed with a "bad_" prefix so the next start does
                         // not fail on it again. Replace acts on every place the file name appears
                         // in the path. A failed rename is ignored.
-                        if (!userFile) File.Move(Path, Path.Replace(fi.Name, badName));
+                        if (!userFile) File.Move(path, path.Replace(fi.Name, badName));
                     }
                     catch { }
                     MessageBox.Show(error.Message, "Loading recent files error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -174,18 +174,18 @@ namespace DRARETRO
 
                     if (currentPlugin.RedirectRulesList.Count > 0)
                     {
-                        bool need_to_resave = false;
+                        bool needToResave = false;
                         for (int i = 0; i < currentPlugin.RedirectRulesList.Count; i++)
                             if (currentPlugin.RedirectRulesList[i].Length < 8)
                             {
                                 // A rule with fewer than 8 entries is padded to 8 with an empty
                                 // last entry. Entries 0 to 6 must exist. A shorter rule throws
                                 // here, the per-file catch logs it, and that plugin is skipped.
-                                string[] newArr = { currentPlugin.RedirectRulesList[i][0], currentPlugin.RedirectRulesList[i][1], currentPlugin.RedirectRulesList[i][2], currentPlugin.RedirectRulesList[i][3], currentPlugin.RedirectRulesList[i][4], currentPlugin.RedirectRulesList[i][5], currentPlugin.RedirectRulesList[i][6], "" };
-                                currentPlugin.RedirectRulesList[i] = newArr;
-                                need_to_resave = true;
+                                string[] paddedRule = { currentPlugin.RedirectRulesList[i][0], currentPlugin.RedirectRulesList[i][1], currentPlugin.RedirectRulesList[i][2], currentPlugin.RedirectRulesList[i][3], currentPlugin.RedirectRulesList[i][4], currentPlugin.RedirectRulesList[i][5], currentPlugin.RedirectRulesList[i][6], "" };
+                                currentPlugin.RedirectRulesList[i] = paddedRule;
+                                needToResave = true;
                             }
-                        if (need_to_resave)
+                        if (needToResave)
                         {
                             // The padded rules are saved and the plugin is reloaded, so the object
                             // in memory matches the file on disk.
@@ -376,20 +376,20 @@ namespace DRARETRO
 
                 if (Uri.IsWellFormedUriString(url, UriKind.Absolute))
                 {
-                    CookieContainer tSource = new CookieContainer();
-                    string tDomain = null;
+                    CookieContainer cookies = new CookieContainer();
+                    string domain = null;
                     // A cookie is sent only when its domain, with a leading dot removed, occurs
                     // anywhere in the URL. For example ".example.com" becomes "example.com" and
                     // matches any URL containing that text.
-                    foreach (Cookie oCookie in this.Cookies)
+                    foreach (Cookie cookie in this.Cookies)
                     {
-                        tDomain = oCookie.Domain;
-                        if (tDomain.StartsWith("."))
-                            tDomain = tDomain.Substring(1);
+                        domain = cookie.Domain;
+                        if (domain.StartsWith("."))
+                            domain = domain.Substring(1);
 
-                        if (url.Contains(tDomain))
+                        if (url.Contains(domain))
                         {
-                            tSource.Add(oCookie);
+                            cookies.Add(cookie);
                         }
                     }
 
@@ -403,7 +403,7 @@ namespace DRARETRO
                     try
                     {
                         HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-                        request.CookieContainer = tSource;
+                        request.CookieContainer = cookies;
                         // With a 5000 ms timeout, a slow server raises an exception here; it is
                         // logged and the buffer keeps the default encoding.
                         request.Timeout = 5000;
@@ -563,44 +563,43 @@ namespace DRARETRO
                     }
                 }
 
-                using (FoundSets FoundLinks = new FoundSets())
+                using (FoundSets foundSets = new FoundSets())
                 {
-                    FoundLinks.MultiLinksMass = links;
+                    foundSets.MultiLinksMass = links;
 
-                    if (FoundLinks.ShowDialog() == DialogResult.OK)
+                    if (foundSets.ShowDialog() == DialogResult.OK)
                     {
                         links.Clear();
 
-                        for (int i = 0; i < FoundLinks.Links.Count; i++)
+                        for (int i = 0; i < foundSets.Links.Count; i++)
                         {
                             // Gray links are left out. Index i is also used for SubDirNameBoxes,
                             // so both collections must line up.
-                            if (FoundLinks.Links[i].LinkColor != Color.Gray)
+                            if (foundSets.Links[i].LinkColor != Color.Gray)
                             {
-                                string[] skey = new string[2] { FoundLinks.Links[i].Text, FoundLinks.SubDirNameBoxes[i].Text };
-                                links.Add(skey);
+                                links.Add(new string[2] { foundSets.Links[i].Text, foundSets.SubDirNameBoxes[i].Text });
                             }
                         }
 
                         if (links.Count > 0)
                         {
-                            using (SpecifyNameDialog SpecifyName = new SpecifyNameDialog())
+                            using (SpecifyNameDialog specifyNameDialog = new SpecifyNameDialog())
                             {
                                 #region Формирование данных в диалоге
 
-                                SpecifyName.StartingNumberBox.Value = StartingNumberBox.Value;
-                                SpecifyName.FilenameBox.Text = DefaultFileNameBox.Text;
+                                specifyNameDialog.StartingNumberBox.Value = StartingNumberBox.Value;
+                                specifyNameDialog.FilenameBox.Text = DefaultFileNameBox.Text;
                                 foreach (string item in DefaultFileNameBox.Items)
-                                    SpecifyName.FilenameBox.Items.Add(item);
+                                    specifyNameDialog.FilenameBox.Items.Add(item);
 
                                 // формирование списка категории сетов
                                 // forming a list of set names categories
                                 foreach (Object category in CategoriesTable.Keys)
-                                    SpecifyName.CategoryBox.Items.Add(category);
+                                    specifyNameDialog.CategoryBox.Items.Add(category);
 
                                 #endregion
 
-                                if (SpecifyName.ShowDialog() == DialogResult.OK)
+                                if (specifyNameDialog.ShowDialog() == DialogResult.OK)
                                 {
                                     #region Присваивание значений из диалога - переменным
 
@@ -610,31 +609,31 @@ namespace DRARETRO
                                     // subdir stays null when there is no category or subfolder.
                                     // With only a subfolder it becomes "\name", because null joins
                                     // as empty text.
-                                    if (SpecifyName.CategoryBox.Text != "" && CategoriesTable.ContainsKey(SpecifyName.CategoryBox.Text))
-                                        subdir = @"\" + CategoriesTable[SpecifyName.CategoryBox.Text];
+                                    if (specifyNameDialog.CategoryBox.Text != "" && CategoriesTable.ContainsKey(specifyNameDialog.CategoryBox.Text))
+                                        subdir = @"\" + CategoriesTable[specifyNameDialog.CategoryBox.Text];
 
-                                    if (SpecifyName.SubDirNameBox.Text != "")
-                                        subdir += @"\" + SpecifyName.SubDirNameBox.Text;
+                                    if (specifyNameDialog.SubDirNameBox.Text != "")
+                                        subdir += @"\" + specifyNameDialog.SubDirNameBox.Text;
 
                                     // если заполнено поле - выставляем его введенным значением
                                     // if the field is populated - set an entered value
-                                    if (SpecifyName.FilenameBox.Text != "")
-                                        DefaultFileNameBox.Text = SpecifyName.FilenameBox.Text;
+                                    if (specifyNameDialog.FilenameBox.Text != "")
+                                        DefaultFileNameBox.Text = specifyNameDialog.FilenameBox.Text;
 
                                     // если включен бокс выставления номера - перезаписываем его
                                     // if included box display of the number - overwrite it
                                     if (StartingNumberBox.Enabled)
-                                        StartingNumberBox.Value = SpecifyName.StartingNumberBox.Value;
+                                        StartingNumberBox.Value = specifyNameDialog.StartingNumberBox.Value;
 
                                     // сохраняем введенные названия в историю
                                     // save entered name in the history
-                                    foreach (string item in SpecifyName.FilenameBox.Items)
+                                    foreach (string item in specifyNameDialog.FilenameBox.Items)
                                         if (!DefaultFileNameBox.Items.Contains(item))
                                             DefaultFileNameBox.Items.Add(item);
 
-                                    if (!DefaultFileNameBox.Items.Contains(SpecifyName.FilenameBox.Text))
+                                    if (!DefaultFileNameBox.Items.Contains(specifyNameDialog.FilenameBox.Text))
                                     {
-                                        DefaultFileNameBox.Items.Add(SpecifyName.FilenameBox.Text);
+                                        DefaultFileNameBox.Items.Add(specifyNameDialog.FilenameBox.Text);
                                         WaitLinksList.Focus();
                                     }
 
@@ -642,19 +641,19 @@ namespace DRARETRO
 
                                     #region Обработка многопоточной закачки - Multithreads download processing
 
-                                    string u = "";
+                                    string allPagesCode = "";
                                     StreamReader sr = null;
-                                    foreach (string[] i in links)
+                                    foreach (string[] link in links)
                                     {
                                         try
                                         {
                                             // A page file that cannot be read is skipped, so the
                                             // buffer holds only the pages that were read.
-                                            sr = new StreamReader(i[0], Encoding.Default);
+                                            sr = new StreamReader(link[0], Encoding.Default);
                                             string buf = sr.ReadToEnd();
                                             sr.Close();
                                             sr.Dispose();
-                                            u += "href=\"http://NEWNAME=" + i[0] + "--" + i[1] + "\"src=\"http://nedkartinki\" " + buf;
+                                            allPagesCode += "href=\"http://NEWNAME=" + link[0] + "--" + link[1] + "\"src=\"http://nedkartinki\" " + buf;
                                         }
                                         catch (Exception)
                                         {
@@ -668,7 +667,7 @@ namespace DRARETRO
                                     }
 
                                     // формируем данные для передачи в AnalyseBWorker - Form the data to pass to AnalyseBWorker
-                                    string[] pageContentArr = { u, DefaultFolderBox.Text + subdir, DefaultFileNameBox.Text, "1", AddressBox.Text };
+                                    string[] analyseArgs = { allPagesCode, DefaultFolderBox.Text + subdir, DefaultFileNameBox.Text, "1", AddressBox.Text };
 
                                     #endregion
 
@@ -676,7 +675,7 @@ namespace DRARETRO
                                     // buffer, target folder plus subdir, file name, "1" and the
                                     // URL box text.
                                     this.Text = appName + " - Analysing multithread page...";
-                                    AnalyseBWorker.RunWorkerAsync(pageContentArr);
+                                    AnalyseBWorker.RunWorkerAsync(analyseArgs);
                                 }
                             }
                         }
@@ -863,8 +862,7 @@ namespace DRARETRO
             // Calls from a worker thread are marshalled to the UI thread before the title is set.
             if (this.InvokeRequired)
             {
-                delSetMainWindowHeader ss = new delSetMainWindowHeader(SetMainWindowHeader);
-                this.Invoke(ss, new object[] { header });
+                this.Invoke(new delSetMainWindowHeader(SetMainWindowHeader), new object[] { header });
             }
             else
             {
