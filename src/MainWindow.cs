@@ -286,7 +286,7 @@ namespace DRARETRO
         #endregion
         #endregion
 
-        #region Miscelaneous definitions
+        #region Miscellaneous definitions
         #region properties
         //application name
         private string appName = "III Downloader";
@@ -381,7 +381,7 @@ namespace DRARETRO
             this.Text = appName;
 
             //working directory
-            StreamReader r = null;
+            StreamReader reader = null;
             // BaseDirectory normally ends with a separator. It is trimmed so every path below can
             // be built as dir + "\\Name" without a double backslash. For example, "C:\App\"
             // becomes "C:\App", and the settings path becomes "C:\App\Settings.xml".
@@ -580,13 +580,13 @@ namespace DRARETRO
                 // Cookie(name, value, path, domain). If the line count is not a multiple of four,
                 // the last group gets null entries from ReadLine, and the load can fail and close
                 // the program.
-                r = new StreamReader(Options.Instance.ProgramDirectory + "\\Cookies.txt", System.Text.Encoding.Default);
-                while (!r.EndOfStream)
+                reader = new StreamReader(Options.Instance.ProgramDirectory + "\\Cookies.txt", System.Text.Encoding.Default);
+                while (!reader.EndOfStream)
                 {
-                    string[] cookie = [r.ReadLine(), r.ReadLine(), r.ReadLine(), r.ReadLine()];
+                    string[] cookie = [reader.ReadLine(), reader.ReadLine(), reader.ReadLine(), reader.ReadLine()];
                     Cookies.Add(new Cookie(cookie[1], cookie[2], cookie[3], cookie[0]));
                 };
-                r.Close();
+                reader.Close();
             }
             catch (Exception ex)
             {
@@ -597,9 +597,9 @@ namespace DRARETRO
             }
             finally
             {
-                if (r is not null)
+                if (reader is not null)
                 {
-                    r.Close();
+                    reader.Close();
                 };
             };
 
