@@ -18,7 +18,7 @@ namespace DRARETRO
 	{
         #region Declarations
 
-        private ListViewItem lst = null;
+        private ListViewItem listItem = null;
         private string State;
         private string Result;
 
@@ -52,7 +52,7 @@ namespace DRARETRO
         /// </summary>
         public FileDownloader(ListViewItem item)
         {
-            this.lst = item;
+            this.listItem = item;
         }
         #endregion
 
@@ -63,7 +63,7 @@ namespace DRARETRO
         /// </summary>
         public ListViewItem DownloadItem
         {
-            get { return this.lst; }
+            get { return this.listItem; }
         }
 
 
@@ -116,55 +116,55 @@ namespace DRARETRO
             this.RetryAttempt = 0;
             // Subitem 1 holds the target path. A name ending in "\OFN" is replaced in
             // MakeLocalFilePath with one taken from the server response or the URL.
-            this.fullFileName = PluginControl.Instance.ValidateFilePath(lst.SubItems[1].Text); // Фиксим имя файла, если там есть недопустимые символы
+            this.fullFileName = PluginControl.Instance.ValidateFilePath(listItem.SubItems[1].Text); // Фиксим имя файла, если там есть недопустимые символы
 
-            string targetURL = lst.Text;
-            string tURL = targetURL;
+            string targetURL = listItem.Text;
+            string sourceUrl = targetURL;
 
             string RefererUrl = targetURL;
 
-            string ms = null; // Скаченная с сервера страница
-            string guidance; // Сообщения о перенаправлениях и прочем
+            string page = null; // Скаченная с сервера страница
+            string responseHeaders; // Сообщения о перенаправлениях и прочем
 
-            string _rx = null;
-            string _num = null;
-            string _URL = null;
-            string _lnkPat = null;
-            string _method = null;
-            string _pTemplate = null;
-            string _cookieTemplate = null;
+            string pattern = null;
+            string matchNumber = null;
+            string linkTemplate = null;
+            string paramName = null;
+            string method = null;
+            string requestContentType = null;
+            string paramsTemplate = null;
 
-            string datatemplate = null;
-            string _tcookname = null;
+            string placeholder = null;
+            string postParams = null;
 
             // Subitem 5 names the plugin whose rules, login and content type drive this download.
-            Plugin p = PluginControl.Instance.GetPluginByName(lst.SubItems[5].Text);
-            string plgname = p.PluginName;
+            Plugin plugin = PluginControl.Instance.GetPluginByName(listItem.SubItems[5].Text);
+            string pluginName = plugin.PluginName;
 
             NetworkCredential netCredentials = null;
             HttpWebRequest req = null;
             HttpWebResponse resp = null;
 
-            MatchCollection mc = null;
+            MatchCollection matches = null;
 
-            int m = 0;
+            int matchIndex = 0;
 
             FtpWebResponse ftpResp = null;
             bool isFTP = false;
 
-            StreamReader strmread = null;
-            CookieContainer localcontainer = null;
-            CookieCollection cl = null;
+            StreamReader reader = null;
+            CookieContainer cookies = null;
+            CookieCollection responseCookies = null;
 
-            Stream strm = null;
+            Stream input = null;
 
-            FileStream file5 = null;
+            FileStream output = null;
                        
-            long cLenght = -1; // Ожидаемый размер файла
+            long contentLength = -1; // Ожидаемый размер файла
 
             // Параметры
-            string cType = "image/jpeg";
-            string cDisp = ""; // Заголовок Content-Disposition
+            string contentType = "image/jpeg";
+            string contentDisposition = ""; // Заголовок Content-Disposition
 
             long Downloaded = 0L; // Количество загруженных байт
 
@@ -182,8 +182,8 @@ namespace DRARETRO
             
 
             // Add throws if a key already exists, so StartDownload runs once per instance.
-            paramsHT.Add("{LOGIN}", p.ImgLnkLogin);            
-            paramsHT.Add("{PASSWORD}", p.ImgLnkPassword);
+            paramsHT.Add("{LOGIN}", plugin.ImgLnkLogin);            
+            paramsHT.Add("{PASSWORD}", plugin.ImgLnkPassword);
             paramsHT.Add("{SUBDIRECTORY}", dirName);
 
             // At most MaximumRetries + 1 attempts run: attempt 0 plus one per retry. Every failure
@@ -213,10 +213,10 @@ namespace DRARETRO
 
                     // Every attempt restarts the rule chain from the queued URL, since the rules
                     // overwrite targetURL.
-                    targetURL = lst.Text;
-                    tURL = targetURL;
+                    targetURL = listItem.Text;
+                    sourceUrl = targetURL;
 
-                    localcontainer = getCookies(targetURL);
+                    cookies = getCookies(targetURL);
 
                     // Each redirect rule is a row: [0] pattern, [1] 1-based match number, [2] link
                     // template using {RXGn}, [3] HTTP method, [4] request content type, [5] POST
@@ -224,50 +224,50 @@ namespace DRARETRO
                     // name=value lines that become new parameters. Rules run in list order, and
                     // the link one rule extracts is the URL the next rule requests. After the last
                     // rule, targetURL is the file to fetch.
-                    foreach (string[] mass in p.RedirectRulesList)
+                    foreach (string[] rule in plugin.RedirectRulesList)
                     {
                         if (CancellationPending)
                             break;
 
-                        _rx = mass[0];
-                        _num = mass[1];
-                        _URL = mass[2];
-                        _method = mass[3];
-                        _pTemplate = mass[4];
-                        _tcookname = mass[5];
-                        _tcookname = replaceParametersValues(_tcookname);
+                        pattern = rule[0];
+                        matchNumber = rule[1];
+                        linkTemplate = rule[2];
+                        method = rule[3];
+                        requestContentType = rule[4];
+                        postParams = rule[5];
+                        postParams = replaceParametersValues(postParams);
 
                         // Substitution runs after the override, so the URL can use {LOGIN},
                         // {SUBDIRECTORY} and values set by earlier rules.
-                        if(mass[6] != "")
+                        if(rule[6] != "")
                         {
-                            targetURL = mass[6];
+                            targetURL = rule[6];
                             targetURL = replaceParametersValues(targetURL);
                         }
                         
-                        _cookieTemplate = mass[7];
+                        paramsTemplate = rule[7];
 
                         req = (HttpWebRequest)WebRequest.Create(targetURL);
                         req.UserAgent = Options.Instance.httpUserAgent;
                         req.Timeout = Options.Instance.ImageDownloadTO;
-                        // tURL is the page the current URL came from and is sent as Referer. It
+                        // sourceUrl is the page the current URL came from and is sent as Referer. It
                         // moves forward only when a pattern matches.
-                        req.Referer = tURL;
+                        req.Referer = sourceUrl;
                         req.KeepAlive = false;
                         req.AllowAutoRedirect = true;
-                        req.Method = _method;
-                        req.ContentType = _pTemplate;
+                        req.Method = method;
+                        req.ContentType = requestContentType;
                         // One container serves every request of the attempt, so cookies set by a
                         // redirect page are sent to later pages and with the file request. It is
                         // rebuilt from the main window's cookies on each attempt.
-                        req.CookieContainer = localcontainer;
+                        req.CookieContainer = cookies;
 
                         // Если метод запроса - POST, то записываем в поток тело запроса
                         if (req.Method == "POST")
                         {
                             // The filled body is sent as ASCII; characters outside ASCII go out as
                             // '?'.
-                            byte[] post = Encoding.ASCII.GetBytes(_tcookname);
+                            byte[] post = Encoding.ASCII.GetBytes(postParams);
                             Stream newStream = req.GetRequestStream();
                             newStream.Write(post, 0, post.Length);
                             newStream.Close();
@@ -275,142 +275,142 @@ namespace DRARETRO
 
                         resp = (HttpWebResponse)req.GetResponse();
                         PluginControl.Instance.fixCookies(req, resp);
-                        cl = resp.Cookies;// Принять все куки от хоста
+                        responseCookies = resp.Cookies;// Принять все куки от хоста
 
                         // Добавить заголовки ответа перед страницей.
-                        guidance = "HEADERS:\n";
+                        responseHeaders = "HEADERS:\n";
 
                         for (int i = 0; i < resp.Headers.Count; i++)
                         {
-                            guidance += resp.Headers.Keys[i] + ": " + resp.Headers[i] + "\n";
+                            responseHeaders += resp.Headers.Keys[i] + ": " + resp.Headers[i] + "\n";
                         }
 
-                        guidance += "\nRESPONSE:\n";
+                        responseHeaders += "\nRESPONSE:\n";
 
                         // Считать ответ сервера в строку
-                        strmread = new StreamReader(resp.GetResponseStream(), Encoding.Default);
-                        ms = strmread.ReadToEnd();
+                        reader = new StreamReader(resp.GetResponseStream(), Encoding.Default);
+                        page = reader.ReadToEnd();
                         resp.Close();
-                        strmread.Close();
+                        reader.Close();
 
                         // The page is decoded and single quotes become double quotes, so rule
                         // patterns need to handle only one quote style. The response headers go in
                         // front of the body so patterns can match header values too.
-                        ms = HttpUtility.HtmlDecode(ms);
-                        ms = HttpUtility.UrlDecode(ms);
-                        ms = ms.Replace("'", "\"");
-                        ms = ms.Insert(0, guidance);
+                        page = HttpUtility.HtmlDecode(page);
+                        page = HttpUtility.UrlDecode(page);
+                        page = page.Replace("'", "\"");
+                        page = page.Insert(0, responseHeaders);
 
                         // Fills {COOKIE:NAME} and {HEADER:NAME} from this response. Names are
                         // upper-cased with spaces removed and newlines are stripped from values,
                         // so a cookie "sid" fills {COOKIE:SID}. This runs before the {RXGn} groups
                         // are filled in.
-                        if (mass[7] != "") // Получение описания из кук
+                        if (rule[7] != "") // Получение описания из кук
                         {
-                            foreach (Cookie cook in cl)
+                            foreach (Cookie cookie in responseCookies)
                             {
-                                datatemplate = "{COOKIE:" + cook.Name.ToUpper().Replace(" ", "") + "}";
-                                _cookieTemplate = _cookieTemplate.Replace(datatemplate, cook.Value.Replace("\n", ""));
+                                placeholder = "{COOKIE:" + cookie.Name.ToUpper().Replace(" ", "") + "}";
+                                paramsTemplate = paramsTemplate.Replace(placeholder, cookie.Value.Replace("\n", ""));
                             }// foreach
 
                             for (int i = 0; i < resp.Headers.Count; i++)
                             {
-                                datatemplate = "{HEADER:" + resp.Headers.Keys[i].ToUpper().Replace(" ", "") + "}";
-                                _cookieTemplate = _cookieTemplate.Replace(datatemplate, resp.Headers[i].Replace("\n", ""));
+                                placeholder = "{HEADER:" + resp.Headers.Keys[i].ToUpper().Replace(" ", "") + "}";
+                                paramsTemplate = paramsTemplate.Replace(placeholder, resp.Headers[i].Replace("\n", ""));
                             }// for
                         }// if
 
-                        if (_rx != "")
+                        if (pattern != "")
                         {
                             // Decoding a second time also resolves entities that were encoded
                             // twice: "&amp;amp;" ends as "&".
-                            ms = HttpUtility.HtmlDecode(ms);
-                            ms = ms.Replace("'", "\"");
-                            Regex rx = new Regex(_rx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
-                            mc = rx.Matches(ms);
+                            page = HttpUtility.HtmlDecode(page);
+                            page = page.Replace("'", "\"");
+                            Regex regex = new Regex(pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                            matches = regex.Matches(page);
 
-                            // With no match, targetURL and tURL keep their values, so the next
+                            // With no match, targetURL and sourceUrl keep their values, so the next
                             // rule requests the same URL again.
-                            if (mc.Count > 0)
+                            if (matches.Count > 0)
                             {
-                                // _num counts matches from 1 and is clamped to the last match, so
-                                // "3" with two matches picks the second. A non-numeric _num makes
+                                // matchNumber counts matches from 1 and is clamped to the last match, so
+                                // "3" with two matches picks the second. A non-numeric matchNumber makes
                                 // int.Parse throw, and the general catch counts that as a failed
                                 // attempt.
-                                m = Math.Min(int.Parse(_num) - 1, mc.Count - 1);
+                                matchIndex = Math.Min(int.Parse(matchNumber) - 1, matches.Count - 1);
 
-                                if (mc[m].Groups.Count > 1)
+                                if (matches[matchIndex].Groups.Count > 1)
                                 {
-                                    for (int i = 1; i < mc[m].Groups.Count; i++)
+                                    for (int i = 1; i < matches[matchIndex].Groups.Count; i++)
                                     {
-                                        if (_cookieTemplate != "")
-                                            _cookieTemplate = _cookieTemplate.Replace("{RXG" + i + "}", mc[m].Groups[i].Value);
+                                        if (paramsTemplate != "")
+                                            paramsTemplate = paramsTemplate.Replace("{RXG" + i + "}", matches[matchIndex].Groups[i].Value);
                                     }// for
                                 }// if
 
-                                tURL = targetURL;
+                                sourceUrl = targetURL;
 
                                 // A link template takes priority over the text the pattern
                                 // matched.
-                                if (_URL != "") // Если в программе задан шаблон построения ссылки
+                                if (linkTemplate != "") // Если в программе задан шаблон построения ссылки
                                 {
-                                    targetURL = _URL;
-                                    for (int i = 1; i < mc[m].Groups.Count; i++)
+                                    targetURL = linkTemplate;
+                                    for (int i = 1; i < matches[matchIndex].Groups.Count; i++)
                                     {
 
-                                        targetURL = targetURL.Replace("{RXG" + i + "}", mc[m].Groups[i].Value);
+                                        targetURL = targetURL.Replace("{RXG" + i + "}", matches[matchIndex].Groups[i].Value);
                                     }// for
 
                                 }
-                                else if (mc[m].Groups["lnk"].Success) // Выбираем полученное из регулярного выражения
+                                else if (matches[matchIndex].Groups["lnk"].Success) // Выбираем полученное из регулярного выражения
                                 {
-                                    targetURL = mc[m].Groups["lnk"].Value;
+                                    targetURL = matches[matchIndex].Groups["lnk"].Value;
                                 }
                                 else
                                 {
-                                    targetURL = mc[m].Value;
+                                    targetURL = matches[matchIndex].Value;
                                 }// else
 
                                 targetURL = HttpUtility.UrlDecode(targetURL);
                                 targetURL = PluginControl.Instance.decodeUrl(targetURL);
-                                targetURL = PluginControl.Instance.AddUrlPrefix(targetURL, tURL, p.ImgLnkHostingBaseURL);
+                                targetURL = PluginControl.Instance.AddUrlPrefix(targetURL, sourceUrl, plugin.ImgLnkHostingBaseURL);
                             }
                         }
 
                         // Разбор кук и добавление их в общий список
-                        string[] CookiesVarsVals = _cookieTemplate.Split(new Char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] paramLines = paramsTemplate.Split(new Char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                         // Each non-empty "name=value" line of the filled template is stored as
                         // parameter {NAME}, which later rules can use through
                         // replaceParametersValues. An existing key, even {LOGIN}, is overwritten.
                         // Lines with no '=', with '=' first or with nothing after it are skipped.
                         // Example: "Set Id = 42" stores "42" under "{SETID}".
-                        foreach (string _str in CookiesVarsVals)
+                        foreach (string line in paramLines)
                         {
-                            if (_str.Contains("=") && _str.IndexOf("=", 0) > 0 && (_str.IndexOf("=", 0) + 1) < _str.Length)
+                            if (line.Contains("=") && line.IndexOf("=", 0) > 0 && (line.IndexOf("=", 0) + 1) < line.Length)
                             {
-                                _lnkPat = _str.Remove(_str.IndexOf("=", 0));
-                                _lnkPat = _lnkPat.Replace(" ", "");
-                                _lnkPat = "{" + _lnkPat.ToUpper().Trim() + "}";
-                                _cookieTemplate = _str.Substring(_str.IndexOf("=", 0) + 1).Trim();
+                                paramName = line.Remove(line.IndexOf("=", 0));
+                                paramName = paramName.Replace(" ", "");
+                                paramName = "{" + paramName.ToUpper().Trim() + "}";
+                                string paramValue = line.Substring(line.IndexOf("=", 0) + 1).Trim();
 
-                                if (paramsHT.ContainsKey(_lnkPat))
+                                if (paramsHT.ContainsKey(paramName))
                                 {
-                                    paramsHT[_lnkPat] = _cookieTemplate;
+                                    paramsHT[paramName] = paramValue;
                                 }
                                 else
-                                    paramsHT.Add(_lnkPat, _cookieTemplate);
+                                    paramsHT.Add(paramName, paramValue);
                             }
                         }// foreach                                                                        
                     }// for each этапов
 
                     // The file request's Referer is the queued URL unless the plugin supplies its
                     // own.
-                    if (p.ImgLnkUseDefaultReferer == false) // Разбор реферера, вдруг он изменился
-                        RefererUrl = p.ImgLnkReferer;
+                    if (plugin.ImgLnkUseDefaultReferer == false) // Разбор реферера, вдруг он изменился
+                        RefererUrl = plugin.ImgLnkReferer;
 
-                    if (p.ImgLnkLogin != "")
+                    if (plugin.ImgLnkLogin != "")
                     {
-                        netCredentials = new NetworkCredential(p.ImgLnkLogin, p.ImgLnkPassword);
+                        netCredentials = new NetworkCredential(plugin.ImgLnkLogin, plugin.ImgLnkPassword);
                     }
 
                     if (CancellationPending)
@@ -418,11 +418,11 @@ namespace DRARETRO
                     // Определить параметры скачиваемого файла: используя FTP, или HTTP(s), 
                     // размер файла, а также его тип.
 
-                    cLenght = -1;
-                    // Reset per attempt. cLenght -1 means the size is unknown, which
+                    contentLength = -1;
+                    // Reset per attempt. contentLength -1 means the size is unknown, which
                     // HttpWebResponse also reports when no Content-Length is sent.
-                    cType = "image/jpeg";
-                    cDisp = "";
+                    contentType = "image/jpeg";
+                    contentDisposition = "";
 
                     Downloaded = 0L;
                     delta = 0L;
@@ -440,7 +440,7 @@ namespace DRARETRO
                         ftpResp = (FtpWebResponse)ftpRequest.GetResponse();
                         isFTP = true;
 
-                        strm = ftpResp.GetResponseStream();
+                        input = ftpResp.GetResponseStream();
                     }
                     else // HTTP(s)
                     {
@@ -450,57 +450,57 @@ namespace DRARETRO
                         req.ReadWriteTimeout = Options.Instance.ImageDownloadTO;
                         req.Referer = RefererUrl;
                         req.KeepAlive = true;
-                        req.CookieContainer = localcontainer;
+                        req.CookieContainer = cookies;
                         req.Credentials = netCredentials;
-                        req.Accept = p.ExpectedContentType;
+                        req.Accept = plugin.ExpectedContentType;
 
                         resp = (HttpWebResponse)req.GetResponse();
 
-                        cLenght = resp.ContentLength;
-                        cType = resp.ContentType.ToLower();
+                        contentLength = resp.ContentLength;
+                        contentType = resp.ContentType.ToLower();
                         if (resp.Headers.Get("Content-Disposition") != null)
-                            cDisp = resp.Headers.Get("Content-Disposition");
-                        strm = resp.GetResponseStream();
+                            contentDisposition = resp.Headers.Get("Content-Disposition");
+                        input = resp.GetResponseStream();
                     }// else
 
                     // A mismatch with the plugin's expected type is a failed attempt, except when
                     // either type is empty or the URL contains "attach". The finally block closes
                     // the response and deletes any partial file, since State is not "Completed".
-                    if (!(cType == "") /*не пустой контент-тайм*/ && !(p.ExpectedContentType == "") /* в плагине установлен*/ && !cType.Contains(p.ExpectedContentType) && !targetURL.ToLower().Contains("attach"))
+                    if (!(contentType == "") /*не пустой контент-тайм*/ && !(plugin.ExpectedContentType == "") /* в плагине установлен*/ && !contentType.Contains(plugin.ExpectedContentType) && !targetURL.ToLower().Contains("attach"))
                     {
                         State = "Error";
-                        Result = "Content type error! Server returned: " + cType + "\nDirect link: " + targetURL + "\nPlugin: " + plgname;
+                        Result = "Content type error! Server returned: " + contentType + "\nDirect link: " + targetURL + "\nPlugin: " + pluginName;
 
                         RetryAttempt++;
                         continue;
                     }// if
 
-                    if (cLenght == 0)
+                    if (contentLength == 0)
                     {
                         State = "Error";
-                        Result = "Server returned zero file size!\nDirect link: " + targetURL + "\nPlugin: " + plgname;
+                        Result = "Server returned zero file size!\nDirect link: " + targetURL + "\nPlugin: " + pluginName;
                         RetryAttempt++;
                         continue;
                     }
 
                     // On a retry, fullFileName already holds the name built here, so "\OFN" is
                     // resolved only once.
-                    MakeLocalFilePath(targetURL, cType, cDisp); // Построить локальное имя файла
-                    string sss = Path.GetDirectoryName(fullFileName);
+                    MakeLocalFilePath(targetURL, contentType, contentDisposition); // Построить локальное имя файла
+                    string directory = Path.GetDirectoryName(fullFileName);
                     
                     // The set name is logged only when its folder is created here.
-                    if (Directory.Exists(sss) == false)
+                    if (Directory.Exists(directory) == false)
                     {
-                        Directory.CreateDirectory(sss);
+                        Directory.CreateDirectory(directory);
                         if (Options.Instance.EnableSetNamesLogging)
-                            AddSetNameToLog(sss);
+                            AddSetNameToLog(directory);
                     }
 
-                    if (strm.CanTimeout)
-                        strm.ReadTimeout = Options.Instance.ImageDownloadTO;
+                    if (input.CanTimeout)
+                        input.ReadTimeout = Options.Instance.ImageDownloadTO;
 
                     // Открыть файл для записи
-                    file5 = new FileStream(fullFileName, FileMode.Append,
+                    output = new FileStream(fullFileName, FileMode.Append,
                                            FileAccess.Write, FileShare.ReadWrite);
                     fileCreated = true;
                     // FileMode.Append starts from an empty file because MakeLocalFilePath has just
@@ -509,21 +509,21 @@ namespace DRARETRO
                     int bytesCopied = 0;
                     var buffer = new byte[2048];
 
-                    while ((bytesCopied = strm.Read(buffer, 0, buffer.Length)) > 0 && CancellationPending == false)
+                    while ((bytesCopied = input.Read(buffer, 0, buffer.Length)) > 0 && CancellationPending == false)
                     {
-                        file5.Write(buffer, 0, bytesCopied);
+                        output.Write(buffer, 0, bytesCopied);
 
-                        // delta is the number of bytes this read added. cLenght is passed as -1
+                        // delta is the number of bytes this read added. contentLength is passed as -1
                         // when the size is unknown.
-                        delta = file5.Length - Downloaded;
-                        Downloaded = file5.Length;
+                        delta = output.Length - Downloaded;
+                        Downloaded = output.Length;
 
                         // Сообщить о прогрессе
-                        ProgressChanged(this, file5.Length, cLenght, delta);
+                        ProgressChanged(this, output.Length, contentLength, delta);
 
                     }// while
-                    file5.Close();
-                    strm.Close();
+                    output.Close();
+                    input.Close();
                     
                     if (isFTP)
                         ftpResp.Close();
@@ -532,19 +532,19 @@ namespace DRARETRO
 
                     if (CancellationPending)
                         break;
-                    FileInfo fsz = new FileInfo(fullFileName);
+                    FileInfo fileInfo = new FileInfo(fullFileName);
                     // The file is accepted when the size is unknown or matches exactly. The size
                     // is shown in whole kilobytes, so 1500 bytes reads "1 Kb".
-                    if (cLenght == -1 || fsz.Length == cLenght)
+                    if (contentLength == -1 || fileInfo.Length == contentLength)
                     {
                         State = "Completed";
-                        downloadedFSize = (fsz.Length / 1024).ToString() + " Kb";
+                        downloadedFSize = (fileInfo.Length / 1024).ToString() + " Kb";
                         break;
                         
                     }
 
                     State = "Error";
-                    Result = "Incorrect size! Downloaded " + fsz.Length.ToString() + "/" + cLenght.ToString() + " bytes";
+                    Result = "Incorrect size! Downloaded " + fileInfo.Length.ToString() + "/" + contentLength.ToString() + " bytes";
                     
                     RetryAttempt++;
                     continue;
@@ -557,8 +557,8 @@ namespace DRARETRO
                     // download without retry. It is reported as "IOError" only when that fixed
                     // drive has under 1 MB (1,048,576 bytes) free; a path with no drive letter
                     // (\\server\share, or a Mono path) skips that test.
-                    DriveInfo di = Array.Find(DriveInfo.GetDrives(), d => d.Name.StartsWith(fullFileName.Substring(0, 1) + ":", StringComparison.OrdinalIgnoreCase));
-                    if (di != null && di.DriveType == DriveType.Fixed && di.AvailableFreeSpace < 1024 * 1024L)
+                    DriveInfo drive = Array.Find(DriveInfo.GetDrives(), d => d.Name.StartsWith(fullFileName.Substring(0, 1) + ":", StringComparison.OrdinalIgnoreCase));
+                    if (drive != null && drive.DriveType == DriveType.Fixed && drive.AvailableFreeSpace < 1024 * 1024L)
                     {
                         State = "IOError";
                     }//if
@@ -571,7 +571,7 @@ namespace DRARETRO
                     // attempt. The response of an error status is closed to free its connection.
                     (ex as WebException)?.Response?.Close();
                     State = "Error";
-                    Result = ex.Message + "\nDirect link: " + targetURL + "\nPlugin: " + plgname;
+                    Result = ex.Message + "\nDirect link: " + targetURL + "\nPlugin: " + pluginName;
                     RetryAttempt++;
                     continue;
                 }// catch
@@ -596,22 +596,22 @@ namespace DRARETRO
                             ftpResp = null;
                         }// if
 
-                        if (strmread != null)
+                        if (reader != null)
                         {
-                            strmread.Close();
-                            strmread.Dispose();
+                            reader.Close();
+                            reader.Dispose();
                         }
 
-                        if (file5 != null)
+                        if (output != null)
                         {
-                            file5.Close();
-                            file5.Dispose();
+                            output.Close();
+                            output.Dispose();
                         }
 
-                        if (strm != null)
+                        if (input != null)
                         {
-                            strm.Close();
-                            strm.Dispose();
+                            input.Close();
+                            input.Dispose();
                         }
 
                         if (State != "Completed")
@@ -651,10 +651,10 @@ namespace DRARETRO
         /// </summary>
         private string getParameterValue(string paramName)
         {
-            string _par = paramName.ToUpper().Replace(" ", "");
+            string key = paramName.ToUpper().Replace(" ", "");
 
-            if (paramsHT.ContainsKey(_par))
-                return paramsHT[_par].ToString();
+            if (paramsHT.ContainsKey(key))
+                return paramsHT[key].ToString();
             else
                 return paramName;
         }
@@ -667,51 +667,50 @@ namespace DRARETRO
         /// </summary>
         private string replaceParametersValues(string sourceStr)
         {            
-            string tmpstr = "";
-            string tval = "";
+            string tag = "";
+            string paramValue = "";
 
-            string templ = sourceStr;
-            bool urlenc = false;
-            bool deurlenc = false;
+            bool paramNeedsEncoding = false;
+            bool paramNeedsDecoding = false;
 
-            foreach (char a in templ)
+            foreach (char c in sourceStr)
             {
-                if (a == '{')
+                if (c == '{')
                 {
-                    tmpstr = "{";
-                    urlenc = false;
-                    deurlenc = false;
+                    tag = "{";
+                    paramNeedsEncoding = false;
+                    paramNeedsDecoding = false;
                 }
-                else if (tmpstr == "{" && a == '@')
+                else if (tag == "{" && c == '@')
                 {
-                    deurlenc = true;
+                    paramNeedsDecoding = true;
                 }
-                else if (tmpstr == "{" && a == '#')
+                else if (tag == "{" && c == '#')
                 {
-                    urlenc = true;
+                    paramNeedsEncoding = true;
                 }
                 else
-                    tmpstr = tmpstr + a.ToString();
+                    tag = tag + c.ToString();
                 
-                if (a == '}')
+                if (c == '}')
                 {
-                    tval = PluginControl.Instance.decodeFieldValue(tmpstr);
+                    paramValue = PluginControl.Instance.decodeFieldValue(tag);
 
-                    if (tval == tmpstr)
-                        tval = getParameterValue(tmpstr);
+                    if (paramValue == tag)
+                        paramValue = getParameterValue(tag);
 
-                    if (urlenc)
+                    if (paramNeedsEncoding)
                     {
-                        tval = HttpUtility.UrlEncode(tval);
-                        tmpstr = tmpstr.Insert(1, "#");
+                        paramValue = HttpUtility.UrlEncode(paramValue);
+                        tag = tag.Insert(1, "#");
                     }
-                    else if (deurlenc)
+                    else if (paramNeedsDecoding)
                     {
-                        tval = HttpUtility.UrlDecode(tval);
-                        tmpstr = tmpstr.Insert(1, "@");
+                        paramValue = HttpUtility.UrlDecode(paramValue);
+                        tag = tag.Insert(1, "@");
                     }// else
 
-                    sourceStr = sourceStr.Replace(tmpstr, tval);
+                    sourceStr = sourceStr.Replace(tag, paramValue);
                 }
             }// foreach
 
@@ -742,28 +741,28 @@ namespace DRARETRO
         /// </summary>
         private void AddSetNameToLog(string dirName)
         {
-            StreamWriter f = null;
+            StreamWriter writer = null;
             try
             {
-                string s = dirName;
-                if (s.Contains("\\")) // Есть подкаталоги
+                string setName = dirName;
+                if (setName.Contains("\\")) // Есть подкаталоги
                 {
-                    s = s.Substring(s.LastIndexOf("\\") + 1);
-                    s = s.Trim();
-                    if (s != "")
+                    setName = setName.Substring(setName.LastIndexOf("\\") + 1);
+                    setName = setName.Trim();
+                    if (setName != "")
                     {
-                        f = new StreamWriter(ProgramDirectory + "\\SetNames.log", true, System.Text.Encoding.Default);
-                        f.WriteLine(s);                        
+                        writer = new StreamWriter(ProgramDirectory + "\\SetNames.log", true, System.Text.Encoding.Default);
+                        writer.WriteLine(setName);                        
                     }
                 }
             }
             catch { }
             finally
             {
-                if (f != null)
+                if (writer != null)
                 {
-                    f.Close();
-                    f.Dispose();
+                    writer.Close();
+                    writer.Dispose();
                 }
             }
         }// AddSetNameToLog
@@ -775,46 +774,46 @@ namespace DRARETRO
         /// </summary>
         private string GetFileExtension(string contentType, string contentDisp)
         {
-            string fext = ".jpg";
+            string extension = ".jpg";
             try
             {
                 if (contentType.Contains("image")) // коллизии имени файла из Content-Disposition
                 {
                     if (contentType.Contains("png"))
-                        fext = ".png";
+                        extension = ".png";
                     else if (contentType.Contains("gif"))
-                        fext = ".gif";
+                        extension = ".gif";
                     else if (contentType.Contains("zip"))
-                        fext = ".zip";
+                        extension = ".zip";
                     else if (contentType.Contains("rar"))
-                        fext = ".rar";
+                        extension = ".rar";
                 }
                 else if (contentDisp.ToLower().Contains("filename="))
                 {
-                    fext = contentDisp;
-                    fext = fext.Substring(fext.ToLower().IndexOf("filename=", 0) + 9);
+                    extension = contentDisp;
+                    extension = extension.Substring(extension.ToLower().IndexOf("filename=", 0) + 9);
                     // Проверить на наличие недопустимых символов
-                    fext = PluginControl.Instance.ValidateFileName(fext);
-                    if (fext.Contains(";"))
-                        fext = fext.Remove(fext.IndexOf(";", 0));
+                    extension = PluginControl.Instance.ValidateFileName(extension);
+                    if (extension.Contains(";"))
+                        extension = extension.Remove(extension.IndexOf(";", 0));
 
-                    if (fext.Contains(".")) // Добавить тип файла к имени, если в параметрах имени есть точка
+                    if (extension.Contains(".")) // Добавить тип файла к имени, если в параметрах имени есть точка
                     {
-                        fext = fext.Substring(fext.LastIndexOf("."));
-                        fext = fext.Trim();
-                        if (fext == "")
-                            fext = ".jpg";
+                        extension = extension.Substring(extension.LastIndexOf("."));
+                        extension = extension.Trim();
+                        if (extension == "")
+                            extension = ".jpg";
                     }
                     else
-                        fext = ".jpg";
+                        extension = ".jpg";
                 }// if
             }//try
             catch 
             {
-                fext = ".jpg";
+                extension = ".jpg";
             }// catch
 
-            return fext;
+            return extension;
         }// GetFileExtension
 
         /// <summary>
@@ -826,73 +825,73 @@ namespace DRARETRO
         private void MakeLocalFilePath(string targetURL, string contentType, string contentDisp)
         {
             // Resolves "\OFN" and the extension, then makes the name unique on disk.
-            string pref = GetFileExtension(contentType, contentDisp);
+            string extension = GetFileExtension(contentType, contentDisp);
             // Построить имя сохраняемого файла
             
             if (this.fullFileName.EndsWith("\\OFN"))
             {
                 // Одно имя файла
-                string fn = "ofn";
+                string fileName = "ofn";
                 // A name ending in "\OFN" asks for the server's name. That is the
                 // Content-Disposition filename, or else the last URL segment after its last '='
                 // with the extension dropped: ".../view.php?id=pic.jpg" gives "pic".
                 if (contentDisp.ToLower().Contains("filename="))
                 {
                     // Взять из заголовка
-                    fn = contentDisp;
-                    fn = fn.Substring(fn.ToLower().IndexOf("filename=",0)+9);
-                    if(fn.Contains(";"))
-                        fn = fn.Remove(fn.IndexOf(";", 0));
+                    fileName = contentDisp;
+                    fileName = fileName.Substring(fileName.ToLower().IndexOf("filename=",0)+9);
+                    if(fileName.Contains(";"))
+                        fileName = fileName.Remove(fileName.IndexOf(";", 0));
 
-                    if (fn == "")
-                        fn = "ofn";
+                    if (fileName == "")
+                        fileName = "ofn";
                 }// if
-                if (fn == "ofn")
+                if (fileName == "ofn")
                 {
                     // Взять из URL с удалением расширения
                     if (targetURL.Contains("/"))
                     {
-                        fn = targetURL.Substring(targetURL.LastIndexOf('/') + 1);
+                        fileName = targetURL.Substring(targetURL.LastIndexOf('/') + 1);
                     }
 
-                    if (fn.Contains("="))
-                        fn = fn.Substring(fn.LastIndexOf('=') + 1);
+                    if (fileName.Contains("="))
+                        fileName = fileName.Substring(fileName.LastIndexOf('=') + 1);
 
 
-                    if (fn.Contains(".")) // Сожрать расширение
-                        fn = fn.Remove(fn.LastIndexOf('.'));
+                    if (fileName.Contains(".")) // Сожрать расширение
+                        fileName = fileName.Remove(fileName.LastIndexOf('.'));
                 }
                 // Проверяю на недопустимые символы
-                fn = PluginControl.Instance.ValidateFileName(fn);                
+                fileName = PluginControl.Instance.ValidateFileName(fileName);                
                 
                 // Добавляю расширение
-                if (fn.ToLower().EndsWith(pref) == false)
-                    fn += pref;
+                if (fileName.ToLower().EndsWith(extension) == false)
+                    fileName += extension;
 
-                this.fullFileName = this.fullFileName.Replace("\\OFN", "\\" + fn);
+                this.fullFileName = this.fullFileName.Replace("\\OFN", "\\" + fileName);
 
             }
             else
             {
                 this.fullFileName = PluginControl.Instance.ValidateFilePath(this.fullFileName);
-                this.fullFileName = this.fullFileName.Replace(".jpg", pref);                
+                this.fullFileName = this.fullFileName.Replace(".jpg", extension);                
             }// else            
 
             // Paths over 245 characters are cut to 245 and get the extension again, keeping them
             // under the 260-character path limit of .NET Framework. A 300-character path with
             // ".png" becomes 249 characters.
             if (this.fullFileName.Length > 245)
-                this.fullFileName = this.fullFileName.Substring(0, 245) + pref;
+                this.fullFileName = this.fullFileName.Substring(0, 245) + extension;
             // Если файл уже существует, создать уникальное имя
 
-            string ttt = this.fullFileName;
+            string unsuffixedName = this.fullFileName;
             int suffix = 1;
             // A taken name gets a counter before its last '.': "a.jpg", then "a(1).jpg", then
-            // "a(2).jpg". The counter always goes into the unsuffixed name ttt, so suffixes never
+            // "a(2).jpg". The counter always goes into unsuffixedName, so suffixes never
             // stack.
             while (File.Exists(this.fullFileName))
             {
-                this.fullFileName = ttt.Insert(ttt.LastIndexOf("."), "(" + suffix + ")");
+                this.fullFileName = unsuffixedName.Insert(unsuffixedName.LastIndexOf("."), "(" + suffix + ")");
                 suffix++;
             }
         }// MakeLocalFilePath
@@ -903,19 +902,19 @@ namespace DRARETRO
         /// </summary>
         private CookieContainer getCookies(string url)
         {
-            CookieContainer c = new CookieContainer();
-            string dom = null;
-            foreach (Cookie cc in MainWindow.myMainWindow.Cookies)
+            CookieContainer cookies = new CookieContainer();
+            string domain = null;
+            foreach (Cookie cookie in MainWindow.myMainWindow.Cookies)
             {
-                dom = cc.Domain;
-                if (dom.StartsWith("."))
-                    dom = dom.Substring(1);
+                domain = cookie.Domain;
+                if (domain.StartsWith("."))
+                    domain = domain.Substring(1);
 
-                if (url.Contains(dom))
-                    c.Add(cc);
+                if (url.Contains(domain))
+                    cookies.Add(cookie);
             }
 
-            return c;
+            return cookies;
         }// getCookies()
 
         #endregion
