@@ -19,7 +19,7 @@ namespace DRARETRO
     /// </summary>
     public class SizeFinder
     {
-        ListViewItem lst;
+        ListViewItem listItem;
         public event delDownloadCompleted DownloadCompleted;
         public event delReportRetry ReportRetry;
 
@@ -33,11 +33,11 @@ namespace DRARETRO
 
         public SizeFinder(ListViewItem item)
         {
-            lst = item;
+            listItem = item;
         }
         public ListViewItem DownloadItem
         {
-            get { return lst; }
+            get { return listItem; }
         }
         public string downloadState
         {
@@ -63,35 +63,35 @@ namespace DRARETRO
         public void GetSize()
         {
             IsStarted = true;
-            fullFileName = PluginControl.Instance.ValidateFilePath(lst.SubItems[1].Text);
-            string FileLink = lst.Text;
-            string originalLink = FileLink;
+            fullFileName = PluginControl.Instance.ValidateFilePath(listItem.SubItems[1].Text);
+            string FileLink = listItem.Text;
+            string sourceLink = FileLink;
             string Referer = FileLink;
 
 
-            string response = null;
+            string page = null;
             string responseHeaders = null;
-            string anchor = null;
-            string xmatch = null;
-            string newLink = null;
+            string pattern = null;
+            string matchNumber = null;
+            string linkTemplate = null;
             string postParams = null;
             string method = null;
             string contentType = null;
-            string preScriptCookiesHeaders = null;
+            string paramsTemplate = null;
             string paramName = null;
             string paramValue = null;
-            Plugin currentPlugin = PluginControl.Instance.GetPluginByName(lst.SubItems[5].Text);
+            Plugin currentPlugin = PluginControl.Instance.GetPluginByName(listItem.SubItems[5].Text);
 
             bool dontGetSize = currentPlugin.ImgLnkDontGetSize;
             string pluginName = currentPlugin.PluginName;
-            MatchCollection rxMatches = null;
-            int xMatchNumber = 0;
-            HttpWebRequest HwebRequest = null;
-            HttpWebResponse HwebResponse = null;
-            StreamReader HtmlStream = null;
+            MatchCollection matches = null;
+            int matchIndex = 0;
+            HttpWebRequest request = null;
+            HttpWebResponse response = null;
+            StreamReader reader = null;
             NetworkCredential credentials = null;
             CookieContainer cookies = null;
-            CookieCollection cks = null;
+            CookieCollection responseCookies = null;
 
             while ((RetryAttempt <= Options.Instance.GettingSizeMaximumRetries) && (!CancellationPending))
             {
@@ -111,8 +111,8 @@ namespace DRARETRO
                     }
                     State = "Incomplete";
                     Result = "";
-                    FileLink = lst.Text;
-                    originalLink = FileLink;
+                    FileLink = listItem.Text;
+                    sourceLink = FileLink;
                     cookies = getCookies(FileLink);
                     string directoryName = fullFileName;
                     // Keeps only the name of the folder holding the file, e.g. "C:\a\b\pic.jpg"
@@ -127,9 +127,9 @@ namespace DRARETRO
                     foreach (string[] rule in currentPlugin.RedirectRulesList)
                     {
                         if (CancellationPending) break;
-                        anchor = rule[0];
-                        xmatch = rule[1];
-                        newLink = rule[2];
+                        pattern = rule[0];
+                        matchNumber = rule[1];
+                        linkTemplate = rule[2];
                         method = rule[3];
                         contentType = rule[4];
                         postParams = rule[5];
@@ -143,123 +143,123 @@ namespace DRARETRO
                             FileLink = rule[6];
                             FileLink = replaceParametersValues(FileLink);
                         }
-                        preScriptCookiesHeaders = rule[7];
+                        paramsTemplate = rule[7];
                         
 
-                        HwebRequest = (HttpWebRequest)HttpWebRequest.Create(FileLink);
-                        HwebRequest.UserAgent = Options.Instance.httpUserAgent;
-                        HwebRequest.Timeout = Options.Instance.ImageDownloadTO;
-                        HwebRequest.Referer = originalLink;
-                        HwebRequest.KeepAlive = false;
-                        HwebRequest.AllowAutoRedirect = true;
-                        HwebRequest.Method = method;
-                        HwebRequest.ContentType = contentType;
-                        HwebRequest.CookieContainer = cookies;
-                        if (HwebRequest.Method == "POST")
+                        request = (HttpWebRequest)HttpWebRequest.Create(FileLink);
+                        request.UserAgent = Options.Instance.httpUserAgent;
+                        request.Timeout = Options.Instance.ImageDownloadTO;
+                        request.Referer = sourceLink;
+                        request.KeepAlive = false;
+                        request.AllowAutoRedirect = true;
+                        request.Method = method;
+                        request.ContentType = contentType;
+                        request.CookieContainer = cookies;
+                        if (request.Method == "POST")
                         {
                             byte[] bytes = System.Text.Encoding.ASCII.GetBytes(postParams);
-                            System.IO.Stream newStream = HwebRequest.GetRequestStream();
+                            System.IO.Stream newStream = request.GetRequestStream();
 
                             newStream.Write(bytes, 0, bytes.Length);
                             newStream.Close();
                         }
-                        HwebResponse = (HttpWebResponse)HwebRequest.GetResponse();
+                        response = (HttpWebResponse)request.GetResponse();
                         // The response body is decoded twice and single quotes become double
-                        // quotes, so anchor patterns only need to match double-quoted markup. The
+                        // quotes, so patterns only need to match double-quoted markup. The
                         // header dump is put in front so patterns can match headers too.
-                        PluginControl.Instance.fixCookies(HwebRequest, HwebResponse);
-                        cks = HwebResponse.Cookies;
+                        PluginControl.Instance.fixCookies(request, response);
+                        responseCookies = response.Cookies;
                         responseHeaders = "HEADERS:\n";
-                        for (int i = 0; i < HwebResponse.Headers.Count; i++)
+                        for (int i = 0; i < response.Headers.Count; i++)
                         {
-                            responseHeaders += HwebResponse.Headers.Keys[i] + ": " +
-                                HwebResponse.Headers[i] + "\n";
+                            responseHeaders += response.Headers.Keys[i] + ": " +
+                                response.Headers[i] + "\n";
                         }
                         responseHeaders += "\nRESPONSE:\n";
 
-                        HtmlStream = new StreamReader(HwebResponse.GetResponseStream(), Encoding.Default);
-                        response = HtmlStream.ReadToEnd();
-                        HwebResponse.Close();
-                        HtmlStream.Close();
+                        reader = new StreamReader(response.GetResponseStream(), Encoding.Default);
+                        page = reader.ReadToEnd();
+                        response.Close();
+                        reader.Close();
 
-                        response = HttpUtility.HtmlDecode(response);
-                        response = HttpUtility.UrlDecode(response);
-                        response = response.Replace("'", "\"");
-                        response = response.Insert(0, responseHeaders);
+                        page = HttpUtility.HtmlDecode(page);
+                        page = HttpUtility.UrlDecode(page);
+                        page = page.Replace("'", "\"");
+                        page = page.Insert(0, responseHeaders);
 
                         // {COOKIE:NAME} and {HEADER:NAME} are matched upper-cased with spaces
                         // removed, and newlines are stripped from values so each line stays a
                         // single name=value pair.
-                        if (preScriptCookiesHeaders != "")
+                        if (paramsTemplate != "")
                         {
-                            foreach (Cookie ck in cks)
+                            foreach (Cookie cookie in responseCookies)
                             {
-                                paramName = "{COOKIE:" + ck.Name.ToUpper().Replace(" ", "") + "}";
-                                preScriptCookiesHeaders = preScriptCookiesHeaders.Replace(paramName, ck.Value.Replace("\n", ""));
+                                paramName = "{COOKIE:" + cookie.Name.ToUpper().Replace(" ", "") + "}";
+                                paramsTemplate = paramsTemplate.Replace(paramName, cookie.Value.Replace("\n", ""));
                             }
-                            for (int i = 0; i < HwebResponse.Headers.Count; i++)
+                            for (int i = 0; i < response.Headers.Count; i++)
                             {
-                                paramName = "{HEADER:" + HwebResponse.Headers.Keys[i].ToUpper().Replace(" ", "") + "}";
-                                preScriptCookiesHeaders = preScriptCookiesHeaders.Replace(paramName, HwebResponse.Headers[i].Replace("\n", ""));
+                                paramName = "{HEADER:" + response.Headers.Keys[i].ToUpper().Replace(" ", "") + "}";
+                                paramsTemplate = paramsTemplate.Replace(paramName, response.Headers[i].Replace("\n", ""));
                             }
                         }
 
-                        if (anchor != "")
+                        if (pattern != "")
                         {
-                            response = HttpUtility.HtmlDecode(response);
-                            response = response.Replace("'", "\"");
-                            Regex HostRegEx = new Regex(anchor,
+                            page = HttpUtility.HtmlDecode(page);
+                            page = page.Replace("'", "\"");
+                            Regex regex = new Regex(pattern,
                                 RegexOptions.Singleline | RegexOptions.IgnoreCase);
-                            rxMatches = HostRegEx.Matches(response);
-                            if (rxMatches.Count > 0)
+                            matches = regex.Matches(page);
+                            if (matches.Count > 0)
                             {
-                                // xmatch is 1-based and clamped to the last match, so asking for
-                                // match 5 of 3 takes match 3; a non-numeric xmatch throws and
+                                // matchNumber is 1-based and clamped to the last match, so asking for
+                                // match 5 of 3 takes match 3; a non-numeric matchNumber throws and
                                 // counts as a failed attempt.
-                                xMatchNumber = Math.Min(int.Parse(xmatch) - 1, rxMatches.Count - 1);
-                                if (rxMatches[xMatchNumber].Groups.Count > 1)
+                                matchIndex = Math.Min(int.Parse(matchNumber) - 1, matches.Count - 1);
+                                if (matches[matchIndex].Groups.Count > 1)
                                 {
-                                    for (int k = 1; k < rxMatches[xMatchNumber].Groups.Count; k++)
+                                    for (int k = 1; k < matches[matchIndex].Groups.Count; k++)
                                     {
-                                        if (preScriptCookiesHeaders != "")
-                                            preScriptCookiesHeaders = preScriptCookiesHeaders.Replace("{RXG" + k +"}", rxMatches[xMatchNumber].Groups[k].Value);
+                                        if (paramsTemplate != "")
+                                            paramsTemplate = paramsTemplate.Replace("{RXG" + k +"}", matches[matchIndex].Groups[k].Value);
                                     }
                                 }
 
-                                originalLink = FileLink;
+                                sourceLink = FileLink;
                                 // A template link takes {RXGn} from the chosen match's groups.
                                 // Without a template the named group "lnk" is used when it took
                                 // part in the match, else the whole match.
-                                if (newLink != "")
+                                if (linkTemplate != "")
                                 {
-                                    FileLink = newLink;
-                                    for (int k = 1; k < rxMatches[xMatchNumber].Groups.Count; k++)
+                                    FileLink = linkTemplate;
+                                    for (int k = 1; k < matches[matchIndex].Groups.Count; k++)
                                     {
-                                        FileLink = FileLink.Replace("{RXG" + k + "}", rxMatches[xMatchNumber].Groups[k].Value);
+                                        FileLink = FileLink.Replace("{RXG" + k + "}", matches[matchIndex].Groups[k].Value);
                                     }
                                 }
                                 else
-                                    if (rxMatches[xMatchNumber].Groups["lnk"].Success)
-                                    FileLink = rxMatches[xMatchNumber].Groups["lnk"].Value;
-                                else FileLink = rxMatches[xMatchNumber].Value;
+                                    if (matches[matchIndex].Groups["lnk"].Success)
+                                    FileLink = matches[matchIndex].Groups["lnk"].Value;
+                                else FileLink = matches[matchIndex].Value;
                                 FileLink = HttpUtility.UrlDecode(FileLink);
                                 FileLink = FileLink.Replace(@"\/", "/");
                                 // Relative links are completed against the page they came from or
                                 // the plugin's base URL.
-                                FileLink = PluginControl.Instance.AddUrlPrefix(FileLink, originalLink, currentPlugin.ImgLnkHostingBaseURL);
+                                FileLink = PluginControl.Instance.AddUrlPrefix(FileLink, sourceLink, currentPlugin.ImgLnkHostingBaseURL);
                             }
                         }
                         // Each line of the form name=value becomes the parameter {NAME}; lines
                         // with no name or no value are skipped. Later rules overwrite earlier
                         // values of the same name.
-                        foreach (string preScriptCookiesHeader in preScriptCookiesHeaders.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                        foreach (string line in paramsTemplate.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))
                         {
-                            if (preScriptCookiesHeader.Contains("=") && preScriptCookiesHeader.IndexOf("=", 0) > 0 &&
-                                (preScriptCookiesHeader.IndexOf("=", 0) + 1) < preScriptCookiesHeader.Length)
+                            if (line.Contains("=") && line.IndexOf("=", 0) > 0 &&
+                                (line.IndexOf("=", 0) + 1) < line.Length)
                             {
-                                paramName = preScriptCookiesHeader.Remove(preScriptCookiesHeader.IndexOf("=", 0)).Replace(" ","");
+                                paramName = line.Remove(line.IndexOf("=", 0)).Replace(" ","");
                                 paramName = "{" + paramName.ToUpper().Trim() + "}";
-                                paramValue = preScriptCookiesHeader.Substring(preScriptCookiesHeader.IndexOf("=", 0) + 1).Trim();
+                                paramValue = line.Substring(line.IndexOf("=", 0) + 1).Trim();
                                 if (paramsHT.ContainsKey(paramName))
                                     paramsHT[paramName] = paramValue;
                                 else paramsHT.Add(paramName, paramValue);
@@ -277,14 +277,14 @@ namespace DRARETRO
                     // "Unknown".
                     if ((!FileLink.ToLower().StartsWith("ftp")) && (!dontGetSize))
                     {
-                        HwebRequest = (HttpWebRequest)HttpWebRequest.Create(FileLink);
-                        HwebRequest.Timeout = Options.Instance.GettingSizeTO;
-                        HwebRequest.Referer = Referer;
-                        HwebRequest.CookieContainer = cookies;
-                        HwebRequest.Credentials = credentials;
-                        HwebResponse = (HttpWebResponse)HwebRequest.GetResponse();
-                        size = HwebResponse.ContentLength;
-                        HwebResponse.Close();
+                        request = (HttpWebRequest)HttpWebRequest.Create(FileLink);
+                        request.Timeout = Options.Instance.GettingSizeTO;
+                        request.Referer = Referer;
+                        request.CookieContainer = cookies;
+                        request.Credentials = credentials;
+                        response = (HttpWebResponse)request.GetResponse();
+                        size = response.ContentLength;
+                        response.Close();
                     }
                     State = "Completed";
                     // Size is whole kilobytes rounded down, e.g. 5000 bytes gives "4 Kb"; a
@@ -294,22 +294,22 @@ namespace DRARETRO
                     else Result = "Unknown";
                     break;
                 }
-                catch (Exception E)
+                catch (Exception ex)
                 {
-                    (E as WebException)?.Response?.Close();
+                    (ex as WebException)?.Response?.Close();
                     State = "Error";
-                    Result = E.Message + "\nDirect link: " + FileLink + "\nPlugin: " + pluginName;
+                    Result = ex.Message + "\nDirect link: " + FileLink + "\nPlugin: " + pluginName;
                     RetryAttempt++;
                     continue;
                 }
                 finally
                 {
-                    if (HwebResponse != null)
-                        HwebResponse.Close();
-                    if (HtmlStream != null)
+                    if (response != null)
+                        response.Close();
+                    if (reader != null)
                     {
-                        HtmlStream.Close();
-                        HtmlStream.Dispose();
+                        reader.Close();
+                        reader.Dispose();
                     }
                 }
             }
@@ -385,13 +385,13 @@ namespace DRARETRO
         /// </summary>
         private CookieContainer getCookies(string url)
         {
-            CookieContainer cc = new CookieContainer();
-            foreach (Cookie c in MainWindow.myMainWindow.Cookies)
+            CookieContainer cookies = new CookieContainer();
+            foreach (Cookie cookie in MainWindow.myMainWindow.Cookies)
             {
-                if (url.Contains(c.Domain))
-                    cc.Add(c);
+                if (url.Contains(cookie.Domain))
+                    cookies.Add(cookie);
             }
-            return cc;
+            return cookies;
         }
     }
 }
