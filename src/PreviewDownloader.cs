@@ -12,7 +12,7 @@ namespace DRARETRO
     /// </summary>
     public class PreviewDownloader
     {
-        ListViewItem lst;
+        ListViewItem listItem;
         public event PreviewDownloader.delDownloadCompleted DownloadCompleted;
         public event PreviewDownloader.delReportRetry ReportRetry;
 
@@ -26,11 +26,11 @@ namespace DRARETRO
 
         public PreviewDownloader(ListViewItem item)
         {
-            lst = item;
+            listItem = item;
         }
         public ListViewItem DownloadItem
         {
-            get { return lst; }
+            get { return listItem; }
         }
         public string downloadState
         {
@@ -54,7 +54,7 @@ namespace DRARETRO
         public void StartPreviewDownload()
         {
             IsStarted = true;
-            string fullFileName = Options.Instance.PreviewDirectory + "\\" + lst.SubItems[6].Text;
+            string fullFileName = Options.Instance.PreviewDirectory + "\\" + listItem.SubItems[6].Text;
             // An existing file is not fetched again; the short sleep keeps this path from
             // finishing instantly.
             if (File.Exists(fullFileName))
@@ -66,18 +66,18 @@ namespace DRARETRO
                 return;
             }
             PreviewFullFileName = fullFileName;
-            HttpWebResponse HwebResponse = null;
+            HttpWebResponse response = null;
 
             CookieContainer cookies = new CookieContainer();
-            foreach (Cookie c in MainWindow.myMainWindow.Cookies)
+            foreach (Cookie cookie in MainWindow.myMainWindow.Cookies)
             {
-                string domain = c.Domain;
+                string domain = cookie.Domain;
                 // A leading dot is dropped so ".example.org" still matches a URL containing
                 // "example.org".
                 if (domain.StartsWith("."))
                     domain = domain.Substring(1);
-                if (lst.Text.Contains(domain))
-                    cookies.Add(c);
+                if (listItem.Text.Contains(domain))
+                    cookies.Add(cookie);
             }
 
             // Attempts run from 0 to PreviewMaximumRetries inclusive.
@@ -101,31 +101,31 @@ namespace DRARETRO
                     if (CancellationPending) break;
 
                     string Referer = "";
-                    if (lst.SubItems[2].Text.Contains("ripnetwork"))
+                    if (listItem.SubItems[2].Text.Contains("ripnetwork"))
                         Referer = @"http://www.rip-productions.org/forum/showthread.php";
 
-                    HttpWebRequest HwebRequest = (HttpWebRequest)HttpWebRequest.Create(lst.SubItems[2].Text);
-                    HwebRequest.Timeout = Options.Instance.PreviewDownloadTO;
-                    HwebRequest.Referer = Referer;
-                    HwebRequest.CookieContainer = cookies;
+                    HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(listItem.SubItems[2].Text);
+                    request.Timeout = Options.Instance.PreviewDownloadTO;
+                    request.Referer = Referer;
+                    request.CookieContainer = cookies;
 
-                    HwebResponse = (HttpWebResponse)HwebRequest.GetResponse();
+                    response = (HttpWebResponse)request.GetResponse();
 
-                    using (Stream input = HwebResponse.GetResponseStream())
+                    using (Stream input = response.GetResponseStream())
                     {
                         if (input.CanTimeout) input.ReadTimeout = Options.Instance.PreviewDownloadTO;
 
                         using (FileStream output = new FileStream(
                             fullFileName, FileMode.Create, FileAccess.Write, FileShare.Read))
                         {
-                            int size = 0;
+                            int bytesCopied = 0;
                             byte[] buffer = new byte[2048];
-                            while ((size = input.Read(buffer, 0, buffer.Length)) > 0)
+                            while ((bytesCopied = input.Read(buffer, 0, buffer.Length)) > 0)
                             {
                                 // Stopping mid-copy leaves a partial file, which is deleted once
                                 // the loop ends because of the cancel flag.
                                 if (CancellationPending) break;
-                                output.Write(buffer, 0, size);
+                                output.Write(buffer, 0, bytesCopied);
                             }
                             output.Close();
                             output.Dispose();
@@ -133,7 +133,7 @@ namespace DRARETRO
                             input.Dispose();
                         }
                     }
-                    HwebResponse.Close();
+                    response.Close();
 
                     // A cancelled copy also reaches here and is marked Completed; the cancellation
                     // check after the loop then deletes the file and sets Cancelled.
@@ -142,18 +142,18 @@ namespace DRARETRO
 
                     break;
                 }
-                catch (Exception E)
+                catch (Exception ex)
                 {
-                    (E as WebException)?.Response?.Close();
+                    (ex as WebException)?.Response?.Close();
                     State = "Error";
-                    Result = E.Message;
+                    Result = ex.Message;
                     RetryAttempt++;
                     continue;
                 }
                 finally
                 {
-                    if (HwebResponse != null)
-                        HwebResponse.Close();
+                    if (response != null)
+                        response.Close();
                     // Any attempt that did not complete removes its partial file, so a retry
                     // starts from an empty file.
                     if (State != "Completed")
