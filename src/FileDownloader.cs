@@ -142,14 +142,14 @@ namespace DRARETRO
             string pluginName = plugin.PluginName;
 
             NetworkCredential netCredentials = null;
-            HttpWebRequest req = null;
-            HttpWebResponse resp = null;
+            HttpWebRequest request = null;
+            HttpWebResponse response = null;
 
             MatchCollection matches = null;
 
             int matchIndex = 0;
 
-            FtpWebResponse ftpResp = null;
+            FtpWebResponse ftpResponse = null;
             bool isFTP = false;
 
             StreamReader reader = null;
@@ -247,50 +247,50 @@ namespace DRARETRO
                         
                         paramsTemplate = rule[7];
 
-                        req = (HttpWebRequest)WebRequest.Create(targetURL);
-                        req.UserAgent = Options.Instance.httpUserAgent;
-                        req.Timeout = Options.Instance.ImageDownloadTO;
+                        request = (HttpWebRequest)WebRequest.Create(targetURL);
+                        request.UserAgent = Options.Instance.httpUserAgent;
+                        request.Timeout = Options.Instance.ImageDownloadTO;
                         // sourceUrl is the page the current URL came from and is sent as Referer. It
                         // moves forward only when a pattern matches.
-                        req.Referer = sourceUrl;
-                        req.KeepAlive = false;
-                        req.AllowAutoRedirect = true;
-                        req.Method = method;
-                        req.ContentType = requestContentType;
+                        request.Referer = sourceUrl;
+                        request.KeepAlive = false;
+                        request.AllowAutoRedirect = true;
+                        request.Method = method;
+                        request.ContentType = requestContentType;
                         // One container serves every request of the attempt, so cookies set by a
                         // redirect page are sent to later pages and with the file request. It is
                         // rebuilt from the main window's cookies on each attempt.
-                        req.CookieContainer = cookies;
+                        request.CookieContainer = cookies;
 
                         // Если метод запроса - POST, то записываем в поток тело запроса
-                        if (req.Method == "POST")
+                        if (request.Method == "POST")
                         {
                             // The filled body is sent as ASCII; characters outside ASCII go out as
                             // '?'.
                             byte[] post = Encoding.ASCII.GetBytes(postParams);
-                            Stream newStream = req.GetRequestStream();
+                            Stream newStream = request.GetRequestStream();
                             newStream.Write(post, 0, post.Length);
                             newStream.Close();
                         }
 
-                        resp = (HttpWebResponse)req.GetResponse();
-                        PluginControl.Instance.fixCookies(req, resp);
-                        responseCookies = resp.Cookies;// Принять все куки от хоста
+                        response = (HttpWebResponse)request.GetResponse();
+                        PluginControl.Instance.fixCookies(request, response);
+                        responseCookies = response.Cookies;// Принять все куки от хоста
 
                         // Добавить заголовки ответа перед страницей.
                         responseHeaders = "HEADERS:\n";
 
-                        for (int i = 0; i < resp.Headers.Count; i++)
+                        for (int i = 0; i < response.Headers.Count; i++)
                         {
-                            responseHeaders += resp.Headers.Keys[i] + ": " + resp.Headers[i] + "\n";
+                            responseHeaders += response.Headers.Keys[i] + ": " + response.Headers[i] + "\n";
                         }
 
                         responseHeaders += "\nRESPONSE:\n";
 
                         // Считать ответ сервера в строку
-                        reader = new StreamReader(resp.GetResponseStream(), Encoding.Default);
+                        reader = new StreamReader(response.GetResponseStream(), Encoding.Default);
                         page = reader.ReadToEnd();
-                        resp.Close();
+                        response.Close();
                         reader.Close();
 
                         // The page is decoded and single quotes become double quotes, so rule
@@ -313,10 +313,10 @@ namespace DRARETRO
                                 paramsTemplate = paramsTemplate.Replace(placeholder, cookie.Value.Replace("\n", ""));
                             }// foreach
 
-                            for (int i = 0; i < resp.Headers.Count; i++)
+                            for (int i = 0; i < response.Headers.Count; i++)
                             {
-                                placeholder = "{HEADER:" + resp.Headers.Keys[i].ToUpper().Replace(" ", "") + "}";
-                                paramsTemplate = paramsTemplate.Replace(placeholder, resp.Headers[i].Replace("\n", ""));
+                                placeholder = "{HEADER:" + response.Headers.Keys[i].ToUpper().Replace(" ", "") + "}";
+                                paramsTemplate = paramsTemplate.Replace(placeholder, response.Headers[i].Replace("\n", ""));
                             }// for
                         }// if
 
@@ -437,30 +437,30 @@ namespace DRARETRO
                         ftpRequest.ReadWriteTimeout = Options.Instance.ImageDownloadTO;
                         ftpRequest.KeepAlive = true;                                                
 
-                        ftpResp = (FtpWebResponse)ftpRequest.GetResponse();
+                        ftpResponse = (FtpWebResponse)ftpRequest.GetResponse();
                         isFTP = true;
 
-                        input = ftpResp.GetResponseStream();
+                        input = ftpResponse.GetResponseStream();
                     }
                     else // HTTP(s)
                     {
-                        req = (HttpWebRequest)HttpWebRequest.Create(targetURL);
-                        req.UserAgent = Options.Instance.httpUserAgent;
-                        req.Timeout = Options.Instance.ImageDownloadTO;
-                        req.ReadWriteTimeout = Options.Instance.ImageDownloadTO;
-                        req.Referer = RefererUrl;
-                        req.KeepAlive = true;
-                        req.CookieContainer = cookies;
-                        req.Credentials = netCredentials;
-                        req.Accept = plugin.ExpectedContentType;
+                        request = (HttpWebRequest)HttpWebRequest.Create(targetURL);
+                        request.UserAgent = Options.Instance.httpUserAgent;
+                        request.Timeout = Options.Instance.ImageDownloadTO;
+                        request.ReadWriteTimeout = Options.Instance.ImageDownloadTO;
+                        request.Referer = RefererUrl;
+                        request.KeepAlive = true;
+                        request.CookieContainer = cookies;
+                        request.Credentials = netCredentials;
+                        request.Accept = plugin.ExpectedContentType;
 
-                        resp = (HttpWebResponse)req.GetResponse();
+                        response = (HttpWebResponse)request.GetResponse();
 
-                        contentLength = resp.ContentLength;
-                        contentType = resp.ContentType.ToLower();
-                        if (resp.Headers.Get("Content-Disposition") != null)
-                            contentDisposition = resp.Headers.Get("Content-Disposition");
-                        input = resp.GetResponseStream();
+                        contentLength = response.ContentLength;
+                        contentType = response.ContentType.ToLower();
+                        if (response.Headers.Get("Content-Disposition") != null)
+                            contentDisposition = response.Headers.Get("Content-Disposition");
+                        input = response.GetResponseStream();
                     }// else
 
                     // A mismatch with the plugin's expected type is a failed attempt, except when
@@ -526,9 +526,9 @@ namespace DRARETRO
                     input.Close();
                     
                     if (isFTP)
-                        ftpResp.Close();
+                        ftpResponse.Close();
                     else
-                        resp.Close();
+                        response.Close();
 
                     if (CancellationPending)
                         break;
@@ -584,16 +584,16 @@ namespace DRARETRO
                     // that was already there stays.
                     try
                     {
-                        if (resp != null)
+                        if (response != null)
                         {
-                            resp.Close();
-                            resp = null;
+                            response.Close();
+                            response = null;
                         }// if
 
-                        if (ftpResp != null)
+                        if (ftpResponse != null)
                         {
-                            ftpResp.Close();
-                            ftpResp = null;
+                            ftpResponse.Close();
+                            ftpResponse = null;
                         }// if
 
                         if (reader != null)
