@@ -297,69 +297,70 @@ namespace DRARETRO
 		{
 			// Expands {NAME}, {@NAME} (value URL-decoded) and {#NAME} (value URL-encoded) in a
 			// redirect rule's URL or POST content, using values saved by earlier rules.
-			string tmpStr = "";
-			string tmpStr2 = "";
-			// tmpStr3 is the copy the loop walks, because sourceStr is rewritten by Replace inside
-			// the loop.
-			string tmpStr3 = sourceStr;
+			string placeholder = "";
+			string placeholderValue = "";
+			// originalStr is the copy the loop walks, because sourceStr is rewritten by Replace
+			// inside the loop.
+			string originalStr = sourceStr;
 			bool encodeURLNeeded = false;
 			bool decodeURLNeeded = false;
 
-			// tmpStr collects one placeholder from its '{' through its '}'. A '{' always starts a
-			// fresh one and clears both URL flags, so a marker applies only to its own
+			// placeholder collects one placeholder from its '{' through its '}'. A '{' always
+			// starts a fresh one and clears both URL flags, so a marker applies only to its own
 			// placeholder.
-			foreach (char s in tmpStr3)
+			foreach (char ch in originalStr)
 			{
-				if (s == '{')
+				if (ch == '{')
 				{
-					tmpStr = "{";
+					placeholder = "{";
 					encodeURLNeeded = false;
 					decodeURLNeeded = false;
 					continue;
 				}
 
-				// '@' or '#' counts as a marker only right after '{'. It is not added to tmpStr,
-				// so the lookup sees the bare name: "{#LOGIN}" is looked up as "{LOGIN}".
-				if ((tmpStr == "{") && (s == '@'))
+				// '@' or '#' counts as a marker only right after '{'. It is not added to
+				// placeholder, so the lookup sees the bare name: "{#LOGIN}" is looked up as
+				// "{LOGIN}".
+				if ((placeholder == "{") && (ch == '@'))
 				{
 					decodeURLNeeded = true;
 					continue;
 				}
 
-				if ((tmpStr == "{") && (s == '#'))
+				if ((placeholder == "{") && (ch == '#'))
 				{
 					encodeURLNeeded = true;
 					continue;
 				}
 
-				tmpStr = tmpStr + s.ToString();
+				placeholder = placeholder + ch.ToString();
 
-				if (s == '}')
+				if (ch == '}')
 				{
 					// A name that decodeFieldValue recognises wins over a saved parameter with the
 					// same name. paramsHT is only consulted when decodeFieldValue returns its
 					// input unchanged.
-					tmpStr2 = PluginControl.Instance.decodeFieldValue(tmpStr);
-					if (tmpStr2 == tmpStr)										// if decodeFieldValue have done nothing...
+					placeholderValue = PluginControl.Instance.decodeFieldValue(placeholder);
+					if (placeholderValue == placeholder)										// if decodeFieldValue have done nothing...
 					{
-						tmpStr2 = getParameterValue(tmpStr);					// ...then try to use it as a parameter identifier
+						placeholderValue = getParameterValue(placeholder);					// ...then try to use it as a parameter identifier
 					}
-					// The marker is put back into tmpStr at index 1 so that Replace finds the
+					// The marker is put back into placeholder at index 1 so that Replace finds the
 					// placeholder as written in the source. Example: "user={#LOGIN}" with LOGIN =
 					// "a b" becomes "user=a+b", because UrlEncode writes a space as '+'.
 					if (encodeURLNeeded == true)
 					{
-						tmpStr2 = HttpUtility.UrlEncode(tmpStr2);
-						tmpStr = tmpStr.Insert(1, "#");
+						placeholderValue = HttpUtility.UrlEncode(placeholderValue);
+						placeholder = placeholder.Insert(1, "#");
 					}
 					else if (decodeURLNeeded == true)
 					{
-						tmpStr2 = HttpUtility.UrlDecode(tmpStr2);
-						tmpStr = tmpStr.Insert(1, "@");
+						placeholderValue = HttpUtility.UrlDecode(placeholderValue);
+						placeholder = placeholder.Insert(1, "@");
 					}
 					// Replace changes every copy of the placeholder at once, so a placeholder used
 					// twice is resolved at its first occurrence.
-					sourceStr = sourceStr.Replace(tmpStr, tmpStr2);
+					sourceStr = sourceStr.Replace(placeholder, placeholderValue);
 				}
 			}
 
