@@ -525,9 +525,9 @@ namespace DRARETRO
 			// 2): B is removed and inserted at 2+1, giving A,C,D,B.
 			if (idx != 0)
 			{
-				ListViewItem selItem = OperationsList.Items[idx - 1];
-				OperationsList.Items.Remove(selItem);
-				OperationsList.Items.Insert(idx + (OperationsList.SelectedItems.Count - 1), selItem);
+				ListViewItem itemAbove = OperationsList.Items[idx - 1];
+				OperationsList.Items.Remove(itemAbove);
+				OperationsList.Items.Insert(idx + (OperationsList.SelectedItems.Count - 1), itemAbove);
 			}
 		}
 
@@ -538,9 +538,9 @@ namespace DRARETRO
 			// at 1-1, giving C,A,B,D.
 			if (idx != OperationsList.Items.Count - 1)
 			{
-				ListViewItem selItem = OperationsList.Items[idx + 1];
-				OperationsList.Items.Remove(selItem);
-				OperationsList.Items.Insert(idx - (OperationsList.SelectedItems.Count - 1), selItem);
+				ListViewItem itemBelow = OperationsList.Items[idx + 1];
+				OperationsList.Items.Remove(itemBelow);
+				OperationsList.Items.Insert(idx - (OperationsList.SelectedItems.Count - 1), itemBelow);
 			}
 		}
 
@@ -548,9 +548,9 @@ namespace DRARETRO
 		// Operation list removing routine
 		private void removeOperation(int idx)
 		{
-			DialogResult dlgrs;
-			dlgrs = MessageBox.Show("Remove selected operations?", "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-			if (dlgrs == DialogResult.Yes)
+			DialogResult answer;
+			answer = MessageBox.Show("Remove selected operations?", "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			if (answer == DialogResult.Yes)
 			{
 				foreach (ListViewItem currentItem in OperationsList.SelectedItems)
 				{
@@ -1507,9 +1507,9 @@ namespace DRARETRO
 		}
 		private void removeCondition(int idx)
 		{
-			DialogResult dlgrs;
-			dlgrs = MessageBox.Show("Remove selected \"OR\" conditions?", "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-			if (dlgrs == DialogResult.Yes)
+			DialogResult answer;
+			answer = MessageBox.Show("Remove selected \"OR\" conditions?", "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			if (answer == DialogResult.Yes)
 			{
 				foreach (ListViewItem currentItem in ConditionsList.SelectedItems)
 				{
@@ -2450,9 +2450,9 @@ namespace DRARETRO
 		{
 			if (idx != 0)
 			{
-				ListViewItem selItem = RedirectRulesList.Items[idx - 1];
-				RedirectRulesList.Items.Remove(selItem);
-				RedirectRulesList.Items.Insert(idx + (RedirectRulesList.SelectedItems.Count - 1), selItem);
+				ListViewItem itemAbove = RedirectRulesList.Items[idx - 1];
+				RedirectRulesList.Items.Remove(itemAbove);
+				RedirectRulesList.Items.Insert(idx + (RedirectRulesList.SelectedItems.Count - 1), itemAbove);
 			}
 		}
 
@@ -2460,9 +2460,9 @@ namespace DRARETRO
 		{
 			if (idx != RedirectRulesList.Items.Count - 1)
 			{
-				ListViewItem selItem = RedirectRulesList.Items[idx + 1];
-				RedirectRulesList.Items.Remove(selItem);
-				RedirectRulesList.Items.Insert(idx - (RedirectRulesList.SelectedItems.Count - 1), selItem);
+				ListViewItem itemBelow = RedirectRulesList.Items[idx + 1];
+				RedirectRulesList.Items.Remove(itemBelow);
+				RedirectRulesList.Items.Insert(idx - (RedirectRulesList.SelectedItems.Count - 1), itemBelow);
 			}
 		}
 
@@ -2470,9 +2470,9 @@ namespace DRARETRO
 		// Redirect rules list removing routine
 		private void removeRedirectRule(int idx)
 		{
-			DialogResult dlgrs;
-			dlgrs = MessageBox.Show("Remove selected redirect rules?", "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-			if (dlgrs == DialogResult.Yes)
+			DialogResult answer;
+			answer = MessageBox.Show("Remove selected redirect rules?", "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			if (answer == DialogResult.Yes)
 			{
 				foreach (ListViewItem currentItem in RedirectRulesList.SelectedItems)
 				{
