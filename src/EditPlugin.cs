@@ -252,7 +252,7 @@ namespace DRARETRO
 					ListViewItem item;
 
 					// Making string representation from list
-					foreach (string[] arrCon in con)
+					foreach (string[] term in con)
 					{
 						if (conStr == "")
 						{
@@ -260,11 +260,11 @@ namespace DRARETRO
 							// with, .jpg} show as (previewLink contains "thumb") AND (imageLink
 							// ends with ".jpg"). AddConButton_Click and editCondition build the
 							// same format.
-							conStr = conStr + "(" + arrCon[0] + " " + arrCon[1].ToLower() + " \"" + arrCon[2] + "\")";
+							conStr = conStr + "(" + term[0] + " " + term[1].ToLower() + " \"" + term[2] + "\")";
 						}
 						else
 						{
-							conStr = conStr + " AND (" + arrCon[0] + " " + arrCon[1].ToLower() + " \"" + arrCon[2] + "\")";
+							conStr = conStr + " AND (" + term[0] + " " + term[1].ToLower() + " \"" + term[2] + "\")";
 						}
 					}
 					item = new ListViewItem(conStr);
@@ -1077,7 +1077,7 @@ namespace DRARETRO
 				return;
 			}
 
-			bool conditionsFulfiled = false;
+			bool conditionsFulfilled = false;
 
 			LogBox.Clear();
 
@@ -1113,7 +1113,7 @@ namespace DRARETRO
 						case "Contains":
 							try
 							{
-								conditionsFulfiled = PluginControl.Instance.myContains(condition[0], condition[2]);
+								conditionsFulfilled = PluginControl.Instance.myContains(condition[0], condition[2]);
 							}
 							catch (Exception exc)
 							{
@@ -1126,7 +1126,7 @@ namespace DRARETRO
 						case "Doesn't contain":
 							try
 							{
-								conditionsFulfiled = !PluginControl.Instance.myContains(condition[0], condition[2]);
+								conditionsFulfilled = !PluginControl.Instance.myContains(condition[0], condition[2]);
 							}
 							catch (Exception exc)
 							{
@@ -1139,7 +1139,7 @@ namespace DRARETRO
 						case "Starts with":
 							try
 							{
-								conditionsFulfiled = PluginControl.Instance.myStartsWith(condition[0], condition[2]);
+								conditionsFulfilled = PluginControl.Instance.myStartsWith(condition[0], condition[2]);
 							}
 							catch (Exception exc)
 							{
@@ -1152,7 +1152,7 @@ namespace DRARETRO
 						case "Doesn't start with":
 							try
 							{
-								conditionsFulfiled = !PluginControl.Instance.myStartsWith(condition[0], condition[2]);
+								conditionsFulfilled = !PluginControl.Instance.myStartsWith(condition[0], condition[2]);
 							}
 							catch (Exception exc)
 							{
@@ -1165,7 +1165,7 @@ namespace DRARETRO
 						case "Ends with":
 							try
 							{
-								conditionsFulfiled = PluginControl.Instance.myEndsWith(condition[0], condition[2]);
+								conditionsFulfilled = PluginControl.Instance.myEndsWith(condition[0], condition[2]);
 							}
 							catch (Exception exc)
 							{
@@ -1178,7 +1178,7 @@ namespace DRARETRO
 						case "Doesn't end with":
 							try
 							{
-								conditionsFulfiled = !PluginControl.Instance.myEndsWith(condition[0], condition[2]);
+								conditionsFulfilled = !PluginControl.Instance.myEndsWith(condition[0], condition[2]);
 							}
 							catch (Exception exc)
 							{
@@ -1192,7 +1192,7 @@ namespace DRARETRO
 
 					WriteMessageToLog("Result:", Color.DimGray);
 
-					if (conditionsFulfiled == true)
+					if (conditionsFulfilled == true)
 					{
 						WriteMessageToLog("True", Color.DarkGreen);
 						WriteMessageToLog("");
@@ -1206,7 +1206,7 @@ namespace DRARETRO
 						break;
 					}
 				}
-				if (conditionsFulfiled == true)
+				if (conditionsFulfilled == true)
 				{
 					WriteMessageToLog("Condition #" + (i + 1).ToString("00") + " fulfilled!", Color.DarkGreen);
 					WriteMessageToLog("");
@@ -1214,7 +1214,7 @@ namespace DRARETRO
 				}
 			}
 			WriteMessageToLog("Checking conditions complited!", Color.Navy);
-			if (conditionsFulfiled == false)
+			if (conditionsFulfilled == false)
 			{
 				WriteMessageToLog("No conditions fulfilled!", Color.Red);
 				return;
@@ -1451,10 +1451,10 @@ namespace DRARETRO
 				ListViewItem item = ConditionsList.Items[idx];
 
 				editCondDialog.Text = "Edit \"OR\" condition";
-				foreach (string[] oneCond in (List<string[]>)item.Tag)
+				foreach (string[] term in (List<string[]>)item.Tag)
 				{
 					// Each stored term is three strings: parameter, operator, value.
-					editCondDialog.AndConditionsList.Items.Add(new ListViewItem(oneCond));
+					editCondDialog.AndConditionsList.Items.Add(new ListViewItem(term));
 				}
 
 				if (editCondDialog.ShowDialog() == DialogResult.OK)
