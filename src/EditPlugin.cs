@@ -1570,39 +1570,39 @@ namespace DRARETRO
 
 			string fullCode = "";
 			string pageURL = PageURLBox.Text;
-			HttpWebResponse httpWebResponse = null;
+			HttpWebResponse response = null;
 			StreamReader streamReader = null;
-			CookieContainer RequestCookieContainer = new CookieContainer();
+			CookieContainer requestCookies = new CookieContainer();
 
 			try
 			{
-				// filling RequestCookieContainer with cookies from the main window global container
-				foreach (Cookie tmpCookie in MainWindow.myMainWindow.Cookies)
+				// filling requestCookies with cookies from the main window global container
+				foreach (Cookie cookie in MainWindow.myMainWindow.Cookies)
 				{
 					// Each cookie is caught on its own, so one that Add rejects does not stop the
 					// rest.
 					try
 					{
 						// A cookie goes along when its domain text appears anywhere in the URL.
-						if (pageURL.Contains(tmpCookie.Domain))
+						if (pageURL.Contains(cookie.Domain))
 						{
-							RequestCookieContainer.Add(tmpCookie);
+							requestCookies.Add(cookie);
 						}
 					}
 					catch { }
 				}
 
 				PageCodeBox.Clear();
-				HttpWebRequest httpWebRequest = (HttpWebRequest)HttpWebRequest.Create(pageURL);
-				httpWebRequest.UserAgent = Options.Instance.httpUserAgent;
-				httpWebRequest.KeepAlive = false;
-				httpWebRequest.AllowAutoRedirect = true;
-				httpWebRequest.Referer = pageURL;
-				httpWebRequest.CookieContainer = RequestCookieContainer;
-				httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+				HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(pageURL);
+				request.UserAgent = Options.Instance.httpUserAgent;
+				request.KeepAlive = false;
+				request.AllowAutoRedirect = true;
+				request.Referer = pageURL;
+				request.CookieContainer = requestCookies;
+				response = (HttpWebResponse)request.GetResponse();
 				// The body is decoded with the machine's ANSI code page, not the charset the
 				// server sends.
-				streamReader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.Default);
+				streamReader = new StreamReader(response.GetResponseStream(), Encoding.Default);
 				fullCode = streamReader.ReadToEnd();
 				fullCode = HttpUtility.HtmlDecode(fullCode);
 				// Single quotes become double quotes, so patterns only need to handle
@@ -1618,9 +1618,9 @@ namespace DRARETRO
 			finally
 			{
 				// finally closes the response even when reading failed.
-				if (httpWebResponse != null)
+				if (response != null)
 				{
-					httpWebResponse.Close();
+					response.Close();
 				}
 				if (streamReader != null)
 				{
@@ -1838,10 +1838,10 @@ namespace DRARETRO
 			// Add calls below from meeting keys that already exist.
 			paramsHT.Clear();
 
-			HttpWebRequest httpWebRequest;
-			HttpWebResponse httpWebResponse = null;
-			CookieContainer RequestCookieContainer;
-			CookieCollection httpWebResponseCookieCollection;
+			HttpWebRequest request;
+			HttpWebResponse response = null;
+			CookieContainer requestCookies;
+			CookieCollection responseCookies;
 
 			string fullCode = "";
 			string fullHdr = "";
@@ -1887,16 +1887,16 @@ namespace DRARETRO
 			}
 
 			// Preparing cookie container to carry over cookies between redirects
-			RequestCookieContainer = new CookieContainer();
-			foreach (Cookie tmpCookie in MainWindow.myMainWindow.Cookies)
+			requestCookies = new CookieContainer();
+			foreach (Cookie cookie in MainWindow.myMainWindow.Cookies)
 			{
 				// Add can throw, for example for a cookie without a domain. Each cookie is caught
 				// on its own, so the rest are still copied.
 				try
 				{
-					if (PageURLBox.Text.Contains(tmpCookie.Domain))							// We don't need to pass every cookie for every url...
+					if (PageURLBox.Text.Contains(cookie.Domain))							// We don't need to pass every cookie for every url...
 					{
-						RequestCookieContainer.Add(tmpCookie);
+						requestCookies.Add(cookie);
 					}
 				}
 				catch { }
@@ -1936,55 +1936,55 @@ namespace DRARETRO
 
 					// Downloading page...
 					WriteMessageToLog("Downloading page...", Color.Navy);
-					httpWebRequest = (HttpWebRequest)HttpWebRequest.Create(redirectURL);
+					request = (HttpWebRequest)HttpWebRequest.Create(redirectURL);
 					WriteMessageToLog("Target URL:", Color.DimGray);
-					WriteMessageToLog(httpWebRequest.RequestUri.ToString());
-					httpWebRequest.UserAgent = Options.Instance.httpUserAgent;
+					WriteMessageToLog(request.RequestUri.ToString());
+					request.UserAgent = Options.Instance.httpUserAgent;
 					WriteMessageToLog("User-agent:", Color.DimGray);
-					WriteMessageToLog(httpWebRequest.UserAgent);
+					WriteMessageToLog(request.UserAgent);
 					// Timeout is in milliseconds.
-					httpWebRequest.Timeout = Options.Instance.ImageDownloadTO;
-					httpWebRequest.Referer = currReferer;
+					request.Timeout = Options.Instance.ImageDownloadTO;
+					request.Referer = currReferer;
 					WriteMessageToLog("Referer:", Color.DimGray);
-					WriteMessageToLog(httpWebRequest.Referer);
-					httpWebRequest.KeepAlive = false;
-					httpWebRequest.AllowAutoRedirect = true;
-					httpWebRequest.Method = rule_Method;
+					WriteMessageToLog(request.Referer);
+					request.KeepAlive = false;
+					request.AllowAutoRedirect = true;
+					request.Method = rule_Method;
 					WriteMessageToLog("Method:", Color.DimGray);
-					WriteMessageToLog(httpWebRequest.Method);
-					httpWebRequest.ContentType = rule_ContentType;
+					WriteMessageToLog(request.Method);
+					request.ContentType = rule_ContentType;
 					WriteMessageToLog("Content-type:", Color.DimGray);
-					WriteMessageToLog(httpWebRequest.ContentType);
-					httpWebRequest.CookieContainer = RequestCookieContainer;
+					WriteMessageToLog(request.ContentType);
+					request.CookieContainer = requestCookies;
 					WriteMessageToLog("Request cookies:", Color.DimGray);
-					foreach (Cookie rqCookie in RequestCookieContainer.GetCookies(httpWebRequest.RequestUri))
+					foreach (Cookie requestCookie in requestCookies.GetCookies(request.RequestUri))
 					{
-						WriteMessageToLog(rqCookie.Name + "=" + rqCookie.Value);
+						WriteMessageToLog(requestCookie.Name + "=" + requestCookie.Value);
 					}
 
-					if (httpWebRequest.Method == "POST")
+					if (request.Method == "POST")
 					{
 						WriteMessageToLog("Post content:", Color.DimGray);
 						WriteMessageToLog(rule_Content);
 						// The body is sent as ASCII; characters outside ASCII become '?'.
-						byte[] bt = Encoding.ASCII.GetBytes(rule_Content);
-						Stream postDataStream = httpWebRequest.GetRequestStream();
-						postDataStream.Write(bt, 0, bt.Length);
+						byte[] postData = Encoding.ASCII.GetBytes(rule_Content);
+						Stream postDataStream = request.GetRequestStream();
+						postDataStream.Write(postData, 0, postData.Length);
 						postDataStream.Close();
 					}
 
 					// GetResponse throws on error status codes such as 404, so nothing below runs
 					// for a failed page.
-					httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-					PluginControl.Instance.fixCookies(httpWebRequest, httpWebResponse);
-					httpWebResponseCookieCollection = httpWebResponse.Cookies;
+					response = (HttpWebResponse)request.GetResponse();
+					PluginControl.Instance.fixCookies(request, response);
+					responseCookies = response.Cookies;
 
-					if (httpWebResponseCookieCollection.Count > 0)
+					if (responseCookies.Count > 0)
 					{
-						WriteMessageToLog("Response cookies (" + httpWebResponseCookieCollection.Count + "):", Color.DimGray);
-						foreach (Cookie wbCookie in httpWebResponseCookieCollection)
+						WriteMessageToLog("Response cookies (" + responseCookies.Count + "):", Color.DimGray);
+						foreach (Cookie responseCookie in responseCookies)
 						{
-							WriteMessageToLog(wbCookie.Name + "=" + wbCookie.Value.ToString());
+							WriteMessageToLog(responseCookie.Name + "=" + responseCookie.Value);
 						}
 					}
 					else
@@ -1993,15 +1993,15 @@ namespace DRARETRO
 					}
 
 					fullHdr = "HEADERS:\n";
-					for (int i = 0; i < httpWebResponse.Headers.Count; i++)
+					for (int i = 0; i < response.Headers.Count; i++)
 					{
-						fullHdr = fullHdr + httpWebResponse.Headers.Keys[i] + ": " + httpWebResponse.Headers[i] + "\n";
+						fullHdr = fullHdr + response.Headers.Keys[i] + ": " + response.Headers[i] + "\n";
 					}
 					fullHdr = fullHdr + "\nRESPONSE:\n";
 
-					StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.Default);
+					StreamReader streamReader = new StreamReader(response.GetResponseStream(), Encoding.Default);
 					fullCode = streamReader.ReadToEnd();
-					httpWebResponse.Close();
+					response.Close();
 					streamReader.Close();
 					fullCode = HttpUtility.HtmlDecode(fullCode);
 					// Unlike the Get page code button, this path also URL-decodes the body, so the
@@ -2018,7 +2018,7 @@ namespace DRARETRO
 					if (rule_ParametersSavingTemplate != "")
 					{
 						// Saving cookies
-						foreach (Cookie cookieItem in httpWebResponseCookieCollection)
+						foreach (Cookie cookieItem in responseCookies)
 						{
 							// Placeholder names come from the response: cookie "sid" becomes
 							// {COOKIE:SID} and header "Location" becomes {HEADER:LOCATION}. Names
@@ -2031,10 +2031,10 @@ namespace DRARETRO
 						}
 
 						// Saving http headers
-						for (int i = 0; i < httpWebResponse.Headers.Count; i++)
+						for (int i = 0; i < response.Headers.Count; i++)
 						{
-							paramID = "{HEADER:" + httpWebResponse.Headers.Keys[i].ToUpper().Replace(" ", "") + "}";
-							rule_ParametersSavingTemplate = rule_ParametersSavingTemplate.Replace(paramID, httpWebResponse.Headers[i].Replace("\n", ""));
+							paramID = "{HEADER:" + response.Headers.Keys[i].ToUpper().Replace(" ", "") + "}";
+							rule_ParametersSavingTemplate = rule_ParametersSavingTemplate.Replace(paramID, response.Headers[i].Replace("\n", ""));
 						}
 					}
 
@@ -2048,9 +2048,9 @@ namespace DRARETRO
 						if (curMatches.Count > 0)
 						{
 							WriteMessageToLog("Matches:", Color.Navy);
-							foreach (Match wbMatch in curMatches)
+							foreach (Match match in curMatches)
 							{
-								WriteMessageToLog(wbMatch.Groups["lnk"].Value);
+								WriteMessageToLog(match.Groups["lnk"].Value);
 							}
 
 							// Match # is 1-based and clamped to the last match: Match # 5 with 3
@@ -2172,7 +2172,7 @@ namespace DRARETRO
 					// An error ends only this rule. The next rule starts from the unchanged
 					// redirectURL and referer. The open response, or that of an error status, is
 					// closed.
-					httpWebResponse?.Close();
+					response?.Close();
 					(exc as WebException)?.Response?.Close();
 					WriteMessageToLog("Error: " + exc.Message, Color.Red);
 				}
