@@ -1650,8 +1650,8 @@ namespace DRARETRO
 				return;
 			}
 
-			string tmpLnk = "";
-			string tmpPrv = "";
+			string imageLink = "";
+			string previewLink = "";
 			int linksCounter = 0;		// number of links that fulfil conditions
 			int matchCounter = 0;		// number of links matched by regular expression
 			LogBox.Clear();				// cleaning log box
@@ -1683,18 +1683,18 @@ namespace DRARETRO
 			sourceCode = sourceCode.Replace("%20", " ");
 
 			// Preparing regular expressions
-			Regex defaultParsingPageRegEx;
+			Regex parsingPageRegEx;
 			// This is the same pattern as the "href= ... src= ..." menu entry. <lnk> is the href
 			// value, either quoted or running up to whitespace. The lazy scan stops at the next
 			// "src", "href" or "/html", and the conditional captures <prv> from src only when src
 			// comes first. A link followed by another href gets an empty <prv>.
-			defaultParsingPageRegEx = new Regex(@"href\s*=\s*(?:""\s*(?<lnk>[^""]+?)\s*""|(?<lnk>\S+)).*?(?=src|href|/html)(?(src)(?:src\s*=\s*(?:""\s*(?<prv>[^""]+?)\s*""|(?<prv>\S+))))", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+			parsingPageRegEx = new Regex(@"href\s*=\s*(?:""\s*(?<lnk>[^""]+?)\s*""|(?<lnk>\S+)).*?(?=src|href|/html)(?(src)(?:src\s*=\s*(?:""\s*(?<prv>[^""]+?)\s*""|(?<prv>\S+))))", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 			// An invalid user pattern is logged, and the default pattern stays in use.
 			if (curParsingPlugin.ParsePageCodeRegEx != "")
 			{
 				try
 				{
-					defaultParsingPageRegEx = new Regex(curParsingPlugin.ParsePageCodeRegEx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+					parsingPageRegEx = new Regex(curParsingPlugin.ParsePageCodeRegEx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
 					WriteMessageToLog("Using user-defined regular expression (plugin " + curParsingPlugin.PluginName + ")", Color.Navy);
 				}
 				catch (Exception exc)
@@ -1706,8 +1706,8 @@ namespace DRARETRO
 			{
 				WriteMessageToLog("Using default regular expression", Color.Navy);
 			}
-			WriteMessageToLog(defaultParsingPageRegEx.ToString(), Color.DimGray);
-			MatchCollection defaultParsingPageMatches = defaultParsingPageRegEx.Matches(sourceCode);
+			WriteMessageToLog(parsingPageRegEx.ToString(), Color.DimGray);
+			MatchCollection parsingPageMatches = parsingPageRegEx.Matches(sourceCode);
 
 			// Base URL for relative links
 			string resultHostBaseURL = "";
@@ -1720,9 +1720,9 @@ namespace DRARETRO
 				WriteMessageToLog(resultHostBaseURL, Color.DimGray);
 			}
 
-			WriteMessageToLog("Pairs matched: " + defaultParsingPageMatches.Count, Color.Navy);
+			WriteMessageToLog("Pairs matched: " + parsingPageMatches.Count, Color.Navy);
 			WriteMessageToLog("");
-			foreach (Match tmpMatch in defaultParsingPageMatches)
+			foreach (Match pairMatch in parsingPageMatches)
 			{
 				matchCounter++;
 				WriteMessageToLog("Pair " + matchCounter + ":");
@@ -1732,24 +1732,24 @@ namespace DRARETRO
 				{
 					WriteMessageToLog("Using image link template", Color.Navy);
 					WriteMessageToLog(curParsingPlugin.ImageLinkTemplate, Color.DimGray);
-					tmpLnk = curParsingPlugin.ImageLinkTemplate;
+					imageLink = curParsingPlugin.ImageLinkTemplate;
 
 					WriteMessageToLog("Replacing", Color.Navy);
 					// Group 0 is the whole match and has no placeholder; {RXG1} is the first
 					// group. Unnamed groups are numbered before named ones, so in "(a)(?<lnk>b)"
 					// {RXG1} is a and {RXG2} is b. A {RXGn} beyond the group count stays in the
 					// text.
-					for (int i = 1; i < tmpMatch.Groups.Count; i++)
+					for (int i = 1; i < pairMatch.Groups.Count; i++)
 					{
-						WriteMessageToLog("{RXG" + i + "} --> " + tmpMatch.Groups[i].Value, Color.DimGray);
-						tmpLnk = tmpLnk.Replace("{RXG" + i + "}", tmpMatch.Groups[i].Value);
+						WriteMessageToLog("{RXG" + i + "} --> " + pairMatch.Groups[i].Value, Color.DimGray);
+						imageLink = imageLink.Replace("{RXG" + i + "}", pairMatch.Groups[i].Value);
 					}
 				}
 				else
 				{
-					tmpLnk = tmpMatch.Groups["lnk"].Value;
+					imageLink = pairMatch.Groups["lnk"].Value;
 					WriteMessageToLog("Using <lnk> group value", Color.Navy);
-					WriteMessageToLog(tmpLnk, Color.DimGray);
+					WriteMessageToLog(imageLink, Color.DimGray);
 				}
 
 				// Getting preview link
@@ -1757,41 +1757,41 @@ namespace DRARETRO
 				{
 					WriteMessageToLog("Using preview link template", Color.Navy);
 					WriteMessageToLog(curParsingPlugin.PreviewLinkTemplate, Color.DimGray);
-					tmpPrv = curParsingPlugin.PreviewLinkTemplate;
+					previewLink = curParsingPlugin.PreviewLinkTemplate;
 
 					WriteMessageToLog("Replacing", Color.Navy);
-					for (int i = 1; i < tmpMatch.Groups.Count; i++)
+					for (int i = 1; i < pairMatch.Groups.Count; i++)
 					{
-						WriteMessageToLog("{RXG" + i + "} --> " + tmpMatch.Groups[i].Value, Color.DimGray);
-						tmpPrv = tmpPrv.Replace("{RXG" + i + "}", tmpMatch.Groups[i].Value);
+						WriteMessageToLog("{RXG" + i + "} --> " + pairMatch.Groups[i].Value, Color.DimGray);
+						previewLink = previewLink.Replace("{RXG" + i + "}", pairMatch.Groups[i].Value);
 					}
 				}
 				else
 				{
-					tmpPrv = tmpMatch.Groups["prv"].Value;
+					previewLink = pairMatch.Groups["prv"].Value;
 					WriteMessageToLog("Using <prv> group value", Color.Navy);
-					WriteMessageToLog(tmpPrv, Color.DimGray);
+					WriteMessageToLog(previewLink, Color.DimGray);
 				}
 
 				WriteMessageToLog("");
 				Color logColor = Color.DimGray;
 
 				// Checking conditions and decoding links or rejecting them
-				if ((tmpLnk != null) && (tmpPrv != null))
+				if ((imageLink != null) && (previewLink != null))
 				{
 					// Decoding url %XX and appending prefixes and links...
-					tmpLnk = PluginControl.Instance.decodeUrl(tmpLnk);
-					tmpLnk = PluginControl.Instance.AddUrlPrefix(tmpLnk, PageURLBox.Text, resultHostBaseURL);
-					tmpLnk = HttpUtility.UrlDecode(tmpLnk);
-					tmpPrv = PluginControl.Instance.decodeUrl(tmpPrv);
-					tmpPrv = PluginControl.Instance.AddUrlPrefix(tmpPrv, PageURLBox.Text, resultHostBaseURL);
-					tmpPrv = HttpUtility.UrlDecode(tmpPrv);
+					imageLink = PluginControl.Instance.decodeUrl(imageLink);
+					imageLink = PluginControl.Instance.AddUrlPrefix(imageLink, PageURLBox.Text, resultHostBaseURL);
+					imageLink = HttpUtility.UrlDecode(imageLink);
+					previewLink = PluginControl.Instance.decodeUrl(previewLink);
+					previewLink = PluginControl.Instance.AddUrlPrefix(previewLink, PageURLBox.Text, resultHostBaseURL);
+					previewLink = HttpUtility.UrlDecode(previewLink);
 
 					// Setting parameters values
 					PluginControl.Instance.setDefaultParamsValues();
 					// Parameters are reset for every pair, so one pair's values never affect the
 					// next pair's check.
-					PluginControl.Instance.setInitialParamsValues(PageURLBox.Text, tmpPrv, tmpLnk);
+					PluginControl.Instance.setInitialParamsValues(PageURLBox.Text, previewLink, imageLink);
 
 					// Checking conditions
 					if (PluginControl.Instance.checkPluginConditions(curPlugin) == true)
@@ -1800,8 +1800,8 @@ namespace DRARETRO
 						// links.
 						if (linksCounter == 0)
 						{
-							ImageLinkBox.Text = tmpLnk;
-							PreviewLinkBox.Text = tmpPrv;
+							ImageLinkBox.Text = imageLink;
+							PreviewLinkBox.Text = previewLink;
 						}
 						linksCounter++;
 						logColor = Color.DarkGreen;
@@ -1809,8 +1809,8 @@ namespace DRARETRO
 					}
 				}
 
-				WriteMessageToLog("Image link: " + tmpLnk, logColor);
-				WriteMessageToLog("Preview link: " + tmpPrv, logColor);
+				WriteMessageToLog("Image link: " + imageLink, logColor);
+				WriteMessageToLog("Preview link: " + previewLink, logColor);
 				WriteMessageToLog("");
 			}
 
