@@ -2191,8 +2191,8 @@ namespace DRARETRO
 			// URL as the source. The source loses its query string and its last path element. Any
 			// leading path of the target that the source already ends with is then cut off, so it
 			// is not repeated.
-			string tmpStr;
-			int tmpInt;
+			string targetPath;
+			int slashIndex;
 
 			if (baseURL != "")
 			{
@@ -2216,15 +2216,15 @@ namespace DRARETRO
 						sourceURL = sourceURL.Remove(sourceURL.LastIndexOf("/"));
 					}
 
-					tmpStr = targetURL;												// for example: target "/img-whatever/whatever.jpg" source "http://host.example/gallery/0/details.php"
-					tmpInt = 0;
-					while (tmpStr.Contains("/") == true)
+					targetPath = targetURL;											// for example: target "/img-whatever/whatever.jpg" source "http://host.example/gallery/0/details.php"
+					slashIndex = 0;
+					while (targetPath.Contains("/") == true)
 					{
-						tmpInt = tmpStr.LastIndexOf("/");
-						tmpStr = tmpStr.Remove(tmpInt);
-						if (sourceURL.EndsWith(tmpStr) == true)
+						slashIndex = targetPath.LastIndexOf("/");
+						targetPath = targetPath.Remove(slashIndex);
+						if (sourceURL.EndsWith(targetPath) == true)
 						{
-							targetURL = targetURL.Substring(tmpInt);
+							targetURL = targetURL.Substring(slashIndex);
 							break;
 						}
 					}
@@ -2269,9 +2269,9 @@ namespace DRARETRO
 
 					if (dropStr.Contains("SourceURL:"))
 					{
-						string tmpStr = dropStr.Substring(dropStr.IndexOf("SourceURL:") + 10);
-						tmpStr = tmpStr.Remove(tmpStr.IndexOf("\n"));
-						PageURLBox.Text = tmpStr.Trim();
+						string sourceURL = dropStr.Substring(dropStr.IndexOf("SourceURL:") + 10);
+						sourceURL = sourceURL.Remove(sourceURL.IndexOf("\n"));
+						PageURLBox.Text = sourceURL.Trim();
 					}
 				}
 				else if (e.Data.GetDataPresent(DataFormats.Text, false))
@@ -2282,11 +2282,11 @@ namespace DRARETRO
 				// The dropped text is encoded in the ANSI code page, those bytes are read as
 				// UTF-8, and the result is turned back into ANSI text. This restores UTF-8 text
 				// that was read as ANSI characters; characters the ANSI code page lacks are lost.
-				Encoding iso = Encoding.UTF8;
-				Encoding win = Encoding.Default;
-				byte[] utfBytes = win.GetBytes(dropStr);
-				byte[] isoBytes = Encoding.Convert(iso, win, utfBytes);
-				PageCodeBox.Text = win.GetString(isoBytes);
+				Encoding utf8 = Encoding.UTF8;
+				Encoding ansi = Encoding.Default;
+				byte[] ansiBytes = ansi.GetBytes(dropStr);
+				byte[] convertedBytes = Encoding.Convert(utf8, ansi, ansiBytes);
+				PageCodeBox.Text = ansi.GetString(convertedBytes);
 			}
 			catch { }
 		}
@@ -2533,15 +2533,15 @@ namespace DRARETRO
 		private void regExDDButton_Click(object sender, EventArgs e)
 		{
 			rightBox = null;
-			Control tmpButton = sender as Control;
+			Control ddButton = sender as Control;
 			// 24 pixels below the button's top, just under its 22-pixel height. Location is
 			// relative to the parent, so the parent's PointToScreen is used.
-			Point menuPoint = new Point(tmpButton.Location.X, tmpButton.Location.Y + 24);
-			menuPoint = tmpButton.Parent.PointToScreen(menuPoint);
+			Point menuPoint = new Point(ddButton.Location.X, ddButton.Location.Y + 24);
+			menuPoint = ddButton.Parent.PointToScreen(menuPoint);
 			// Finds the text box by name: "ThanksgivingRegExDDButton" gives
 			// "ThanksgivingRegExBox". Renaming either control breaks the link, and the menu then
 			// changes nothing.
-			string rightBoxName = tmpButton.Name.Replace("DDButton", "") + "Box";
+			string rightBoxName = ddButton.Name.Replace("DDButton", "") + "Box";
 			Control[] foundControls = this.Controls.Find(rightBoxName, true);
 			if (foundControls.Length != 0)
 			{
