@@ -26,7 +26,7 @@ namespace DRARETRO
 		public static EditPlugin myEditPlugin;	// a single instance of the EditPlugin form
 
 		// Winforms stuff
-		private System.Windows.Forms.Control rightBox;
+		private System.Windows.Forms.Control regExTargetBox;
 		/// <summary>
 		/// Chooses which tabs remain and which checks OkButton_Click runs.
 		/// </summary>
@@ -2522,17 +2522,17 @@ namespace DRARETRO
 		// One of the regex list items is clicked
 		private void regExToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			// rightBox is the text box chosen by the last drop-down click. The item's Tag holds a
-			// ready pattern that replaces the box's whole text.
-			if (this.rightBox != null)
-				rightBox.Text = (sender as ToolStripMenuItem).Tag.ToString();
+			// regExTargetBox is the text box chosen by the last drop-down click. The item's Tag
+			// holds a ready pattern that replaces the box's whole text.
+			if (this.regExTargetBox != null)
+				regExTargetBox.Text = (sender as ToolStripMenuItem).Tag.ToString();
 		}
 
 
 		// Click on the "DropDown" button near the regular expression text box
 		private void regExDDButton_Click(object sender, EventArgs e)
 		{
-			rightBox = null;
+			regExTargetBox = null;
 			Control ddButton = sender as Control;
 			// 24 pixels below the button's top, just under its 22-pixel height. Location is
 			// relative to the parent, so the parent's PointToScreen is used.
@@ -2541,11 +2541,11 @@ namespace DRARETRO
 			// Finds the text box by name: "ThanksgivingRegExDDButton" gives
 			// "ThanksgivingRegExBox". Renaming either control breaks the link, and the menu then
 			// changes nothing.
-			string rightBoxName = ddButton.Name.Replace("DDButton", "") + "Box";
-			Control[] foundControls = this.Controls.Find(rightBoxName, true);
+			string targetBoxName = ddButton.Name.Replace("DDButton", "") + "Box";
+			Control[] foundControls = this.Controls.Find(targetBoxName, true);
 			if (foundControls.Length != 0)
 			{
-				rightBox = foundControls[0];
+				regExTargetBox = foundControls[0];
 			}
 			regexListMenu.Show(menuPoint);
 		}
