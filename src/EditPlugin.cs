@@ -2304,25 +2304,25 @@ namespace DRARETRO
 		// Adding new redirect rule
 		private void AddRedirectRulesButton_Click(object sender, EventArgs e)
 		{
-			using (AddRedirectRule addRediRuleDialog = new AddRedirectRule())
+			using (AddRedirectRule addRuleDialog = new AddRedirectRule())
 			{
-				addRediRuleDialog.Text = "Add new redirect rule";
+				addRuleDialog.Text = "Add new redirect rule";
 				// stepIndex is the zero-based position the new rule will take.
-				addRediRuleDialog.stepIndex = RedirectRulesList.Items.Count;
+				addRuleDialog.stepIndex = RedirectRulesList.Items.Count;
 
-				if (addRediRuleDialog.ShowDialog() == DialogResult.OK)
+				if (addRuleDialog.ShowDialog() == DialogResult.OK)
 				{
 					// Columns are in the order prepareCurPlugin and the test run read them:
 					// pattern, match #, result template, method, content type, content, URL,
 					// saving template.
-					RedirectRulesList.Items.Add(new ListViewItem(new[] {addRediRuleDialog.RegExBox.Text,	
-																		addRediRuleDialog.MatchIndexBox.Value.ToString(), 
-																		addRediRuleDialog.ResultTemplateBox.Text,
-																		addRediRuleDialog.MethodGetRadioButton.Checked == true ? "GET" : "POST",
-																		addRediRuleDialog.PostContentTypeBox.Text,
-																		addRediRuleDialog.PostContentBox.Text,
-																		addRediRuleDialog.UrlBox.Text,
-																		addRediRuleDialog.ParametersSavingTemplateBox.Text}));
+					RedirectRulesList.Items.Add(new ListViewItem(new[] {addRuleDialog.RegExBox.Text,	
+																		addRuleDialog.MatchIndexBox.Value.ToString(), 
+																		addRuleDialog.ResultTemplateBox.Text,
+																		addRuleDialog.MethodGetRadioButton.Checked == true ? "GET" : "POST",
+																		addRuleDialog.PostContentTypeBox.Text,
+																		addRuleDialog.PostContentBox.Text,
+																		addRuleDialog.UrlBox.Text,
+																		addRuleDialog.ParametersSavingTemplateBox.Text}));
 				}
 			}
 		}
@@ -2407,34 +2407,34 @@ namespace DRARETRO
 		// Redirect rule editing routine
 		private void editRedirectRule(int idx)
 		{
-			using (AddRedirectRule editRediRuleDialog = new AddRedirectRule())
+			using (AddRedirectRule editRuleDialog = new AddRedirectRule())
 			{
 				try
 				{
-					editRediRuleDialog.Text = "Edit redirect rule";
-					editRediRuleDialog.stepIndex = idx;
-					editRediRuleDialog.RegExBox.Text = RedirectRulesList.Items[idx].Text;
+					editRuleDialog.Text = "Edit redirect rule";
+					editRuleDialog.stepIndex = idx;
+					editRuleDialog.RegExBox.Text = RedirectRulesList.Items[idx].Text;
 					// int.Parse and an out-of-range Value both throw. The catch below reports the
 					// error and leaves the rule unchanged.
-					editRediRuleDialog.MatchIndexBox.Value = int.Parse(RedirectRulesList.Items[idx].SubItems[1].Text);
-					editRediRuleDialog.ResultTemplateBox.Text = RedirectRulesList.Items[idx].SubItems[2].Text;
-					editRediRuleDialog.MethodPostRadioButton.Checked = (RedirectRulesList.Items[idx].SubItems[3].Text == "POST");
-					editRediRuleDialog.PostContentTypeBox.Text = RedirectRulesList.Items[idx].SubItems[4].Text;
-					editRediRuleDialog.PostContentBox.Text = RedirectRulesList.Items[idx].SubItems[5].Text;
-					editRediRuleDialog.UrlBox.Text = RedirectRulesList.Items[idx].SubItems[6].Text;
-					editRediRuleDialog.ParametersSavingTemplateBox.Text = RedirectRulesList.Items[idx].SubItems[7].Text;
+					editRuleDialog.MatchIndexBox.Value = int.Parse(RedirectRulesList.Items[idx].SubItems[1].Text);
+					editRuleDialog.ResultTemplateBox.Text = RedirectRulesList.Items[idx].SubItems[2].Text;
+					editRuleDialog.MethodPostRadioButton.Checked = (RedirectRulesList.Items[idx].SubItems[3].Text == "POST");
+					editRuleDialog.PostContentTypeBox.Text = RedirectRulesList.Items[idx].SubItems[4].Text;
+					editRuleDialog.PostContentBox.Text = RedirectRulesList.Items[idx].SubItems[5].Text;
+					editRuleDialog.UrlBox.Text = RedirectRulesList.Items[idx].SubItems[6].Text;
+					editRuleDialog.ParametersSavingTemplateBox.Text = RedirectRulesList.Items[idx].SubItems[7].Text;
 
 					// If we have clicked OK then changing corresponding strings in RedirectRulesList
-					if (editRediRuleDialog.ShowDialog() == DialogResult.OK)
+					if (editRuleDialog.ShowDialog() == DialogResult.OK)
 					{
-						RedirectRulesList.Items[idx].Text = editRediRuleDialog.RegExBox.Text;
-						RedirectRulesList.Items[idx].SubItems[1].Text = editRediRuleDialog.MatchIndexBox.Value.ToString();
-						RedirectRulesList.Items[idx].SubItems[2].Text = editRediRuleDialog.ResultTemplateBox.Text;
-						RedirectRulesList.Items[idx].SubItems[3].Text = editRediRuleDialog.MethodGetRadioButton.Checked == true ? "GET" : "POST";
-						RedirectRulesList.Items[idx].SubItems[4].Text = editRediRuleDialog.PostContentTypeBox.Text;
-						RedirectRulesList.Items[idx].SubItems[5].Text = editRediRuleDialog.PostContentBox.Text;
-						RedirectRulesList.Items[idx].SubItems[6].Text = editRediRuleDialog.UrlBox.Text;
-						RedirectRulesList.Items[idx].SubItems[7].Text = editRediRuleDialog.ParametersSavingTemplateBox.Text;
+						RedirectRulesList.Items[idx].Text = editRuleDialog.RegExBox.Text;
+						RedirectRulesList.Items[idx].SubItems[1].Text = editRuleDialog.MatchIndexBox.Value.ToString();
+						RedirectRulesList.Items[idx].SubItems[2].Text = editRuleDialog.ResultTemplateBox.Text;
+						RedirectRulesList.Items[idx].SubItems[3].Text = editRuleDialog.MethodGetRadioButton.Checked == true ? "GET" : "POST";
+						RedirectRulesList.Items[idx].SubItems[4].Text = editRuleDialog.PostContentTypeBox.Text;
+						RedirectRulesList.Items[idx].SubItems[5].Text = editRuleDialog.PostContentBox.Text;
+						RedirectRulesList.Items[idx].SubItems[6].Text = editRuleDialog.UrlBox.Text;
+						RedirectRulesList.Items[idx].SubItems[7].Text = editRuleDialog.ParametersSavingTemplateBox.Text;
 					}
 				}
 				catch (Exception exc)
