@@ -64,7 +64,7 @@ namespace DRARETRO
 		private System.Windows.Forms.TabControl editPluginTabControl;
 		private System.Windows.Forms.TabPage getlinksTabPage;
 		private System.Windows.Forms.TabPage testTabPage;
-		private System.Windows.Forms.ImageList ediPluginImgList;
+		private System.Windows.Forms.ImageList editPluginImgList;
 		private System.Windows.Forms.TabPage downloadTabPage;
 		private System.Windows.Forms.GroupBox groupBox5;
 		public System.Windows.Forms.TextBox ImgLnkRefererBox;
@@ -2689,7 +2689,7 @@ namespace DRARETRO
 			this.label6 = new System.Windows.Forms.Label();
 			this.label5 = new System.Windows.Forms.Label();
 			this.label4 = new System.Windows.Forms.Label();
-			this.ediPluginImgList = new System.Windows.Forms.ImageList(this.components);
+			this.editPluginImgList = new System.Windows.Forms.ImageList(this.components);
 			this.AutoToolTip = new System.Windows.Forms.ToolTip(this.components);
 			this.regexListMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.hrefsrcToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -3083,7 +3083,7 @@ namespace DRARETRO
 			this.editPluginTabControl.Controls.Add(this.getlinksTabPage);
 			this.editPluginTabControl.Controls.Add(this.downloadTabPage);
 			this.editPluginTabControl.Controls.Add(this.testTabPage);
-			this.editPluginTabControl.ImageList = this.ediPluginImgList;
+			this.editPluginTabControl.ImageList = this.editPluginImgList;
 			this.editPluginTabControl.ItemSize = new System.Drawing.Size(120, 22);
 			this.editPluginTabControl.Location = new System.Drawing.Point(12, 11);
 			this.editPluginTabControl.Multiline = true;
@@ -4181,14 +4181,14 @@ namespace DRARETRO
 			this.label4.TabIndex = 0;
 			this.label4.Text = "Page URL:";
 			// 
-			// ediPluginImgList
+			// editPluginImgList
 			// 
-			this.ediPluginImgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ediPluginImgList.ImageStream")));
-			this.ediPluginImgList.TransparentColor = System.Drawing.Color.Transparent;
-			this.ediPluginImgList.Images.SetKeyName(0, "Search.ico");
-			this.ediPluginImgList.Images.SetKeyName(1, "Get.ico");
-			this.ediPluginImgList.Images.SetKeyName(2, "Download.ico");
-			this.ediPluginImgList.Images.SetKeyName(3, "Operation.ico");
+			this.editPluginImgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("editPluginImgList.ImageStream")));
+			this.editPluginImgList.TransparentColor = System.Drawing.Color.Transparent;
+			this.editPluginImgList.Images.SetKeyName(0, "Search.ico");
+			this.editPluginImgList.Images.SetKeyName(1, "Get.ico");
+			this.editPluginImgList.Images.SetKeyName(2, "Download.ico");
+			this.editPluginImgList.Images.SetKeyName(3, "Operation.ico");
 			// 
 			// regexListMenu
 			// 
