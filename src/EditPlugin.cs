@@ -1669,7 +1669,7 @@ namespace DRARETRO
 
 			// Preparing sourceCode for parsing:
 			sourceCode = HttpUtility.HtmlDecode(sourceCode);			// U+0022 -- quote
-			sourceCode = sourceCode.Replace("'", "\"");					// HtmlDecode doesnt't change this kind of quotes
+			sourceCode = sourceCode.Replace("'", "\"");					// HtmlDecode doesn't change this kind of quotes
 			// Only these escapes are undone, and only in upper case, so "%2f" stays. %5C becomes
 			// '/' and %27 becomes '"', in line with the quote change above.
 			sourceCode = sourceCode.Replace("&#038;", "&");
@@ -2203,7 +2203,7 @@ namespace DRARETRO
 			{
 				try
 				{
-					if (targetURL.StartsWith("/") == false)							// target doesn't starst with "/"
+					if (targetURL.StartsWith("/") == false)							// target doesn't start with "/"
 					{
 						targetURL = "/" + targetURL;								// target = "/target"
 					}
@@ -2247,7 +2247,7 @@ namespace DRARETRO
 		}
 
 
-		// Drag an drop into page code box
+		// Drag and drop into page code box
 		private void PageCodeBox_DragEnter(object sender, DragEventArgs e)
 		{
 			if (e.Data.GetDataPresent(DataFormats.Html, false) || e.Data.GetDataPresent(DataFormats.Text, false))
