@@ -25,7 +25,7 @@ namespace DRARETRO
         /// Filled by the caller before the form loads: [0] is the set name shown as a link, [1] is
         /// its folder name.
         /// </summary>
-        public List<string[]> MultiLinksMass = new List<string[]>();
+        public List<string[]> LinkSets = new List<string[]>();
 
 		public FoundSets()
 		{
@@ -53,7 +53,7 @@ namespace DRARETRO
             string name = "";
             string dir = "";
             int row = 0;
-            foreach (string[] foundSet in MultiLinksMass)
+            foreach (string[] foundSet in LinkSets)
             {
                 name = foundSet[0];
                 dir = foundSet[1];

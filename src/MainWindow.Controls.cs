@@ -565,7 +565,7 @@ namespace DRARETRO
 
                 using (FoundSets foundSets = new FoundSets())
                 {
-                    foundSets.MultiLinksMass = links;
+                    foundSets.LinkSets = links;
 
                     if (foundSets.ShowDialog() == DialogResult.OK)
                     {

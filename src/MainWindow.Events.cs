@@ -36,9 +36,9 @@ namespace DRARETRO
                 settingsForm.PreviewDownloadTOBox.Value = Options.Instance.PreviewDownloadTO / 1000;
                 settingsForm.GettingSizeTOBox.Value = Options.Instance.GettingSizeTO / 1000;
 
-                settingsForm.ConcurentDownloadsBox.Value = Options.Instance.ConcurrentDownloads;
-                settingsForm.ConcurentPreviewDownloadsBox.Value = Options.Instance.ConcurrentPreviewDownloads;
-                settingsForm.ConcurentGettingSizeBox.Value = Options.Instance.ConcurrentGettingSize;
+                settingsForm.ConcurrentDownloadsBox.Value = Options.Instance.ConcurrentDownloads;
+                settingsForm.ConcurrentPreviewDownloadsBox.Value = Options.Instance.ConcurrentPreviewDownloads;
+                settingsForm.ConcurrentGettingSizeBox.Value = Options.Instance.ConcurrentGettingSize;
 
                 settingsForm.MaximumRetriesBox.Value = Options.Instance.MaximumRetries;
                 settingsForm.PauseBetweenRetriesBox.Value = Options.Instance.PauseBetweenRetries / 1000;
@@ -141,10 +141,10 @@ namespace DRARETRO
                         Options.Instance.ImageDownloadTO = (int)settingsForm.ImageDownloadTOBox.Value * 1000;
                         Options.Instance.PreviewDownloadTO = (int)settingsForm.PreviewDownloadTOBox.Value * 1000;
                         Options.Instance.GettingSizeTO = (int)settingsForm.GettingSizeTOBox.Value * 1000;
-                        Options.Instance.ConcurrentDownloads = (int)settingsForm.ConcurentDownloadsBox.Value;
+                        Options.Instance.ConcurrentDownloads = (int)settingsForm.ConcurrentDownloadsBox.Value;
                         ConcurrentDownloadsBox.Value = Options.Instance.ConcurrentDownloads;
-                        Options.Instance.ConcurrentPreviewDownloads = (int)settingsForm.ConcurentPreviewDownloadsBox.Value;
-                        Options.Instance.ConcurrentGettingSize = (int)settingsForm.ConcurentGettingSizeBox.Value;
+                        Options.Instance.ConcurrentPreviewDownloads = (int)settingsForm.ConcurrentPreviewDownloadsBox.Value;
+                        Options.Instance.ConcurrentGettingSize = (int)settingsForm.ConcurrentGettingSizeBox.Value;
                         Options.Instance.MaximumRetries = (int)settingsForm.MaximumRetriesBox.Value;
                         Options.Instance.PauseBetweenRetries = (int)settingsForm.PauseBetweenRetriesBox.Value * 1000;
                         Options.Instance.PreviewMaximumRetries = (int)settingsForm.PreviewMaximumRetriesBox.Value;

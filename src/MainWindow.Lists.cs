@@ -293,7 +293,7 @@ namespace DRARETRO
             List<string[]> chosen = new List<string[]>();
             using (FoundSets foundSets = new FoundSets())
             {
-                foundSets.MultiLinksMass = sets;
+                foundSets.LinkSets = sets;
                 if (foundSets.ShowDialog() == DialogResult.OK)
                     for (int i = 0; i < foundSets.Links.Count; i++)
                         if (foundSets.Links[i].LinkColor != Color.Gray)

@@ -49,11 +49,11 @@ namespace DRARETRO
             label10 = new Label();
             GettingSizeTOBox = new NumericUpDown();
             label11 = new Label();
-            ConcurentDownloadsBox = new NumericUpDown();
+            ConcurrentDownloadsBox = new NumericUpDown();
             label12 = new Label();
-            ConcurentPreviewDownloadsBox = new NumericUpDown();
+            ConcurrentPreviewDownloadsBox = new NumericUpDown();
             label13 = new Label();
-            ConcurentGettingSizeBox = new NumericUpDown();
+            ConcurrentGettingSizeBox = new NumericUpDown();
             label14 = new Label();
             MaximumRetriesBox = new NumericUpDown();
             label15 = new Label();
@@ -188,11 +188,11 @@ namespace DRARETRO
             // DownloadsPage
             // 
             DownloadsPage.Controls.Add(label11);
-            DownloadsPage.Controls.Add(ConcurentDownloadsBox);
+            DownloadsPage.Controls.Add(ConcurrentDownloadsBox);
             DownloadsPage.Controls.Add(label12);
-            DownloadsPage.Controls.Add(ConcurentPreviewDownloadsBox);
+            DownloadsPage.Controls.Add(ConcurrentPreviewDownloadsBox);
             DownloadsPage.Controls.Add(label13);
-            DownloadsPage.Controls.Add(ConcurentGettingSizeBox);
+            DownloadsPage.Controls.Add(ConcurrentGettingSizeBox);
             DownloadsPage.Controls.Add(label14);
             DownloadsPage.Controls.Add(MaximumRetriesBox);
             DownloadsPage.Controls.Add(label15);
@@ -444,15 +444,15 @@ namespace DRARETRO
             label11.Name = "label11";
             label11.Text = "Concurrent downloads:";
             // 
-            // ConcurentDownloadsBox
+            // ConcurrentDownloadsBox
             // 
-            ConcurentDownloadsBox.BorderStyle = BorderStyle.FixedSingle;
-            ConcurentDownloadsBox.Location = new Point(260, 13);
-            ConcurentDownloadsBox.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
-            ConcurentDownloadsBox.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            ConcurentDownloadsBox.Name = "ConcurentDownloadsBox";
-            ConcurentDownloadsBox.Size = new Size(60, 20);
-            ConcurentDownloadsBox.TextAlign = HorizontalAlignment.Center;
+            ConcurrentDownloadsBox.BorderStyle = BorderStyle.FixedSingle;
+            ConcurrentDownloadsBox.Location = new Point(260, 13);
+            ConcurrentDownloadsBox.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
+            ConcurrentDownloadsBox.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ConcurrentDownloadsBox.Name = "ConcurrentDownloadsBox";
+            ConcurrentDownloadsBox.Size = new Size(60, 20);
+            ConcurrentDownloadsBox.TextAlign = HorizontalAlignment.Center;
             // 
             // label12
             // 
@@ -461,15 +461,15 @@ namespace DRARETRO
             label12.Name = "label12";
             label12.Text = "Concurrent preview downloads:";
             // 
-            // ConcurentPreviewDownloadsBox
+            // ConcurrentPreviewDownloadsBox
             // 
-            ConcurentPreviewDownloadsBox.BorderStyle = BorderStyle.FixedSingle;
-            ConcurentPreviewDownloadsBox.Location = new Point(260, 39);
-            ConcurentPreviewDownloadsBox.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
-            ConcurentPreviewDownloadsBox.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            ConcurentPreviewDownloadsBox.Name = "ConcurentPreviewDownloadsBox";
-            ConcurentPreviewDownloadsBox.Size = new Size(60, 20);
-            ConcurentPreviewDownloadsBox.TextAlign = HorizontalAlignment.Center;
+            ConcurrentPreviewDownloadsBox.BorderStyle = BorderStyle.FixedSingle;
+            ConcurrentPreviewDownloadsBox.Location = new Point(260, 39);
+            ConcurrentPreviewDownloadsBox.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
+            ConcurrentPreviewDownloadsBox.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ConcurrentPreviewDownloadsBox.Name = "ConcurrentPreviewDownloadsBox";
+            ConcurrentPreviewDownloadsBox.Size = new Size(60, 20);
+            ConcurrentPreviewDownloadsBox.TextAlign = HorizontalAlignment.Center;
             // 
             // label13
             // 
@@ -478,15 +478,15 @@ namespace DRARETRO
             label13.Name = "label13";
             label13.Text = "Concurrent getting of file size:";
             // 
-            // ConcurentGettingSizeBox
+            // ConcurrentGettingSizeBox
             // 
-            ConcurentGettingSizeBox.BorderStyle = BorderStyle.FixedSingle;
-            ConcurentGettingSizeBox.Location = new Point(260, 65);
-            ConcurentGettingSizeBox.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
-            ConcurentGettingSizeBox.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            ConcurentGettingSizeBox.Name = "ConcurentGettingSizeBox";
-            ConcurentGettingSizeBox.Size = new Size(60, 20);
-            ConcurentGettingSizeBox.TextAlign = HorizontalAlignment.Center;
+            ConcurrentGettingSizeBox.BorderStyle = BorderStyle.FixedSingle;
+            ConcurrentGettingSizeBox.Location = new Point(260, 65);
+            ConcurrentGettingSizeBox.Maximum = new decimal(new int[] { 20, 0, 0, 0 });
+            ConcurrentGettingSizeBox.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            ConcurrentGettingSizeBox.Name = "ConcurrentGettingSizeBox";
+            ConcurrentGettingSizeBox.Size = new Size(60, 20);
+            ConcurrentGettingSizeBox.TextAlign = HorizontalAlignment.Center;
             // 
             // label14
             // 
@@ -1016,11 +1016,11 @@ namespace DRARETRO
         private Label label10;
         public NumericUpDown GettingSizeTOBox;
         private Label label11;
-        public NumericUpDown ConcurentDownloadsBox;
+        public NumericUpDown ConcurrentDownloadsBox;
         private Label label12;
-        public NumericUpDown ConcurentPreviewDownloadsBox;
+        public NumericUpDown ConcurrentPreviewDownloadsBox;
         private Label label13;
-        public NumericUpDown ConcurentGettingSizeBox;
+        public NumericUpDown ConcurrentGettingSizeBox;
         private Label label14;
         public NumericUpDown MaximumRetriesBox;
         private Label label15;

@@ -65,7 +65,7 @@ namespace DRARETRO.Tests
         static string[] Tabs(App app) => app.Ui(() => new[] { 0, 2, 3 }.Select(i => app.Window.MainTabControl.TabPages[i].Text).ToArray());
         static int[] Counts(App app) => new[] { "WaitItemsCount", "WaitCheckedItemsCount", "CompletedItemsCount", "ErrorItemsCount" }.Select(f => app.Field<int>(f)).ToArray();
         static Color[] Colors(App app) => app.Ui(() => app.List("WaitLinksList").Items.Cast<ListViewItem>().Select(i => i.BackColor).ToArray());
-        static string[] Sets(App app, FoundSets f) => app.Ui(() => f.MultiLinksMass.Select(s => s[0] + "|" + s[1]).ToArray());
+        static string[] Sets(App app, FoundSets f) => app.Ui(() => f.LinkSets.Select(s => s[0] + "|" + s[1]).ToArray());
         static string Clip(App app) => app.Ui(() => Clipboard.GetText());
 
         [Fact]

@@ -52,7 +52,7 @@ namespace DRARETRO.Tests
                 {
                     f.UserAgentBox.Text = "TestAgent/1.0";
                     f.PageAnalyseTOBox.Value = 20;
-                    f.ConcurentDownloadsBox.Value = 7;
+                    f.ConcurrentDownloadsBox.Value = 7;
                     f.ZeroPaddingBox.Value = 2;
                     f.UpdatePluginsLinkBox.Text = "http://127.0.0.1/plugins.txt";
                     f.UseClipboardFilterCheckBox.Checked = true;
@@ -95,7 +95,7 @@ namespace DRARETRO.Tests
                 app.Ui(() =>
                 {
                     f.UserAgentBox.Text = "Changed";
-                    f.ConcurentDownloadsBox.Value = 3;
+                    f.ConcurrentDownloadsBox.Value = 3;
                     AddCookie(f, "127.0.0.1", "sid", "abc", "/");
                     App.Press(f, "CancButton");
                 });
